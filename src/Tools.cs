@@ -15,9 +15,7 @@ static class Tools
 		switch ((common.EQuality)quality)
 		{
             case EQuality.EQ_White:
-                // Alpha here is 00, so white-quality colours are fully transparent, unlike the
-                // other cases.
-                mColor = NGUIMath.HexToColor((uint)0xffffff00);//255,255,255-4微白
+                mColor = NGUIMath.HexToColor((uint)0xffffffff);//255,255,255-4微白
                 break;
             case EQuality.EQ_Blue:
                 mColor = NGUIMath.HexToColor((uint)0x3966a6ff);// TColor::BLUE;//57 102 166-5好蓝

@@ -1,0 +1,167 @@
+// The start: builds the scene and runs it with typed commands, one a line, doing the engine's
+// part (frames, clicks, messages, the inspector) and the game server's (queued replies and events).
+// After each command it prints every request the game sent to the server.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using ExitGames.Client.Photon;
+using UnityEngine;
+
+public static class Program
+{
+    static PhotonPeer s_Peer;
+    static int s_Printed;
+    static StringBuilder s_Out = new StringBuilder();
+    public static bool Quit;
+
+    static Program()
+    {
+        Application.quitting += () => { Quit = true; s_Out.AppendLine("application quit"); };
+    }
+
+    public static void Main()
+    {
+        Console.Write(Start());
+        string line;
+        while (!Quit && (line = Console.ReadLine()) != null)
+            Console.Write(Run(line));
+    }
+
+    /// <summary>Loads the scene afresh; returns what the start printed.</summary>
+    public static string Start()
+    {
+        Quit = false;
+        s_Out.Clear();
+        Scene.Load();
+        EngineLoop.Step();
+        Hero.MyHero.onAttrDataChanged += type => s_Out.AppendLine("hero " + type + " " + (type == Hero.E_ATTR_DATA.GOLD ? Hero.MyHero.Gold : Hero.MyHero.VipGold));
+        s_Out.AppendLine("server " + Game.Instance.Peer.ServerAddress + (Game.Instance.useTcp ? " tcp" : " udp"));
+        s_Out.AppendLine("hero Gold " + Hero.MyHero.Gold + ", bag:" + Bag());
+        return Flush();
+    }
+
+    /// <summary>Runs one typed command; returns what it printed.</summary>
+    public static string Run(string line)
+    {
+        string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return "";
+        try
+        {
+            switch (words[0])
+            {
+                case "click": Object(words[1]).SendMessage("OnClick"); break;
+                case "send": Object(words[1]).SendMessage(words[2], words.Length > 3 ? Value(string.Join(" ", words, 3, words.Length - 3)) : null); break;
+                case "set": Set(Object(words[1]), words[2], words[3]); break;
+                case "frames": for (int i = int.Parse(words[1]); i > 0; i--) EngineLoop.Step(); break;
+                case "reply":
+                    OperationResponse response = new OperationResponse { OperationCode = byte.Parse(words[1]) };
+                    Parameters(words, response.Parameters);
+                    Game.Instance.Peer.QueueIncoming(response);
+                    EngineLoop.Step();
+                    break;
+                case "event":
+                    EventData data = new EventData { Code = byte.Parse(words[1]) };
+                    Parameters(words, data.Parameters);
+                    Game.Instance.Peer.QueueIncoming(data);
+                    EngineLoop.Step();
+                    break;
+                case "show": Show(words.Length > 1 ? Object(words[1]) : null); break;
+                default: s_Out.AppendLine("commands: click send set frames reply event show"); break;
+            }
+        }
+        catch (Exception e)
+        {
+            s_Out.AppendLine("error: " + (e is TargetInvocationException ? e.InnerException : e).Message);
+        }
+        return Flush();
+    }
+
+    static string Flush()
+    {
+        if (s_Peer != Game.Instance.Peer) { s_Peer = Game.Instance.Peer; s_Printed = 0; }
+        for (; s_Printed < s_Peer.SentRequests.Count; s_Printed++)
+        {
+            OperationRequest r = s_Peer.SentRequests[s_Printed];
+            List<string> ps = new List<string>();
+            foreach (KeyValuePair<byte, object> p in r.Parameters) ps.Add(p.Key + "=" + p.Value);
+            s_Out.AppendLine("request " + r.OperationCode + (r.SendReliable ? " reliable" : "") + " {" + string.Join(", ", ps) + "}");
+        }
+        string text = s_Out.ToString();
+        s_Out.Clear();
+        return text;
+    }
+
+    static GameObject Object(string path)
+    {
+        GameObject go = Scene.Find(path);
+        if (go == null) throw new ArgumentException("no object " + path);
+        return go;
+    }
+
+    /// <summary>A whole number, a true/false, else the text itself, where \b stands for a backspace.</summary>
+    static object Value(string text)
+    {
+        text = text.Replace("\\b", "\b");
+        int n;
+        bool b;
+        if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out n)) return n;
+        if (bool.TryParse(text, out b)) return b;
+        return text;
+    }
+
+    static void Parameters(string[] words, Dictionary<byte, object> parameters)
+    {
+        for (int i = 2; i < words.Length; i++)
+        {
+            string[] kv = words[i].Split(new[] { '=' }, 2);
+            parameters[byte.Parse(kv[0])] = Value(kv[1]);
+        }
+    }
+
+    /// <summary>The inspector: sets a public field, "Component.field", to a value.</summary>
+    static void Set(GameObject go, string field, string value)
+    {
+        string[] parts = field.Split('.');
+        Component c = null;
+        foreach (Component each in go.GetComponents(typeof(Component))) if (each.GetType().Name == parts[0]) c = each;
+        FieldInfo f = c.GetType().GetField(parts[1]);
+        f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
+    }
+
+    static string Bag()
+    {
+        StringBuilder sb = new StringBuilder();
+        for (int i = 0; i < Hero.MyHero.HeroBackpack.MaxCountOfBackpack; i++)
+        {
+            InvGameItem item = Hero.MyHero.HeroBackpack.GetItemByIndex(i);
+            if (item != null) sb.Append(" " + item.baseItem.name + " x" + item.CountOfStack);
+        }
+        return sb.ToString();
+    }
+
+    /// <summary>The shown objects under the path (all roots when none), with their labels' text and sprites' names.</summary>
+    static void Show(GameObject go)
+    {
+        if (go != null) { Show(go.transform, 0); return; }
+        foreach (GameObject root in Scene.Roots) Show(root.transform, 0);
+    }
+
+    static void Show(Transform t, int depth)
+    {
+        if (!t.gameObject.activeInHierarchy) return;
+        StringBuilder sb = new StringBuilder(new string(' ', depth * 2) + t.name);
+        foreach (Component c in t.gameObject.GetComponents(typeof(Component)))
+        {
+            UIWidget w = c as UIWidget;
+            if (c is UILabel) sb.Append(" \"" + ((UILabel)c).text + "\"");
+            if (c is UISprite) sb.Append(" sprite=" + ((UISprite)c).spriteName);
+            if (w != null && !w.enabled) sb.Append(" hidden");
+            if (w != null && w.alpha < 1f) sb.Append(" alpha=" + w.alpha.ToString("0.00", CultureInfo.InvariantCulture));
+            if (c is UIFont) sb.Append(" atlas=" + ((UIFont)c).atlas + " replacement=" + ((UIFont)c).replacement);
+        }
+        s_Out.AppendLine(sb.ToString());
+        for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);
+    }
+}

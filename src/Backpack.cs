@@ -1,0 +1,55 @@
+/// <summary>
+/// The hero's bag: a fixed number of cells, each empty or holding one stack.
+/// </summary>
+public class Backpack
+{
+    public int MaxCountOfBackpack = 30;
+    private InvGameItem[] mItems;
+
+    public Backpack()
+    {
+        mItems = new InvGameItem[MaxCountOfBackpack];
+    }
+
+    /// <summary>
+    /// Null for an empty cell.
+    /// </summary>
+    public InvGameItem GetItemByIndex(int index)
+    {
+        return mItems[index];
+    }
+
+    /// <summary>
+    /// With bMerge the item first tops up stacks of the same template; what is left takes the first
+    /// empty cell. False when the bag has no room for the rest.
+    /// </summary>
+    public bool AddItem(InvGameItem item, bool bMerge)
+    {
+        if (bMerge && item.IsStackable())
+        {
+            for (int i = 0; i < mItems.Length && item.CountOfStack > 0; i++)
+            {
+                InvGameItem stack = mItems[i];
+                if (stack != null && stack.baseItem.uid == item.baseItem.uid && stack.LeftCountOfStack > 0)
+                {
+                    int moved = System.Math.Min(stack.LeftCountOfStack, item.CountOfStack);
+                    stack.CountOfStack += moved;
+                    item.CountOfStack -= moved;
+                }
+            }
+            if (item.CountOfStack == 0)
+            {
+                return true;
+            }
+        }
+        for (int i = 0; i < mItems.Length; i++)
+        {
+            if (mItems[i] == null)
+            {
+                mItems[i] = item;
+                return true;
+            }
+        }
+        return false;
+    }
+}

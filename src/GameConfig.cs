@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The string table and the config tables, read from the tab-separated text files of Resources.
+/// </summary>
+public class GameConfig
+{
+    private static Dictionary<string, string> mStrings = null;
+    private static GameConfig mInstance = null;
+    public static GameConfig Instance
+    {
+        get
+        {
+            if (mInstance == null)
+            {
+                mInstance = new GameConfig();
+            }
+            return mInstance;
+        }
+    }
+
+    public ItemDatabase ItemDatabase;
+
+    private GameConfig()
+    {
+        ItemDatabase = new ItemDatabase(LoadTable("Config/ItemBase"));
+    }
+
+    /// <summary>
+    /// A key missing from the string table comes back as itself, so it shows on screen.
+    /// </summary>
+    public static string GetString(string key)
+    {
+        if (mStrings == null)
+        {
+            mStrings = new Dictionary<string, string>();
+            foreach (Dictionary<string, string> row in LoadTable("StringTable"))
+            {
+                mStrings[row["key"]] = row["text"].Replace("\\n", "\n");
+            }
+        }
+        string text;
+        return mStrings.TryGetValue(key, out text) ? text : key;
+    }
+
+    /// <summary>
+    /// Rows of a table whose first line names the columns.
+    /// </summary>
+    public static List<Dictionary<string, string>> LoadTable(string path)
+    {
+        List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+        TextAsset asset = Resources.Load(path, typeof(TextAsset)) as TextAsset;
+        if (asset == null)
+        {
+            Debug.Log("missing table " + path);
+            return rows;
+        }
+        string[] lines = asset.text.Replace("\r", "").Split('\n');
+        string[] header = lines[0].Split('\t');
+        for (int i = 1; i < lines.Length; i++)
+        {
+            if (lines[i].Length == 0) continue;
+            string[] cells = lines[i].Split('\t');
+            Dictionary<string, string> row = new Dictionary<string, string>();
+            for (int j = 0; j < header.Length; j++)
+            {
+                row[header[j]] = j < cells.Length ? cells[j] : "";
+            }
+            rows.Add(row);
+        }
+        return rows;
+    }
+}

@@ -1,0 +1,122 @@
+using UnityEngine;
+
+/// <summary>
+/// The modal box: a text with yes and no buttons, an OK-only notice, or a prompt with an input
+/// line. The handler gets the player's answer and returns true to close the box.
+/// </summary>
+public class GameUIMessageBox : MonoBehaviour
+{
+    public delegate bool MsgBoxResultHandler(bool bYes);
+    public delegate bool InputBoxResultHandler(bool bYes, string content);
+
+    private static GameUIMessageBox mInstance;
+    public static GameUIMessageBox Instance
+    {
+        get { return mInstance; }
+    }
+
+    public GameObject m_root;
+    public UILabel m_lblText;
+    public UIInput m_input;
+    public UIButtonEvent m_btnYes;
+    public UIButtonEvent m_btnNo;
+
+    private MsgBoxResultHandler mHandler;
+    private InputBoxResultHandler mInputHandler;
+    private int mShowCount = 0;
+
+    void Awake()
+    {
+        mInstance = this;
+        m_btnYes.onClickHandler += OnClickYes;
+        m_btnNo.onClickHandler += OnClickNo;
+        m_input.validator = OnValidateInput;
+        m_root.SetActive(false);
+    }
+
+    void OnDestroy()
+    {
+        mInstance = null;
+    }
+
+    public static void DoMessageBox(string text, MsgBoxResultHandler handler)
+    {
+        mInstance.Show(text, handler, null, GameConfig.GetString("UICONFIRM"), true, false);
+    }
+
+    public static void DoMessageOKBox(string text, MsgBoxResultHandler handler)
+    {
+        mInstance.Show(text, handler, null, GameConfig.GetString("UICONFIRM"), false, false);
+    }
+
+    /// <summary>
+    /// A prompt prefilled with defaultText; type picks the characters it takes, and a positive
+    /// nMaxChars limits its length.
+    /// </summary>
+    public static void DoInputBox(string title, InputBoxResultHandler handler, string okLabel, string defaultText, INPUT_TYPE type, int nMaxChars = 0)
+    {
+        InputState.instance.setInputType(type);
+        mInstance.m_input.maxChars = nMaxChars;
+        mInstance.m_input.text = defaultText;
+        mInstance.Show(title, null, handler, okLabel, true, true);
+    }
+
+    public void DoNotEnoughMoneyBox()
+    {
+        DoMessageOKBox(GameConfig.GetString("NOT_ENOUGH_GOLD"), null);
+    }
+
+    public void DoNotEnoughVipGold()
+    {
+        DoMessageOKBox(GameConfig.GetString("NOT_ENOUGH_DIAMONDS"), null);
+    }
+
+    private void Show(string text, MsgBoxResultHandler handler, InputBoxResultHandler inputHandler, string okLabel, bool bShowNo, bool bShowInput)
+    {
+        mHandler = handler;
+        mInputHandler = inputHandler;
+        mShowCount++;
+        m_lblText.text = text;
+        m_root.SetActive(true);
+        m_btnYes.m_lblText.text = okLabel;
+        m_btnNo.m_lblText.text = GameConfig.GetString("UICANCEL");
+        m_btnNo.gameObject.SetActive(bShowNo);
+        m_input.gameObject.SetActive(bShowInput);
+    }
+
+    /// <summary>
+    /// A handler that opens another box keeps that one on screen.
+    /// </summary>
+    private void OnAnswer(bool bYes)
+    {
+        int nShown = mShowCount;
+        bool bClose = true;
+        if (mInputHandler != null)
+        {
+            bClose = mInputHandler(bYes, m_input.text);
+        }
+        else if (mHandler != null)
+        {
+            bClose = mHandler(bYes);
+        }
+        if (bClose && nShown == mShowCount)
+        {
+            m_root.SetActive(false);
+        }
+    }
+
+    private void OnClickYes()
+    {
+        OnAnswer(true);
+    }
+
+    private void OnClickNo()
+    {
+        OnAnswer(false);
+    }
+
+    private char OnValidateInput(string text, char ch)
+    {
+        return InputState.instance.IsGetChar(ch.ToString()) ? ch : (char)0;
+    }
+}

@@ -1,0 +1,74 @@
+// NGUI replacement: the widgets and helpers the game calls, doing their work without drawing.
+// Written from the game's calls; not NGUI's code.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+    private Color mColor = Color.white;
+
+    public Color color { get { return mColor; } set { mColor = value; } }
+
+    public float alpha { get { return mColor.a; } set { mColor.a = value; } }
+
+    /// <summary>Nothing is drawn here, so there is no geometry to rebuild.</summary>
+    public void MarkAsChanged() { }
+}
+
+public class UILabel : UIWidget
+{
+    private string mText = "";
+
+    public string text { get { return mText; } set { mText = value ?? ""; } }
+}
+
+public class UISprite : UIWidget
+{
+    public UIAtlas atlas;
+    public string spriteName;
+}
+
+public class UIAtlas : MonoBehaviour { }
+
+public class UIFont : MonoBehaviour
+{
+    public string spriteName;
+    public UIFont replacement;
+    public UIAtlas atlas;
+}
+
+/// <summary>Text entry: NGUI hands it typed text through the OnInput message.</summary>
+public class UIInput : MonoBehaviour
+{
+    public delegate char Validator(string currentText, char nextChar);
+
+    public UILabel label;
+    public int maxChars;
+    public Validator validator;
+
+    public string text
+    {
+        get { return label.text; }
+        set { label.text = value; }
+    }
+
+    void OnInput(string input)
+    {
+        string s = text;
+        foreach (char c in input)
+        {
+            if (c == '\b') { if (s.Length > 0) s = s.Substring(0, s.Length - 1); continue; }
+            char ch = validator != null ? validator(s, c) : c;
+            if (ch != 0 && (maxChars <= 0 || s.Length < maxChars)) s += ch;
+        }
+        text = s;
+    }
+}
+
+public static class NGUIMath
+{
+    /// <summary>0xRRGGBBAA to a colour.</summary>
+    public static Color HexToColor(uint val)
+    {
+        return new Color(((val >> 24) & 0xff) / 255f, ((val >> 16) & 0xff) / 255f, ((val >> 8) & 0xff) / 255f, (val & 0xff) / 255f);
+    }
+}

@@ -1,0 +1,181 @@
+// UnityEngine stand-in: time, the frame step, Invoke timers, PlayerPrefs (in memory), Resources
+// (text assets from the Resources folder, blank placeholders for art), Application and Debug.
+// EngineLoop is the one addition Unity has not: the host and the tests call it to run frames.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class EngineLoop
+    {
+        internal class Timer { public MonoBehaviour Target; public string Method; public double Due; public float Rate; }
+
+        internal static List<GameObject> s_Objects = new List<GameObject>();
+        internal static List<Object> s_PendingDestroy = new List<Object>();
+        internal static List<Timer> s_Invokes = new List<Timer>();
+        internal static double s_Time;
+
+        public const float FrameTime = 0.02f;
+
+        internal static void Schedule(MonoBehaviour target, string method, float delay, float rate)
+        {
+            s_Invokes.Add(new Timer { Target = target, Method = method, Due = s_Time + delay, Rate = rate });
+        }
+
+        /// <summary>Runs one frame: Start, Update, due Invokes, LateUpdate, then pending Destroys.</summary>
+        public static void Step()
+        {
+            s_Time += FrameTime;
+            Time.time = (float)s_Time;
+            Time.deltaTime = FrameTime;
+            List<MonoBehaviour> live = new List<MonoBehaviour>();
+            foreach (GameObject go in s_Objects.ToArray())
+                if (go.activeInHierarchy)
+                    foreach (Component c in go.m_Components)
+                        if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) live.Add((MonoBehaviour)c);
+            foreach (MonoBehaviour mb in live)
+                if (!mb.m_Started && !mb.m_Destroyed) { mb.m_Started = true; mb.Call("Start"); }
+            foreach (MonoBehaviour mb in live)
+                if (!mb.m_Destroyed) mb.Call("Update");
+            RunTimers();
+            foreach (MonoBehaviour mb in live)
+                if (!mb.m_Destroyed) mb.Call("LateUpdate");
+            foreach (Object o in s_PendingDestroy.ToArray()) Object.DestroyImmediate(o);
+            s_PendingDestroy.Clear();
+        }
+
+        static void RunTimers()
+        {
+            while (true)
+            {
+                Timer due = null;
+                foreach (Timer t in s_Invokes)
+                    if (t.Due <= s_Time + 1e-6 && (due == null || t.Due < due.Due)) due = t;
+                if (due == null) return;
+                if (due.Rate > 0f) due.Due += due.Rate; else s_Invokes.Remove(due);
+                if (due.Target.m_Destroyed) { s_Invokes.Remove(due); continue; }
+                due.Target.Call(due.Method);
+            }
+        }
+
+        /// <summary>Drops every object, timer and saved preference: a fresh start of the program.</summary>
+        public static void Reset()
+        {
+            foreach (GameObject go in s_Objects.ToArray()) go.m_Destroyed = true;
+            s_Objects.Clear();
+            s_PendingDestroy.Clear();
+            s_Invokes.Clear();
+            s_Time = 0;
+            Time.time = 0f;
+            PlayerPrefs.s_Values.Clear();
+            Resources.s_Loaded.Clear();
+        }
+    }
+
+    public static class Time
+    {
+        public static float time { get; internal set; }
+        public static float deltaTime { get; internal set; }
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) { Console.WriteLine(message); }
+    }
+
+    public static class PlayerPrefs
+    {
+        internal static Dictionary<string, object> s_Values = new Dictionary<string, object>();
+
+        public static bool HasKey(string key) { return s_Values.ContainsKey(key); }
+        public static int GetInt(string key) { object v; return s_Values.TryGetValue(key, out v) ? (int)v : 0; }
+        public static void SetInt(string key, int value) { s_Values[key] = value; }
+        public static void Save() { }
+    }
+
+    public class TextAsset : Object
+    {
+        public string text { get; internal set; }
+    }
+
+    public static class Resources
+    {
+        internal static Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+
+        /// <summary>
+        /// A TextAsset reads Resources/path.txt beside the program; any other type is missing art and
+        /// comes back as a blank placeholder of that type named after the path.
+        /// </summary>
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            string key = systemTypeInstance.FullName + ":" + path;
+            Object obj;
+            if (s_Loaded.TryGetValue(key, out obj) && obj) return obj;
+            if (systemTypeInstance == typeof(TextAsset))
+            {
+                string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
+                if (!File.Exists(file)) return null;
+                obj = new TextAsset { name = path, text = File.ReadAllText(file) };
+            }
+            else if (typeof(Component).IsAssignableFrom(systemTypeInstance))
+            {
+                GameObject asset = new GameObject(path);
+                asset.m_IsAsset = true;
+                obj = asset.AddComponent(systemTypeInstance);
+            }
+            else
+            {
+                obj = (Object)Activator.CreateInstance(systemTypeInstance, true);
+                obj.name = path;
+            }
+            s_Loaded[key] = obj;
+            return obj;
+        }
+
+        public static void UnloadUnusedAssets() { }
+    }
+
+    public enum RuntimePlatform { OSXWebPlayer, WindowsWebPlayer, IPhonePlayer, Android, LinuxPlayer }
+
+    public static class Application
+    {
+        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/'); } }
+
+        public static event Action quitting;
+
+        public static void Quit()
+        {
+            if (quitting != null) quitting();
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ExecuteInEditMode : Attribute { }
+
+    public class Material : Object { }
+
+    public class Renderer : Component
+    {
+        public Material material { get; set; }
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public class ParticleSystem : Component
+    {
+        public Color startColor { get; set; }
+    }
+
+    public struct Color
+    {
+        public float r, g, b, a;
+
+        public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+
+        public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
+
+        public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
+    }
+}

@@ -1,0 +1,282 @@
+// UnityEngine stand-in: the engine's object model (Object, GameObject, Component, Behaviour,
+// MonoBehaviour, Transform) doing its real work without drawing. Not Unity's code.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        internal bool m_Destroyed;
+        private string m_Name;
+
+        public virtual string name { get { return m_Name; } set { m_Name = value; } }
+
+        static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
+
+        public static implicit operator bool(Object o) { return !IsNull(o); }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            if (IsNull(a)) return IsNull(b);
+            return !IsNull(b) && ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+
+        public override bool Equals(object o) { return o is Object ? this == (Object)o : (o == null && IsNull(this)); }
+
+        public override int GetHashCode() { return base.GetHashCode(); }
+
+        public override string ToString() { return name; }
+
+        public static void Destroy(Object obj) { EngineLoop.s_PendingDestroy.Add(obj); }
+
+        public static void DestroyImmediate(Object obj)
+        {
+            if (IsNull(obj)) return;
+            if (obj is GameObject) ((GameObject)obj).DestroyNow();
+            else if (obj is Component) ((Component)obj).DestroyNow();
+            else obj.m_Destroyed = true;
+        }
+
+        /// <summary>Every live component of the type, asset placeholders included.</summary>
+        public static Object[] FindObjectsOfTypeIncludingAssets(Type type)
+        {
+            List<Object> found = new List<Object>();
+            foreach (GameObject go in EngineLoop.s_Objects.ToArray())
+                foreach (Component c in go.m_Components)
+                    if (type.IsInstanceOfType(c)) found.Add(c);
+            return found.ToArray();
+        }
+    }
+
+    public sealed class GameObject : Object
+    {
+        internal List<Component> m_Components = new List<Component>();
+        internal bool m_Active = true;
+        internal bool m_IsAsset;
+        private Transform m_Transform;
+
+        public GameObject(string name)
+        {
+            this.name = name;
+            m_Transform = new Transform();
+            m_Transform.m_GameObject = this;
+            m_Components.Add(m_Transform);
+            EngineLoop.s_Objects.Add(this);
+        }
+
+        public Transform transform { get { return m_Transform; } }
+        public GameObject gameObject { get { return this; } }
+        public bool activeSelf { get { return m_Active; } }
+        public bool activeInHierarchy
+        {
+            get { return m_Active && !m_IsAsset && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy); }
+        }
+
+        public void SetActive(bool value)
+        {
+            if (m_Active == value) return;
+            bool was = activeInHierarchy;
+            m_Active = value;
+            if (was != activeInHierarchy) ActivationChanged(!was);
+        }
+
+        internal void ActivationChanged(bool nowActive)
+        {
+            foreach (Component c in m_Components.ToArray())
+            {
+                MonoBehaviour mb = c as MonoBehaviour;
+                if (mb == null) continue;
+                if (nowActive) mb.Activate();
+                else if (mb.m_Awoken && mb.enabled) mb.Call("OnDisable");
+            }
+            foreach (Transform child in m_Transform.m_Children.ToArray())
+                if (child.gameObject.m_Active) child.gameObject.ActivationChanged(nowActive);
+        }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+
+        public Component AddComponent(Type type)
+        {
+            Component c = (Component)Activator.CreateInstance(type, true);
+            c.m_GameObject = this;
+            m_Components.Add(c);
+            if (c is MonoBehaviour && activeInHierarchy) ((MonoBehaviour)c).Activate();
+            return c;
+        }
+
+        public T GetComponent<T>() where T : class { return GetComponent(typeof(T)) as T; }
+
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in m_Components)
+                if (type.IsInstanceOfType(c)) return c;
+            return null;
+        }
+
+        public Component[] GetComponents(Type type)
+        {
+            return m_Components.FindAll(c => type.IsInstanceOfType(c)).ToArray();
+        }
+
+        /// <summary>Calls the named method, public or not, on every component that has it.</summary>
+        public void SendMessage(string methodName, object value = null)
+        {
+            foreach (Component c in m_Components.ToArray())
+                if (c is MonoBehaviour) ((MonoBehaviour)c).Call(methodName, value);
+        }
+
+        /// <summary>An active object by name, or by a path from a root such as "A/B".</summary>
+        public static GameObject Find(string name)
+        {
+            string[] parts = name.Split('/');
+            foreach (GameObject go in EngineLoop.s_Objects)
+            {
+                if (go.m_Transform.parent != null || go.name != parts[0] || !go.activeInHierarchy) continue;
+                if (parts.Length == 1) return go;
+                Transform t = go.m_Transform.Find(name.Substring(parts[0].Length + 1));
+                if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+            }
+            return null;
+        }
+
+        internal void DestroyNow()
+        {
+            foreach (Transform child in m_Transform.m_Children.ToArray()) child.gameObject.DestroyNow();
+            foreach (Component c in m_Components.ToArray()) c.DestroyNow();
+            if (m_Transform.parent != null) m_Transform.parent.m_Children.Remove(m_Transform);
+            EngineLoop.s_Objects.Remove(this);
+            m_Destroyed = true;
+        }
+    }
+
+    public class Component : Object
+    {
+        internal GameObject m_GameObject;
+
+        public GameObject gameObject { get { return m_GameObject; } }
+        public Transform transform { get { return m_GameObject.transform; } }
+        public override string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
+
+        public T GetComponent<T>() where T : class { return m_GameObject.GetComponent<T>(); }
+
+        internal void DestroyNow()
+        {
+            MonoBehaviour mb = this as MonoBehaviour;
+            if (mb != null && mb.m_Awoken)
+            {
+                if (mb.enabled && m_GameObject.activeInHierarchy) mb.Call("OnDisable");
+                mb.Call("OnDestroy");
+            }
+            m_GameObject.m_Components.Remove(this);
+            m_Destroyed = true;
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        private bool m_Enabled = true;
+
+        public bool enabled
+        {
+            get { return m_Enabled; }
+            set
+            {
+                if (m_Enabled == value) return;
+                m_Enabled = value;
+                MonoBehaviour mb = this as MonoBehaviour;
+                if (mb == null || !m_GameObject.activeInHierarchy) return;
+                if (value) mb.Activate();
+                else if (mb.m_Awoken) mb.Call("OnDisable");
+            }
+        }
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool m_Awoken;
+        internal bool m_Started;
+
+        internal void Activate()
+        {
+            if (!m_Awoken)
+            {
+                m_Awoken = true;
+                Call("Awake");
+            }
+            if (enabled && !m_Destroyed) Call("OnEnable");
+        }
+
+        /// <summary>Runs a message by name, as the engine does, with its one argument if it takes one.</summary>
+        internal void Call(string methodName, object value = null)
+        {
+            for (Type t = GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            {
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (m.Name != methodName) continue;
+                    ParameterInfo[] ps = m.GetParameters();
+                    if (ps.Length == 0) m.Invoke(this, null);
+                    else if (ps.Length == 1) m.Invoke(this, new object[] { Arg(value, ps[0].ParameterType) });
+                    else continue;
+                    return;
+                }
+            }
+        }
+
+        static object Arg(object value, Type type)
+        {
+            if (value == null || type.IsInstanceOfType(value)) return value;
+            return type.IsEnum ? Enum.Parse(type, value.ToString()) : Convert.ChangeType(value, type);
+        }
+
+        public void Invoke(string methodName, float time) { EngineLoop.Schedule(this, methodName, time, -1f); }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.Schedule(this, methodName, time, repeatRate); }
+
+        public void CancelInvoke(string methodName) { EngineLoop.s_Invokes.RemoveAll(i => i.Target == this && i.Method == methodName); }
+    }
+
+    public class Transform : Component
+    {
+        internal List<Transform> m_Children = new List<Transform>();
+        private Transform m_Parent;
+
+        public Transform parent
+        {
+            get { return m_Parent; }
+            set
+            {
+                bool was = gameObject.activeInHierarchy;
+                if (m_Parent != null) m_Parent.m_Children.Remove(this);
+                m_Parent = value;
+                if (value != null) value.m_Children.Add(this);
+                if (was != gameObject.activeInHierarchy) gameObject.ActivationChanged(!was);
+            }
+        }
+
+        public int childCount { get { return m_Children.Count; } }
+
+        public int GetChildCount() { return m_Children.Count; }
+
+        public Transform GetChild(int index) { return m_Children[index]; }
+
+        /// <summary>A child by name, or a descendant by a path such as "A/B".</summary>
+        public Transform Find(string path)
+        {
+            Transform t = this;
+            foreach (string part in path.Split('/'))
+            {
+                Transform next = null;
+                foreach (Transform c in t.m_Children)
+                    if (c.name == part) { next = c; break; }
+                if (next == null) return null;
+                t = next;
+            }
+            return t;
+        }
+    }
+}
