@@ -56,15 +56,15 @@ public static class Program
                 case "set": Set(Object(words[1]), words[2], words[3]); break;
                 case "frames": for (int i = int.Parse(words[1]); i > 0; i--) EngineLoop.Step(); break;
                 case "reply":
-                    OperationResponse response = new OperationResponse { OperationCode = byte.Parse(words[1]) };
-                    Parameters(words, response.Parameters);
-                    Game.Instance.Peer.QueueIncoming(response);
-                    EngineLoop.Step();
-                    break;
                 case "event":
-                    EventData data = new EventData { Code = byte.Parse(words[1]) };
-                    Parameters(words, data.Parameters);
-                    Game.Instance.Peer.QueueIncoming(data);
+                    Dictionary<byte, object> parameters = new Dictionary<byte, object>();
+                    for (int i = 2; i < words.Length; i++)
+                    {
+                        string[] kv = words[i].Split(new[] { '=' }, 2);
+                        parameters[byte.Parse(kv[0])] = Value(kv[1]);
+                    }
+                    if (words[0] == "reply") Game.Instance.Peer.QueueIncoming(new OperationResponse { OperationCode = byte.Parse(words[1]), Parameters = parameters });
+                    else Game.Instance.Peer.QueueIncoming(new EventData { Code = byte.Parse(words[1]), Parameters = parameters });
                     EngineLoop.Step();
                     break;
                 case "show": Show(words.Length > 1 ? Object(words[1]) : null); break;
@@ -109,15 +109,6 @@ public static class Program
         if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out n)) return n;
         if (bool.TryParse(text, out b)) return b;
         return text;
-    }
-
-    static void Parameters(string[] words, Dictionary<byte, object> parameters)
-    {
-        for (int i = 2; i < words.Length; i++)
-        {
-            string[] kv = words[i].Split(new[] { '=' }, 2);
-            parameters[byte.Parse(kv[0])] = Value(kv[1]);
-        }
     }
 
     /// <summary>The inspector: sets a public field, "Component.field", to a value.</summary>

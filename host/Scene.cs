@@ -19,7 +19,7 @@ public static class Scene
         EngineLoop.Reset();
         Roots.Clear();
         Hero.MyHero = new Hero();
-        Root("Game", typeof(Game));
+        Root("Game", typeof(Game), typeof(MultiplayManager));
         Root("MessageBox", typeof(GameUIMessageBox), typeof(InputState));
         Root("LoginRoot", typeof(GameLoginRoot));
         Root("Talent", typeof(GameUITalent));
