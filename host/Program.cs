@@ -52,8 +52,9 @@ public static class Program
             switch (words[0])
             {
                 case "click":
-                    if (!Object(words[1]).activeInHierarchy) throw new ArgumentException(words[1] + " is not shown");
-                    Object(words[1]).SendMessage("OnClick");
+                    GameObject clicked = Object(words[1]);
+                    if (!clicked.activeInHierarchy) throw new ArgumentException(words[1] + " is not shown");
+                    clicked.SendMessage("OnClick");
                     break;
                 case "send": Object(words[1]).SendMessage(words[2], words.Length > 3 ? Value(string.Join(" ", words, 3, words.Length - 3)) : null); break;
                 case "set": Set(Object(words[1]), words[2], words[3]); break;
