@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
+using common;
 
 /// <summary>
 /// The string table and the config tables, read from the tab-separated text files of Resources.
@@ -42,6 +44,22 @@ public class GameConfig
         }
         string text;
         return mStrings.TryGetValue(key, out text) ? text : key;
+    }
+
+    /// <summary>
+    /// The names of the classes in a class mask, where class n is bit n-1.
+    /// </summary>
+    public static string GetRoleClassName(int limitrole)
+    {
+        List<string> names = new List<string>();
+        foreach (ClientInfo role in Enum.GetValues(typeof(ClientInfo)))
+        {
+            if ((limitrole & (1 << ((int)role - 1))) != 0)
+            {
+                names.Add(GetString(role.ToString()));
+            }
+        }
+        return string.Join(" ", names.ToArray());
     }
 
     /// <summary>

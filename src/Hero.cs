@@ -55,6 +55,58 @@ public class Hero
         return HeroBackpack.AddItem(item, bMerge);
     }
 
+    /// <summary>
+    /// Whether the hero's class is in the class mask, where class n is bit n-1.
+    /// </summary>
+    public bool TestRoleLimit(int limitrole)
+    {
+        return (limitrole & (1 << (myRoleData.RoleType - 1))) != 0;
+    }
+
+    /// <summary>
+    /// The value raised by a rule given in percent.
+    /// </summary>
+    public static int WaterRule(int value, int rule)
+    {
+        return value * (100 + rule) / 100;
+    }
+
+    /// <summary>
+    /// A property value as shown: values are kept in tenths.
+    /// </summary>
+    public static int WaterRuleShowDigital(int value)
+    {
+        return value / 10;
+    }
+
+    /// <summary>
+    /// How many pieces of the suit the hero wears.
+    /// </summary>
+    public int GetSuitEquipedCount(int suitID)
+    {
+        int count = 0;
+        foreach (InvGameItem item in myRoleData.Equipments)
+        {
+            if (item != null && SuitManager.GetEquipSuit(item.baseItem.uid) == suitID)
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    public bool HasEquippedByType(int baseItemID)
+    {
+        foreach (InvGameItem item in myRoleData.Equipments)
+        {
+            if (item != null && item.baseItem.uid == baseItemID)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
     private void RaiseAttrDataChanged(E_ATTR_DATA type)
     {
         if (onAttrDataChanged != null)

@@ -1,5 +1,9 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 /// <summary>
-/// One item the player holds: a template plus what belongs to this copy.
+/// One item the player holds: a template plus what belongs to this copy. Attack, defence and the
+/// properties come with the item from the server; one made on this side has none of them.
 /// </summary>
 public class InvGameItem
 {
@@ -10,12 +14,90 @@ public class InvGameItem
     public int CountOfStack { get; set; }
     public int EnhancedLevel;
     public int BindFlag;
+    public int ItemQuality;
+    public int ItemInternalLevel;
+    public int Atkvalue;
+    public int DefValue;
+    public int ShowDurability;
+    public int ShowMaxDurability;
+    public int IsIdentify;
+    public int m_ESoulTimes;
+    public int m_ESoulFail;
+    /// <summary>
+    /// Per hole: 0 not punched, 1 punched and empty, else the base id of the gem set in it.
+    /// </summary>
+    public int[] m_HoleData = new int[4];
+    /// <summary>
+    /// Property id to value, in tenths; -1 is a value not yet known.
+    /// </summary>
+    public Dictionary<int, int> EquipProperty = new Dictionary<int, int>();
+    /// <summary>
+    /// Property id to the soul level it has been raised to.
+    /// </summary>
+    public Dictionary<int, int> SoulData = new Dictionary<int, int>();
+    /// <summary>
+    /// The properties that identifying shows.
+    /// </summary>
+    public Dictionary<int, int> HideEquipProperty = new Dictionary<int, int>();
+    /// <summary>
+    /// Identified property id to the DropRule id that rates it in stars; 0 for none.
+    /// </summary>
+    public Dictionary<int, int> identify_star = new Dictionary<int, int>();
 
     public InvGameItem(int uid, ItemBase baseItem)
     {
         this.ItemUID = uid;
         this.baseItem = baseItem;
         this.CountOfStack = 1;
+        if (baseItem != null)
+        {
+            ItemQuality = baseItem.quality;
+            ItemInternalLevel = baseItem.limitlevel;
+            ShowDurability = baseItem.durabilityValue;
+            ShowMaxDurability = baseItem.durabilityValue;
+        }
+    }
+
+    /// <summary>
+    /// The name in the colour of the item's quality, as NGUI markup.
+    /// </summary>
+    public string nameHtml
+    {
+        get { return Tools.GetColorReturnString(ItemQuality) + baseItem.name; }
+    }
+
+    public Color ItemColor
+    {
+        get { return Tools.GetColorByQuality(ItemQuality); }
+    }
+
+    public int SellPrice
+    {
+        get { return baseItem.sellPrice; }
+    }
+
+    /// <summary>
+    /// Worn items are the types up to WING3.
+    /// </summary>
+    public bool IsEquip()
+    {
+        return baseItem.type <= (int)EItemType.WING3;
+    }
+
+    /// <summary>
+    /// The gear score: attack, defence and every known property value added up.
+    /// </summary>
+    public int GetEquipGS()
+    {
+        int gs = Atkvalue + DefValue;
+        foreach (int value in EquipProperty.Values)
+        {
+            if (value > 0)
+            {
+                gs += value;
+            }
+        }
+        return gs;
     }
 
     /// <summary>

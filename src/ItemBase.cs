@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// An item template from the ItemBase table.
 /// </summary>
@@ -8,4 +10,21 @@ public class ItemBase
     public int quality;
     public int maxOfStack;
     public string iconName;
+    public string iconAtlasName;
+    public int type;
+    public int atkValue;
+    public int defValue;
+    public int limitrole;
+    public int limitlevel;
+    public int durabilityValue;
+    public int sellPrice;
+    public string description;
+
+    /// <summary>
+    /// The atlas that holds the icon, from Resources/Atlas.
+    /// </summary>
+    public UIAtlas iconAtlas
+    {
+        get { return Resources.Load("Atlas/" + iconAtlasName, typeof(UIAtlas)) as UIAtlas; }
+    }
 }

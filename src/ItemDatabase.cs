@@ -17,6 +17,15 @@ public class ItemDatabase
             item.quality = int.Parse(row["quality"]);
             item.maxOfStack = int.Parse(row["maxOfStack"]);
             item.iconName = row["iconName"];
+            item.iconAtlasName = row["iconAtlas"];
+            item.type = int.Parse(row["type"]);
+            item.atkValue = int.Parse(row["atkValue"]);
+            item.defValue = int.Parse(row["defValue"]);
+            item.limitrole = int.Parse(row["limitrole"]);
+            item.limitlevel = int.Parse(row["limitlevel"]);
+            item.durabilityValue = int.Parse(row["durabilityValue"]);
+            item.sellPrice = int.Parse(row["sellPrice"]);
+            item.description = row["description"];
             mItems[item.uid] = item;
         }
     }

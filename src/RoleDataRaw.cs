@@ -4,4 +4,9 @@
 public class RoleDataRaw
 {
     public int Gold;
+    public int RoleType;
+    /// <summary>
+    /// The worn items, one cell per equipment part; null where nothing is worn.
+    /// </summary>
+    public InvGameItem[] Equipments = new InvGameItem[11];
 }

@@ -502,10 +502,6 @@ public class UIEquipProperty : MonoBehaviour
                 {
                     SuitDetail.text = szstr;
                 }
-                else
-                {
-                    SuitDetail.text = string.Empty;
-                }
             }
         }
 

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-    private Color mColor = Color.white;
+    [SerializeField] private Color mColor = Color.white;
 
     public Color color { get { return mColor; } set { mColor = value; } }
 
@@ -16,7 +16,7 @@ public class UIWidget : MonoBehaviour
 
 public class UILabel : UIWidget
 {
-    private string mText = "";
+    [SerializeField] private string mText = "";
 
     public string text { get { return mText; } set { mText = value ?? ""; } }
 }
@@ -25,6 +25,47 @@ public class UISprite : UIWidget
 {
     public UIAtlas atlas;
     public string spriteName;
+
+    /// <summary>Sizes the sprite to its art; with no art here the size stays.</summary>
+    public void MakePixelPerfect() { }
+}
+
+/// <summary>Lays its shown children out in one column, a cell apart, on the update after repositionNow is set.</summary>
+public class UIGrid : MonoBehaviour
+{
+    public float cellHeight = 50f;
+    public bool repositionNow;
+
+    void Update()
+    {
+        if (!repositionNow) return;
+        repositionNow = false;
+        int row = 0;
+        foreach (Transform child in transform)
+            if (child.gameObject.activeSelf) child.localPosition = new Vector3(0f, -cellHeight * row++, 0f);
+    }
+}
+
+/// <summary>A table of rows: without drawing there are no sizes to measure, so its rows lie like a grid's.</summary>
+public class UITable : UIGrid { }
+
+public class UIPanel : MonoBehaviour
+{
+    public Vector4 clipRange;
+}
+
+/// <summary>The base of the tweens; switched off, a tween stays where it is.</summary>
+public class UITweener : MonoBehaviour { }
+
+public static class NGUITools
+{
+    /// <summary>A copy of the prefab, made a child of the parent.</summary>
+    public static GameObject AddChild(GameObject parent, GameObject prefab)
+    {
+        GameObject go = (GameObject)Object.Instantiate(prefab);
+        go.transform.parent = parent.transform;
+        return go;
+    }
 }
 
 public class UIAtlas : MonoBehaviour { }

@@ -118,11 +118,11 @@ namespace UnityEngine
                 if (!File.Exists(file)) return null;
                 obj = new TextAsset { name = path, text = File.ReadAllText(file) };
             }
-            else if (typeof(Component).IsAssignableFrom(systemTypeInstance))
+            else if (systemTypeInstance == typeof(GameObject) || typeof(Component).IsAssignableFrom(systemTypeInstance))
             {
                 GameObject asset = new GameObject(path);
                 asset.m_IsAsset = true;
-                obj = asset.AddComponent(systemTypeInstance);
+                obj = systemTypeInstance == typeof(GameObject) ? asset : asset.AddComponent(systemTypeInstance);
             }
             else
             {
@@ -154,6 +154,10 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ExecuteInEditMode : Attribute { }
 
+    /// <summary>A private field that is saved with the object, and so copied by Instantiate.</summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class SerializeField : Attribute { }
+
     public class Material : Object { }
 
     public class Renderer : Component
@@ -177,5 +181,19 @@ namespace UnityEngine
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 
         public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
+    }
+
+    public struct Vector3
+    {
+        public float x, y, z;
+
+        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+
+        public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+    }
+
+    public struct Vector4
+    {
+        public float x, y, z, w;
     }
 }

@@ -1,6 +1,7 @@
 // UnityEngine stand-in: the engine's object model (Object, GameObject, Component, Behaviour,
 // MonoBehaviour, Transform) doing its real work without drawing. Not Unity's code.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -39,6 +40,26 @@ namespace UnityEngine
             if (obj is GameObject) ((GameObject)obj).DestroyNow();
             else if (obj is Component) ((Component)obj).DestroyNow();
             else obj.m_Destroyed = true;
+        }
+
+        /// <summary>
+        /// A copy of the object's whole hierarchy at the top of the scene. As in Unity, the copy gets the
+        /// serialized fields (public or [SerializeField]) and references inside the copied hierarchy point
+        /// at the copies; its behaviours wake once the whole copy is made.
+        /// </summary>
+        public static Object Instantiate(Object original)
+        {
+            GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;
+            Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
+            GameObject copy = source.Copy(copies);
+            copy.name = source.name + "(Clone)";
+            foreach (KeyValuePair<Object, Object> pair in copies)
+            {
+                if (pair.Value is GameObject) ((GameObject)pair.Value).m_Active = ((GameObject)pair.Key).m_Active;
+                else if (pair.Value is Behaviour) ((Behaviour)pair.Value).CopyFields((Behaviour)pair.Key, copies);
+            }
+            if (copy.activeInHierarchy) copy.ActivationChanged(true);
+            return copies[original];
         }
 
         /// <summary>Every live component of the type, asset placeholders included.</summary>
@@ -143,6 +164,27 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>The hierarchy built again, inactive and with blank components, each copy recorded.</summary>
+        internal GameObject Copy(Dictionary<Object, Object> copies)
+        {
+            GameObject go = new GameObject(name);
+            go.m_Active = false;
+            copies[this] = go;
+            copies[m_Transform] = go.m_Transform;
+            go.m_Transform.localPosition = m_Transform.localPosition;
+            go.m_Transform.localScale = m_Transform.localScale;
+            foreach (Component c in m_Components)
+            {
+                if (c is Transform) continue;
+                Component n = (Component)Activator.CreateInstance(c.GetType(), true);
+                n.m_GameObject = go;
+                go.m_Components.Add(n);
+                copies[c] = n;
+            }
+            foreach (Transform child in m_Transform.m_Children) child.gameObject.Copy(copies).m_Transform.parent = go.m_Transform;
+            return go;
+        }
+
         internal void DestroyNow()
         {
             foreach (Transform child in m_Transform.m_Children.ToArray()) child.gameObject.DestroyNow();
@@ -163,6 +205,16 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : class { return m_GameObject.GetComponent<T>(); }
 
+        /// <summary>The components of the type on this object and its shown descendants.</summary>
+        public T[] GetComponentsInChildren<T>() where T : class
+        {
+            List<T> found = new List<T>();
+            foreach (Component c in m_GameObject.GetComponents(typeof(T))) found.Add(c as T);
+            foreach (Transform child in transform)
+                if (child.gameObject.activeInHierarchy) found.AddRange(child.GetComponentsInChildren<T>());
+            return found.ToArray();
+        }
+
         internal void DestroyNow()
         {
             MonoBehaviour mb = this as MonoBehaviour;
@@ -179,6 +231,33 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         private bool m_Enabled = true;
+
+        /// <summary>Takes the serialized fields of the original, references into its hierarchy turned to the copies.</summary>
+        internal void CopyFields(Behaviour original, Dictionary<Object, Object> copies)
+        {
+            m_Enabled = original.m_Enabled;
+            for (Type t = GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Type ft = f.FieldType;
+                    bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+                    if (serialized && (ft.IsValueType || ft == typeof(string) || typeof(Object).IsAssignableFrom(ft) || ft.IsArray))
+                        f.SetValue(this, Remap(f.GetValue(original), copies));
+                }
+            }
+        }
+
+        static object Remap(object value, Dictionary<Object, Object> copies)
+        {
+            Object copy;
+            if (value is Object && copies.TryGetValue((Object)value, out copy)) return copy;
+            Array array = value as Array;
+            if (array == null) return value;
+            array = (Array)array.Clone();
+            for (int i = 0; i < array.Length; i++) array.SetValue(Remap(array.GetValue(i), copies), i);
+            return array;
+        }
 
         public bool enabled
         {
@@ -240,10 +319,16 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) { EngineLoop.s_Invokes.RemoveAll(i => i.Target == this && i.Method == methodName); }
     }
 
-    public class Transform : Component
+    public class Transform : Component, IEnumerable
     {
         internal List<Transform> m_Children = new List<Transform>();
         private Transform m_Parent;
+
+        public Vector3 localPosition { get; set; }
+        public Vector3 localScale { get; set; } = new Vector3(1f, 1f, 1f);
+
+        /// <summary>The children, as they stand when the loop starts.</summary>
+        public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
 
         public Transform parent
         {

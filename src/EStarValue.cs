@@ -1,0 +1,8 @@
+/// <summary>
+/// The range of a property's star rating.
+/// </summary>
+public enum EStarValue
+{
+    MinValue = 1,
+    MaxValue = 10,
+}
