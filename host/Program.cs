@@ -57,7 +57,7 @@ public static class Program
                     clicked.SendMessage("OnClick");
                     break;
                 case "send": Object(words[1]).SendMessage(words[2], words.Length > 3 ? Value(string.Join(" ", words, 3, words.Length - 3)) : null); break;
-                case "set": Set(Object(words[1]), words[2], words[3]); break;
+                case "set": Scene.Set(Object(words[1]), words[2], words[3]); break;
                 case "frames": for (int i = int.Parse(words[1]); i > 0; i--) EngineLoop.Step(); break;
                 case "reply":
                 case "event":
@@ -88,13 +88,21 @@ public static class Program
         for (; s_Printed < s_Peer.SentRequests.Count; s_Printed++)
         {
             OperationRequest r = s_Peer.SentRequests[s_Printed];
-            List<string> ps = new List<string>();
-            foreach (KeyValuePair<byte, object> p in r.Parameters) ps.Add(p.Key + "=" + p.Value);
-            s_Out.AppendLine("request " + r.OperationCode + (r.SendReliable ? " reliable" : "") + " {" + string.Join(", ", ps) + "}");
+            s_Out.AppendLine("request " + r.OperationCode + (r.SendReliable ? " reliable" : "") + " " + Format(r.Parameters));
         }
         string text = s_Out.ToString();
         s_Out.Clear();
         return text;
+    }
+
+    /// <summary>A value as text; a table as {key=value, ...}.</summary>
+    static string Format(object value)
+    {
+        System.Collections.IDictionary table = value as System.Collections.IDictionary;
+        if (table == null) return Convert.ToString(value, CultureInfo.InvariantCulture);
+        List<string> ps = new List<string>();
+        foreach (System.Collections.DictionaryEntry p in table) ps.Add(p.Key + "=" + Format(p.Value));
+        return "{" + string.Join(", ", ps) + "}";
     }
 
     static GameObject Object(string path)
@@ -113,16 +121,6 @@ public static class Program
         if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out n)) return n;
         if (bool.TryParse(text, out b)) return b;
         return text;
-    }
-
-    /// <summary>The inspector: sets a public field, "Component.field", to a value.</summary>
-    static void Set(GameObject go, string field, string value)
-    {
-        string[] parts = field.Split('.');
-        Component c = null;
-        foreach (Component each in go.GetComponents(typeof(Component))) if (each.GetType().Name == parts[0]) c = each;
-        FieldInfo f = c.GetType().GetField(parts[1]);
-        f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
     }
 
     static string Bag()

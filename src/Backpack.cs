@@ -52,4 +52,48 @@ public class Backpack
         }
         return false;
     }
+
+    /// <summary>
+    /// How many of the template the bag holds, over all its stacks; 0 for id 0.
+    /// </summary>
+    public int GetItemAmount(int baseID)
+    {
+        int amount = 0;
+        foreach (InvGameItem item in mItems)
+        {
+            if (item != null && item.baseItem.uid == baseID)
+            {
+                amount += item.CountOfStack;
+            }
+        }
+        return amount;
+    }
+
+    public int GridEmptyNum()
+    {
+        int count = 0;
+        foreach (InvGameItem item in mItems)
+        {
+            if (item == null)
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    /// <summary>
+    /// The first stack of the template with room for nCount more, or null.
+    /// </summary>
+    public InvGameItem GetItemByBaseUID(int baseID, int nCount)
+    {
+        foreach (InvGameItem item in mItems)
+        {
+            if (item != null && item.baseItem.uid == baseID && item.LeftCountOfStack >= nCount)
+            {
+                return item;
+            }
+        }
+        return null;
+    }
 }

@@ -125,13 +125,13 @@ public class Btn_EnhanceTip : MonoBehaviour
                 {
                     text_enhance = string.Format(
                                         GameConfig.GetString("LBL_CONFIRMTHISEQUIP"),
-                                        "[f000ff]" + EnhanceCalculate.Instance.coins_price.ToString() + GameConfig.GetString("LBL_MONEY")) + "[-]" + "\n" + GameConfig.GetString("CONFIRMENHANCE");
+                                        "[f000ff]" + EnhanceCalculate.Instance.coins_price.ToString() + GameConfig.GetString("LBL_MONEY") + "[-]") + "\n" + GameConfig.GetString("CONFIRMENHANCE");
                 }
                 else
                 {
                     text_enhance = string.Format(
                                         GameConfig.GetString("LBL_CONFIRMTHISEQUIP"),
-                                        "[f000ff]" + EnhanceCalculate.Instance.Diamond_price.ToString() + GameConfig.GetString("LBL_DIAMOND")) + "[-]" + "\n" + GameConfig.GetString("CONFIRMENHANCE");
+                                        "[f000ff]" + EnhanceCalculate.Instance.Diamond_price.ToString() + GameConfig.GetString("LBL_DIAMOND") + "[-]") + "\n" + GameConfig.GetString("CONFIRMENHANCE");
                 }
                 UIEnhanceLeftShowPanel.Instance.Explain.SetActive(false);
                 // The enhance request is sent only from ConfirmEnhance_click, after the player

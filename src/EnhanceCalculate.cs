@@ -464,9 +464,9 @@ public class EnhanceCalculate : MonoBehaviour
         int GetValue = 0;
         if (GameConfig.Instance.VipConfiger.GetVipPow(Hero.MyHero.VipLevel, EVipPowType.EVPT_ENHANCE_RATE, out GetValue))
         {
-            // The VIP value is divided by 10 with integer division, so a value below 10 adds
-            // nothing.
-            leftP += GetValue / 10;
+            // The VIP value is divided by 10 with integer division, so a value below 10 takes off
+            // nothing; like the stone, it lowers leftP and so raises the label.
+            leftP -= GetValue / 10;
         }
 
         // leftP is mapped to a label so that a higher leftP selects a lower label number: 0 or

@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The EnhancePercent table, by enhance level: the rules that raise attack and defence at that level.
+/// The EnhancePercent table, by enhance level: the rules that raise attack and defence at that
+/// level, and the chances, in percent, that reaching it succeeds or drops a level.
 /// </summary>
 public static class EnhancePercent
 {
@@ -9,6 +10,8 @@ public static class EnhancePercent
     {
         public int m_AtkWaterRule;
         public int m_DefWaterRule;
+        public int m_SuccessPercent;
+        public int m_DownPercent;
     }
 
     public static Dictionary<int, Data> m_Enhance_P = new Dictionary<int, Data>();
@@ -20,6 +23,8 @@ public static class EnhancePercent
             Data data = new Data();
             data.m_AtkWaterRule = int.Parse(row["AtkWaterRule"]);
             data.m_DefWaterRule = int.Parse(row["DefWaterRule"]);
+            data.m_SuccessPercent = int.Parse(row["SuccessPercent"]);
+            data.m_DownPercent = int.Parse(row["DownPercent"]);
             m_Enhance_P[int.Parse(row["level"])] = data;
         }
     }

@@ -23,10 +23,12 @@ public class GameConfig
     }
 
     public ItemDatabase ItemDatabase;
+    public VipConfiger VipConfiger;
 
     private GameConfig()
     {
         ItemDatabase = new ItemDatabase(LoadTable("Config/ItemBase"));
+        VipConfiger = new VipConfiger(LoadTable("Config/Vip"));
     }
 
     /// <summary>

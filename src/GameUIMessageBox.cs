@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The modal box: a text with yes and no buttons, an OK-only notice, or a prompt with an input
-/// line. The handler gets the player's answer and returns true to close the box.
+/// line. The handler gets the player's answer; either button closes the box.
 /// </summary>
 public class GameUIMessageBox : MonoBehaviour
 {
@@ -39,7 +39,10 @@ public class GameUIMessageBox : MonoBehaviour
         mInstance = null;
     }
 
-    public static void DoMessageBox(string text, MsgBoxResultHandler handler)
+    /// <summary>
+    /// The game's callers all pass false as the flag.
+    /// </summary>
+    public static void DoMessageBox(string text, MsgBoxResultHandler handler, bool flag = false)
     {
         mInstance.Show(text, handler, null, GameConfig.GetString("UICONFIRM"), true, false);
     }
@@ -90,16 +93,15 @@ public class GameUIMessageBox : MonoBehaviour
     private void OnAnswer(bool bYes)
     {
         int nShown = mShowCount;
-        bool bClose = true;
         if (mInputHandler != null)
         {
-            bClose = mInputHandler(bYes, m_input.text);
+            mInputHandler(bYes, m_input.text);
         }
         else if (mHandler != null)
         {
-            bClose = mHandler(bYes);
+            mHandler(bYes);
         }
-        if (bClose && nShown == mShowCount)
+        if (nShown == mShowCount)
         {
             m_root.SetActive(false);
         }

@@ -17,6 +17,7 @@ public class Hero
     public RoleDataRaw myRoleData = new RoleDataRaw();
     public Backpack HeroBackpack = new Backpack();
     public int RemainTalentPoint;
+    public int VipLevel;
     private int mVipGold;
 
     public int Gold
@@ -93,6 +94,14 @@ public class Hero
             }
         }
         return count;
+    }
+
+    /// <summary>
+    /// How many of the template the bag holds.
+    /// </summary>
+    public int GetItemCountByBaseItemUID(int baseItemID)
+    {
+        return HeroBackpack.GetItemAmount(baseItemID);
     }
 
     public bool HasEquippedByType(int baseItemID)

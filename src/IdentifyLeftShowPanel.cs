@@ -83,6 +83,7 @@ public class IdentifyLeftShowPanel : MonoBehaviour
                 {
                     nomalData.SetActive(false);
                     explain.SetActive(false);
+                    Identify_Data.enabled = true;
                 }
                 break;
            default:

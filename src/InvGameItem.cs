@@ -16,6 +16,14 @@ public class InvGameItem
     public int BindFlag;
     public int ItemQuality;
     public int ItemInternalLevel;
+    /// <summary>
+    /// The item's level, under the name the shop and the wash price use.
+    /// </summary>
+    public int ItemLevel
+    {
+        get { return ItemInternalLevel; }
+        set { ItemInternalLevel = value; }
+    }
     public int Atkvalue;
     public int DefValue;
     public int ShowDurability;

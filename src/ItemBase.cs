@@ -12,6 +12,7 @@ public class ItemBase
     public string iconName;
     public string iconAtlasName;
     public int type;
+    public EQUIP_PART slot;
     public int atkValue;
     public int defValue;
     public int limitrole;

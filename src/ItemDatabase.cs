@@ -19,6 +19,7 @@ public class ItemDatabase
             item.iconName = row["iconName"];
             item.iconAtlasName = row["iconAtlas"];
             item.type = int.Parse(row["type"]);
+            item.slot = (EQUIP_PART)int.Parse(row["slot"]);
             item.atkValue = int.Parse(row["atkValue"]);
             item.defValue = int.Parse(row["defValue"]);
             item.limitrole = int.Parse(row["limitrole"]);

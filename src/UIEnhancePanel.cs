@@ -201,7 +201,7 @@ public class UIEnhancePanel : MonoBehaviour
 
     /// <summary>
     /// Every tab switch first resets all panels, tips and buttons, so each case only has to enable
-    /// what it needs. Wash currently shows nothing.
+    /// what it needs.
     /// </summary>
     public void SetStatus(UIEnhance_Status type)
     {
@@ -217,6 +217,7 @@ public class UIEnhancePanel : MonoBehaviour
                 UIHelpButton.SetTeachingHelp(HelpButtonType.Help_Enchanter_Identify, false);
                 break;
             case UIEnhance_Status.Wash:
+                RefreshItemList_wash();
                 break;
             // Quit turns Enhance_panel back on before hiding the root, so the next open starts
             // with it active.
@@ -286,6 +287,12 @@ public class UIEnhancePanel : MonoBehaviour
 
     public void RefreshItemList_wash()
     {
+        BtnType = 3;
+        kItem = null;
+        Wash_panel.SetActive(true);
+        ItemList_wash.GetComponent<UIWashGrid>().RefreshGrid();
+        P2_Wash.Instance.Btn_Wash.GetComponent<Btn_EnhanceTip>().SetDisable(true);
+        WashLeftShowPanel.Instace.Initialize();
     }
 
     /// <summary>

@@ -52,6 +52,7 @@ public class UIWashGrid : MonoBehaviour {
 				GameObject gridobject = transform.GetChild(nIndex).gameObject;
                 nIndex++;
                 enhanceslot = gridobject.GetComponent<UIEnhanceSlot>();
+                UIEnhancePanel.Instance.UIenhanceSlotcheck.Add(enhanceslot.UIcheck);
                 enhanceslot.slot = item.ItemUID;
 				enhanceslot.icon.enabled = true;
 				enhanceslot.icon.atlas = item.baseItem.iconAtlas;
@@ -76,6 +77,7 @@ public class UIWashGrid : MonoBehaviour {
 				}
 			}
 		}
+		UIEnhancePanel.Instance.DisableUIfixSlot();
 		// Asks the table to lay out again after children were added or removed.
 		this.GetComponent<UITable> ().repositionNow = true;
 	}

@@ -29,8 +29,7 @@ public class WashStoneTip : MonoBehaviour
 
     public bool ischecked { get; set; }
     /// <summary>
-    /// Prices a new scroll item instead of the selected equipment, and the price comes from the
-    /// quality of that new item.
+    /// Shows the scroll and its count, and the price of washing the selected item.
     /// </summary>
     public void setData()
     {
@@ -47,12 +46,12 @@ public class WashStoneTip : MonoBehaviour
         }
         else
         {
-            // iscoins still holds the value from the previous price calculation, because
-            // GetWashyPrice sets it only after this check.
+            // GetWashyPrice sets iscoins, so the currency is chosen after it.
+            int price = WashCalculate.Instance.GetWashyPrice(UIEnhancePanel.Instance.kItem);
             if (WashCalculate.Instance.iscoins)
-                Price.text = GameConfig.GetString("LBL_IDENTIFYRESULT") + WashCalculate.Instance.GetWashyPrice(item).ToString() + GameConfig.GetString("LBL_MONEY");
+                Price.text = GameConfig.GetString("LBL_IDENTIFYRESULT") + price.ToString() + GameConfig.GetString("LBL_MONEY");
             else
-                Price.text = GameConfig.GetString("LBL_IDENTIFYRESULT") + WashCalculate.Instance.GetWashyPrice(item).ToString() + GameConfig.GetString("LBL_DIAMOND");
+                Price.text = GameConfig.GetString("LBL_IDENTIFYRESULT") + price.ToString() + GameConfig.GetString("LBL_DIAMOND");
         }
     }
     /// <summary>

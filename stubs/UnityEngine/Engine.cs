@@ -35,15 +35,18 @@ namespace UnityEngine
                     foreach (Component c in go.m_Components)
                         if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) live.Add((MonoBehaviour)c);
             foreach (MonoBehaviour mb in live)
-                if (!mb.m_Started && !mb.m_Destroyed) { mb.m_Started = true; mb.Call("Start"); }
+                if (!mb.m_Started && Live(mb)) { mb.m_Started = true; mb.Call("Start"); }
             foreach (MonoBehaviour mb in live)
-                if (!mb.m_Destroyed) mb.Call("Update");
+                if (Live(mb)) mb.Call("Update");
             RunTimers();
             foreach (MonoBehaviour mb in live)
-                if (!mb.m_Destroyed) mb.Call("LateUpdate");
+                if (Live(mb)) mb.Call("LateUpdate");
             foreach (Object o in s_PendingDestroy.ToArray()) Object.DestroyImmediate(o);
             s_PendingDestroy.Clear();
         }
+
+        /// <summary>Still running: not destroyed, nor hidden or disabled by what ran before it this frame.</summary>
+        static bool Live(MonoBehaviour mb) { return !mb.m_Destroyed && mb.enabled && mb.gameObject.activeInHierarchy; }
 
         static void RunTimers()
         {
@@ -153,6 +156,10 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ExecuteInEditMode : Attribute { }
+
+    /// <summary>A public field the inspector does not show.</summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class HideInInspector : Attribute { }
 
     /// <summary>A private field that is saved with the object, and so copied by Instantiate.</summary>
     [AttributeUsage(AttributeTargets.Field)]

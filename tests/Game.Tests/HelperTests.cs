@@ -69,14 +69,14 @@ public class HelperTests
     }
 
     [Fact]
-    public void HandlerThatReturnsFalseKeepsTheBoxOpen()
+    public void EitherButtonClosesTheBoxButABoxTheHandlerOpensStays()
     {
         List<bool> answers = new List<bool>();
-        GameUIMessageBox.DoMessageBox("Sure?", yes => { answers.Add(yes); return yes; });
+        GameUIMessageBox.DoMessageBox("Sure?", yes => { answers.Add(yes); if (!yes) GameUIMessageBox.DoMessageOKBox("Then not.", null); return false; });
         Program.Run("click MessageBox/m_root/m_btnNo");
-        Assert.Contains("\"Sure?\"", Program.Run("show MessageBox"));
+        Assert.Contains("\"Then not.\"", Program.Run("show MessageBox"));
         Program.Run("click MessageBox/m_root/m_btnYes");
-        Assert.Equal(new[] { false, true }, answers);
+        Assert.Equal(new[] { false }, answers);
         Assert.DoesNotContain("m_root", Program.Run("show MessageBox"));
     }
 

@@ -20,7 +20,7 @@ public class StartTests
     public void StartConnectsToTheSettingAndGivesTheHeroItemsAndGoldButNoDiamonds()
     {
         Assert.Equal("127.0.0.1:5055", Game.Instance.Peer.ServerAddress);
-        Assert.Equal(1000, Hero.MyHero.Gold);
+        Assert.Equal(5000, Hero.MyHero.Gold);
         Assert.Equal(0, Hero.MyHero.VipGold);
         Assert.Equal("Iron Sword", Hero.MyHero.HeroBackpack.GetItemByIndex(0).baseItem.name);
         Assert.Equal("Enhance Stone", Hero.MyHero.HeroBackpack.GetItemByIndex(3).baseItem.name);
@@ -29,8 +29,8 @@ public class StartTests
     [Fact]
     public void ShowMeTheMoneyAddsOneHundredGold()
     {
-        Assert.Contains("hero GOLD 1100", Run("click DebugMenu/SHOWMETHEMONEY"));
-        Assert.Equal(1100, Hero.MyHero.Gold);
+        Assert.Contains("hero GOLD 5100", Run("click DebugMenu/SHOWMETHEMONEY"));
+        Assert.Equal(5100, Hero.MyHero.Gold);
     }
 
     [Fact]

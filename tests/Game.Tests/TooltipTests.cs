@@ -7,7 +7,7 @@ public class TooltipTests
 {
     public TooltipTests() { Program.Start(); }
 
-    static InvGameItem WornHelm { get { return Hero.MyHero.myRoleData.Equipments[1]; } }
+    static InvGameItem WornHelm { get { return Hero.MyHero.myRoleData.Equipments[2]; } }
 
     static string Show(InvGameItem item, bool isbaseitem = false)
     {

@@ -1,0 +1,8 @@
+/// <summary>
+/// The powers a VIP level grants, as the type column of the Vip table names them.
+/// </summary>
+public enum EVipPowType
+{
+    EVPT_ENHANCE_RATE,
+    EVPT_IDENTIFY,
+}
