@@ -52,11 +52,12 @@ public static class Program
             switch (words[0])
             {
                 case "click":
+                    EngineLoop.Step();
                     GameObject clicked = Object(words[1]);
                     if (!clicked.activeInHierarchy) throw new ArgumentException(words[1] + " is not shown");
                     clicked.SendMessage("OnClick");
                     break;
-                case "send": Object(words[1]).SendMessage(words[2], words.Length > 3 ? Value(string.Join(" ", words, 3, words.Length - 3)) : null); break;
+                case "send": EngineLoop.Step(); Object(words[1]).SendMessage(words[2], words.Length > 3 ? Value(string.Join(" ", words, 3, words.Length - 3)) : null); break;
                 case "set": Scene.Set(Object(words[1]), words[2], words[3]); break;
                 case "frames": for (int i = int.Parse(words[1]); i > 0; i--) EngineLoop.Step(); break;
                 case "reply":
@@ -123,14 +124,18 @@ public static class Program
         return text;
     }
 
+    /// <summary>The bag's items, then the worn ones, each with its id.</summary>
     static string Bag()
     {
         StringBuilder sb = new StringBuilder();
         for (int i = 0; i < Hero.MyHero.HeroBackpack.MaxCountOfBackpack; i++)
         {
             InvGameItem item = Hero.MyHero.HeroBackpack.GetItemByIndex(i);
-            if (item != null) sb.Append(" " + item.baseItem.name + " x" + item.CountOfStack);
+            if (item != null) sb.Append(" " + item.baseItem.name + " x" + item.CountOfStack + " #" + item.ItemUID);
         }
+        sb.Append("; worn:");
+        foreach (InvGameItem item in Hero.MyHero.myRoleData.Equipments)
+            if (item != null) sb.Append(" " + item.baseItem.name + " #" + item.ItemUID);
         return sb.ToString();
     }
 

@@ -57,6 +57,27 @@ public static class Scene
         { "UIEnhanceGrid.m_template", new[] { typeof(UIEnhanceSlot) } },
         { "UIIdentifyGrid.m_template", new[] { typeof(UIEnhanceSlot) } },
         { "UIWashGrid.m_template", new[] { typeof(UIEnhanceSlot) } },
+        { "UIInsetStonePanel.Panel_1", new[] { typeof(UIPanel) } },
+        { "UIInsetStonePanel.Panel_2", new[] { typeof(UIPanel) } },
+        { "UIInsetStonePanel.Panel_3", new[] { typeof(UIPanel) } },
+        { "UIInsetStonePanel.Panel_4", new[] { typeof(UIPanel) } },
+        { "UIInsetStonePanel.Panel_5", new[] { typeof(UIPanel) } },
+        { "UIInsetStonePanel.m_InsetStoneGrid", new[] { typeof(UITable) } },
+        { "UIInsetStonePanel.m_HitHoleGrid", new[] { typeof(UITable) } },
+        { "UIInsetStonePanel.m_StoneCombineGrid", new[] { typeof(UITable) } },
+        { "UIInsetStonePanel.m_StonePickupGrid", new[] { typeof(UITable) } },
+        { "UIInsetStonePanel.m_DiamondUpgradeGrid", new[] { typeof(UITable) } },
+        { "UIInsetStonePanel.Btn_InsetStone", new[] { typeof(Btn_InsetStoneTip) } },
+        { "UIInsetStonePanel.Btn_Hithole", new[] { typeof(Btn_InsetStoneTip) } },
+        { "UIInsetStonePanel.Btn_stonePickup", new[] { typeof(Btn_InsetStoneTip) } },
+        { "UIInsetStonePanel.HitHoleTip", new[] { typeof(HitHoleTipShow) } },
+        { "UIInsetStonePanel.PickupTip", new[] { typeof(PickUpTipControl) } },
+        { "UIInsetStoneTabLeftShow`1.Data_NorDetail", new[] { typeof(UIEquipProperty) } },
+        { "UIDiamondUpgradeLeftShowPanel.Data_NorDetail", new[] { typeof(UIEquipProperty) } },
+        { "InsetStoneGrid.m_template", new[] { typeof(InsetStoneSlot) } },
+        { "HitHoleGrid.m_template", new[] { typeof(InsetStoneSlot) } },
+        { "InsetStoneListGrid.m_template", new[] { typeof(InsetStoneSlot) } },
+        { "DiamondUpgradeGrid.m_template", new[] { typeof(InsetStoneSlot) } },
     };
 
     /// <summary>A field of a button's object set as the prefab holds it, "Component.field value".</summary>
@@ -67,6 +88,10 @@ public static class Scene
         { "P0_Enhance.Btn_BuyMaterial", "Btn_EnhanceTip.BtnType buymaterial" },
         { "P1_Identify.Btn_Identify", "Btn_EnhanceTip.BtnType identify" },
         { "P2_Wash.Btn_Wash", "Btn_EnhanceTip.BtnType wash" },
+        { "UIInsetStonePanel.m_StoneCombineGrid", "InsetStoneListGrid.m_nBtnType 3" },
+        { "UIInsetStonePanel.m_StonePickupGrid", "InsetStoneListGrid.m_nBtnType 4" },
+        { "UIInsetStonePanel.Btn_Hithole", "Btn_InsetStoneTip.BtnType hithole" },
+        { "UIInsetStonePanel.Btn_stonePickup", "Btn_InsetStoneTip.BtnType stonepickup" },
     };
 
     /// <summary>
@@ -80,10 +105,14 @@ public static class Scene
         { "UIEnhancePanel.PercentTip", new object[] { typeof(Btn_EnhanceTip), "BtnType", "closepercentTip" } },
         { "UIEnhancePanel.IdentifyStoneTip", new object[] { typeof(Btn_IdentifyTip), "Btn_identifytip", "identify", "cancel1" } },
         { "UIEnhancePanel.IdentifyTip", new object[] { typeof(Btn_IdentifyTip), "Btn_identifytip", "again", "cancel2" } },
+        { "UIInsetStonePanel.HitHoleTip", new object[] { typeof(Btn_InsetStoneFinalTips), "Btn_type", "HitHoleComfirm", "HitHoleCancel" } },
+        { "UIInsetStonePanel.PickupTip", new object[] { typeof(Btn_InsetStoneFinalTips), "Btn_type", "PickupComfirm", "PickupCancel" } },
+        { "UIInsetStonePanel.m_HitHoleLeft", new object[] { typeof(Btn_InsetStoneTip), "BtnType", "addtoicon" } },
+        { "UIInsetStonePanel.m_PickUpLeft", new object[] { typeof(Btn_InsetStoneTip), "BtnType", "addtoicon" } },
     };
 
     /// <summary>Fields that hold a prefab, which the code copies, rather than an object of the scene.</summary>
-    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template" };
+    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template" };
 
     /// <summary>Fields whose object the prefab holds inside the object of another field of the same component.</summary>
     static readonly Dictionary<string, string> Under = new Dictionary<string, string>
@@ -92,6 +121,11 @@ public static class Scene
         { "UIEnhanceLeftShowPanel.Data_EnhDetail", "Data_Enhance" },
         { "IdentifyLeftShowPanel.AllData", "nomalData" },
         { "WashLeftShowPanel.AllData", "nomalData" },
+        { "UIInsetStonePanel.m_InsetStoneGrid", "Panel_1" },
+        { "UIInsetStonePanel.m_HitHoleGrid", "Panel_2" },
+        { "UIInsetStonePanel.m_StoneCombineGrid", "Panel_3" },
+        { "UIInsetStonePanel.m_StonePickupGrid", "Panel_4" },
+        { "UIInsetStonePanel.m_DiamondUpgradeGrid", "Panel_5" },
     };
 
     /// <summary>Fields a prefab leaves empty, since a prefab can't point into the scene.</summary>
@@ -115,6 +149,7 @@ public static class Scene
         Root("Equipment", typeof(GameUIEquipment));
         Root("Workshop", typeof(UIEnhancePanel), typeof(EnhanceCalculate), typeof(IdentifyCalculate), typeof(WashCalculate));
         Root("Teaching", typeof(UITeachingMain));
+        Root("GemScreen", typeof(UIInsetStonePanel), typeof(InsetStoneCalCulate));
         Child(Root("EquipProperty", typeof(GameUIEquipProperty)).GetComponent<GameUIEquipProperty>().m_root, "Return", typeof(UIEquipPropertyReturn));
         GameObject fonts = Root("Fonts");
         Child(fonts, "Sys_Font", typeof(UIFont)).GetComponent<UIFont>().spriteName = "sysfont";
@@ -140,6 +175,10 @@ public static class Scene
             Hero.MyHero.PickupDropItem(item, true);
         }
         Hero.MyHero.HeroBackpack.GetItemByIndex(1).HideEquipProperty[(int)EQUIP_PROPERTY.EP_DEF] = 50;
+        InvGameItem rubies = InvGameItem.createNewItem(4001, 0, false);
+        rubies.CountOfStack = 2;
+        Hero.MyHero.PickupDropItem(rubies, true);
+        Hero.MyHero.PickupDropItem(InvGameItem.createNewItem(4001, 0, true), true);
         InvGameItem helm = InvGameItem.createNewItem(1003, 2, true);
         helm.DefValue = 40;
         helm.ShowDurability = 60;

@@ -12,6 +12,14 @@ public class Backpack
     }
 
     /// <summary>
+    /// Per cell, the id of the item in it; 0 for an empty cell.
+    /// </summary>
+    public int[] positionInfos
+    {
+        get { return System.Array.ConvertAll(mItems, item => item == null ? 0 : item.ItemUID); }
+    }
+
+    /// <summary>
     /// Null for an empty cell.
     /// </summary>
     public InvGameItem GetItemByIndex(int index)
@@ -20,7 +28,7 @@ public class Backpack
     }
 
     /// <summary>
-    /// With bMerge the item first tops up stacks of the same template; what is left takes the first
+    /// With bMerge the item first tops up stacks of the same template and binding; what is left takes the first
     /// empty cell. False when the bag has no room for the rest.
     /// </summary>
     public bool AddItem(InvGameItem item, bool bMerge)
@@ -30,7 +38,7 @@ public class Backpack
             for (int i = 0; i < mItems.Length && item.CountOfStack > 0; i++)
             {
                 InvGameItem stack = mItems[i];
-                if (stack != null && stack.baseItem.uid == item.baseItem.uid && stack.LeftCountOfStack > 0)
+                if (stack != null && stack.baseItem.uid == item.baseItem.uid && stack.BindFlag == item.BindFlag && stack.LeftCountOfStack > 0)
                 {
                     int moved = System.Math.Min(stack.LeftCountOfStack, item.CountOfStack);
                     stack.CountOfStack += moved;

@@ -5,4 +5,5 @@ public enum EVipPowType
 {
     EVPT_ENHANCE_RATE,
     EVPT_IDENTIFY,
+    EVPT_EQUIPHOLD_RATE,
 }

@@ -25,7 +25,6 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     /// Event with an item's new state: 1 the item, 2 its enhance level, 3 whether it is identified.
     /// </summary>
     public const byte EV_ITEM_DETAIL = 3;
-    public const int FORGE_IDENTIFY = 14;
 
     private static Game mInstance;
     public static Game Instance
@@ -109,7 +108,7 @@ public class Game : MonoBehaviour, IPhotonPeerListener
                 break;
             case OP_FORGE:
                 // The identified item itself comes with the item detail event.
-                if ((int)operationResponse.Parameters[0] == FORGE_IDENTIFY)
+                if ((int)operationResponse.Parameters[0] == (int)ITEM_OP_CODE.ITEM_OP_IDENTIFY)
                 {
                     UIEnhancePanel.Instance.IdentifyTip.SetActive(true);
                 }

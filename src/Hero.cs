@@ -104,6 +104,23 @@ public class Hero
         return HeroBackpack.GetItemAmount(baseItemID);
     }
 
+    /// <summary>
+    /// How many of the template the bag holds, bound or not.
+    /// </summary>
+    public int GetBingItemCountByBaseItemUID(int baseItemID, bool bBind)
+    {
+        int count = 0;
+        for (int i = 0; i < HeroBackpack.MaxCountOfBackpack; i++)
+        {
+            InvGameItem item = HeroBackpack.GetItemByIndex(i);
+            if (item != null && item.baseItem.uid == baseItemID && (item.BindFlag == 1) == bBind)
+            {
+                count += item.CountOfStack;
+            }
+        }
+        return count;
+    }
+
     public bool HasEquippedByType(int baseItemID)
     {
         foreach (InvGameItem item in myRoleData.Equipments)

@@ -25,6 +25,11 @@ public class HitHoleTipShow : MonoBehaviour
 	void Awake() 
 	{
         mInstance = this;
+        // Both items are used by default. Icon1 and Icon2 turn this off or on again.
+        UseIcon1 = true;
+        UseIcon2 = true;
+        coins.enabled = false;
+        diamond.enabled = false;
 	}
 
     public int Getitem1_UID()
@@ -89,16 +94,6 @@ public class HitHoleTipShow : MonoBehaviour
     public UISprite diamond;
     public UISprite m_Check1;
     public UISprite m_Check2;
-
-	// Use this for initialization
-	void Start () 
-	{
-        // Both items are used by default. Icon1 and Icon2 turn this off or on again.
-        UseIcon1 = true;
-        UseIcon2 = true;
-        coins.enabled = false;
-        diamond.enabled = false;
-	}
 
     /// <summary>
     /// 设置Icon1

@@ -13,6 +13,9 @@ public static class StoneCombine
         {
             StoneCombineUID stone = new StoneCombineUID();
             stone.BaseUID = int.Parse(row["BaseUID"]);
+            stone.NextUID = int.Parse(row["NextUID"]);
+            stone.Coins = int.Parse(row["Coins"]);
+            stone.Diamond = int.Parse(row["Diamond"]);
             stone.type = int.Parse(row["type"]);
             stone.values = int.Parse(row["values"]);
             m_stonecombine_list[int.Parse(row["id"])] = stone;

@@ -46,12 +46,12 @@ public class UIDiamondUpgradeLeftShowPanel : MonoBehaviour
             case MPETypes.ITEM_DETAIL:
                 {
                     // Item details are only refreshed while the detail panel is visible and an
-                    // equipment item is selected.
+                    // item is selected on this tab, which keeps it in kItme_temp.
                     if (Data_NorDetail.activeSelf)
                     {
-                         if ( UIInsetStonePanel.Instance.kItem_equip != null)
+                         if ( UIInsetStonePanel.Instance.kItme_temp != null)
                         {
-                            Data_NorDetail.GetComponent<UIEquipProperty>().ShowItemDetails(UIInsetStonePanel.Instance.kItem_equip, false);
+                            Data_NorDetail.GetComponent<UIEquipProperty>().ShowItemDetails(UIInsetStonePanel.Instance.kItme_temp, false);
                         }
                     }
                 }

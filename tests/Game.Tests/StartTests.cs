@@ -5,17 +5,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>The start, the login stand-in, and the screens driven through typed commands.</summary>
-public class StartTests
+public class StartTests : SceneTest
 {
-    public StartTests() { Program.Start(); }
-
-    static string Run(params string[] lines)
-    {
-        string output = "";
-        foreach (string line in lines) output += Program.Run(line);
-        return output;
-    }
-
     [Fact]
     public void StartConnectsToTheSettingAndGivesTheHeroItemsAndGoldButNoDiamonds()
     {

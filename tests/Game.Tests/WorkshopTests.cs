@@ -1,18 +1,11 @@
 using Xunit;
 
 /// <summary>The workshop's enhance, identify and wash tabs, on the items the login gave the hero.</summary>
-public class WorkshopTests
+public class WorkshopTests : SceneTest
 {
     const string Root = "Workshop/RootUI/";
 
-    public WorkshopTests() { Program.Start(); Run("send Workshop SetShow true", "frames 1"); }
-
-    static string Run(params string[] lines)
-    {
-        string output = "";
-        foreach (string line in lines) output += Program.Run(line);
-        return output;
-    }
+    public WorkshopTests() { Run("send Workshop SetShow true", "frames 1"); }
 
     static InvGameItem WornHelm { get { return Hero.MyHero.myRoleData.Equipments[2]; } }
 
