@@ -78,9 +78,20 @@ public static class Scene
         { "HitHoleGrid.m_template", new[] { typeof(InsetStoneSlot) } },
         { "InsetStoneListGrid.m_template", new[] { typeof(InsetStoneSlot) } },
         { "DiamondUpgradeGrid.m_template", new[] { typeof(InsetStoneSlot) } },
+        { "UIBombSoulPanel.m_KiteSkillPanel", new[] { typeof(KiteSysControl), typeof(KiteSkillUpgradeSys) } },
+        { "UIBombSoulPanel.m_RoleSkillPanel", new[] { typeof(GameUISoulSkill) } },
+        { "UIBombSoulPanel.m_BombSoulPanel", new[] { typeof(GameUIBaohunSkill) } },
+        { "UIBombSoulPanel.m_InjectSoulPanel", new[] { typeof(InjectSoulPanel) } },
+        { "UIBombSoulPanel.m_EnchantingPanel", new[] { typeof(UIBombSoul_Enchanting) } },
+        { "UIBombSoulPanel.m_UpgradePanel", new[] { typeof(UIBombSoul_Upgrade) } },
+        { "UIBombSoul_Enchanting.m_EquipGrids", new[] { typeof(UITable) } },
+        { "UIBombSoul_Upgrade.m_EquipGrids", new[] { typeof(UITable) } },
+        { "KiteskillGrid_list.m_template", new[] { typeof(KiteSkillupgradeSlot) } },
+        { "Enchanting_equipGrids.m_template", new[] { typeof(EnchantingItemSlot) } },
+        { "Upgrade_equipGrids.m_template", new[] { typeof(UpgradeItemSlot) } },
     };
 
-    /// <summary>A field of a button's object set as the prefab holds it, "Component.field value".</summary>
+    /// <summary>The inspector's values on a field's object, "Component.field value", several split by ';'.</summary>
     static readonly Dictionary<string, string> Values = new Dictionary<string, string>
     {
         { "UIEnhancePanel.Btn_AddToHole_enhance", "Btn_EnhanceTip.BtnType addtoicon" },
@@ -92,27 +103,38 @@ public static class Scene
         { "UIInsetStonePanel.m_StonePickupGrid", "InsetStoneListGrid.m_nBtnType 4" },
         { "UIInsetStonePanel.Btn_Hithole", "Btn_InsetStoneTip.BtnType hithole" },
         { "UIInsetStonePanel.Btn_stonePickup", "Btn_InsetStoneTip.BtnType stonepickup" },
+        { "GameUISoulSkill.m_learnEffect", "UICamSoulLearn.m_effectInterval 0.1;UICamSoulLearn.m_effectDuration 0.5" },
+        { "GameUIBaohunSkill.m_learnEffect", "UICamSoulLearn.m_effectInterval 0.1;UICamSoulLearn.m_effectDuration 0.5" },
+        { "UICamSoulLearn.m_initPos", "Transform.localPosition -100,0,0" },
+        { "UICamSoulLearn.m_centerPos", "Transform.localPosition 0,80,0" },
+        { "UICamSoulLearn.m_endPos", "Transform.localPosition 100,0,0" },
     };
 
     /// <summary>
-    /// Buttons a field's object holds that no field names: the button's component, its type field,
-    /// then one child a value, named after it.
+    /// Objects a field's object holds that no field names: each a name, its inspector values, then
+    /// its components.
     /// </summary>
-    static readonly Dictionary<string, object[]> Buttons = new Dictionary<string, object[]>
+    static readonly Dictionary<string, object[][]> Extras = new Dictionary<string, object[][]>
     {
-        { "UIEnhancePanel.Enhance_panel", new object[] { typeof(Btn_EnhanceTip), "BtnType", "addpercent" } },
-        { "UIEnhancePanel.Wash_panel", new object[] { typeof(Btn_EnhanceTip), "BtnType", "addtoicon" } },
-        { "UIEnhancePanel.PercentTip", new object[] { typeof(Btn_EnhanceTip), "BtnType", "closepercentTip" } },
-        { "UIEnhancePanel.IdentifyStoneTip", new object[] { typeof(Btn_IdentifyTip), "Btn_identifytip", "identify", "cancel1" } },
-        { "UIEnhancePanel.IdentifyTip", new object[] { typeof(Btn_IdentifyTip), "Btn_identifytip", "again", "cancel2" } },
-        { "UIInsetStonePanel.HitHoleTip", new object[] { typeof(Btn_InsetStoneFinalTips), "Btn_type", "HitHoleComfirm", "HitHoleCancel" } },
-        { "UIInsetStonePanel.PickupTip", new object[] { typeof(Btn_InsetStoneFinalTips), "Btn_type", "PickupComfirm", "PickupCancel" } },
-        { "UIInsetStonePanel.m_HitHoleLeft", new object[] { typeof(Btn_InsetStoneTip), "BtnType", "addtoicon" } },
-        { "UIInsetStonePanel.m_PickUpLeft", new object[] { typeof(Btn_InsetStoneTip), "BtnType", "addtoicon" } },
+        { "UIEnhancePanel.Enhance_panel", new[] { Extra("addpercent", "Btn_EnhanceTip.BtnType addpercent", typeof(Btn_EnhanceTip)) } },
+        { "UIEnhancePanel.Wash_panel", new[] { Extra("addtoicon", "Btn_EnhanceTip.BtnType addtoicon", typeof(Btn_EnhanceTip)) } },
+        { "UIEnhancePanel.PercentTip", new[] { Extra("closepercentTip", "Btn_EnhanceTip.BtnType closepercentTip", typeof(Btn_EnhanceTip)) } },
+        { "UIEnhancePanel.IdentifyStoneTip", new[] { Extra("identify", "Btn_IdentifyTip.Btn_identifytip identify", typeof(Btn_IdentifyTip)), Extra("cancel1", "Btn_IdentifyTip.Btn_identifytip cancel1", typeof(Btn_IdentifyTip)) } },
+        { "UIEnhancePanel.IdentifyTip", new[] { Extra("again", "Btn_IdentifyTip.Btn_identifytip again", typeof(Btn_IdentifyTip)), Extra("cancel2", "Btn_IdentifyTip.Btn_identifytip cancel2", typeof(Btn_IdentifyTip)) } },
+        { "UIInsetStonePanel.HitHoleTip", new[] { Extra("HitHoleComfirm", "Btn_InsetStoneFinalTips.Btn_type HitHoleComfirm", typeof(Btn_InsetStoneFinalTips)), Extra("HitHoleCancel", "Btn_InsetStoneFinalTips.Btn_type HitHoleCancel", typeof(Btn_InsetStoneFinalTips)) } },
+        { "UIInsetStonePanel.PickupTip", new[] { Extra("PickupComfirm", "Btn_InsetStoneFinalTips.Btn_type PickupComfirm", typeof(Btn_InsetStoneFinalTips)), Extra("PickupCancel", "Btn_InsetStoneFinalTips.Btn_type PickupCancel", typeof(Btn_InsetStoneFinalTips)) } },
+        { "UIInsetStonePanel.m_HitHoleLeft", new[] { Extra("addtoicon", "Btn_InsetStoneTip.BtnType addtoicon", typeof(Btn_InsetStoneTip)) } },
+        { "UIInsetStonePanel.m_PickUpLeft", new[] { Extra("addtoicon", "Btn_InsetStoneTip.BtnType addtoicon", typeof(Btn_InsetStoneTip)) } },
+        { "UIBombSoulPanel.m_KiteSkillPanel", new[] { Extra("KiteSkillGrid", null, typeof(UITable), typeof(KiteskillGrid_list)) } },
+        { "GameUISoulSkill.m_root", new[] { Extra("slot0", "SoulSkillSlot.slot 0", typeof(SoulSkillSlot)), Extra("slot1", "SoulSkillSlot.slot 1", typeof(SoulSkillSlot)), Extra("learn", null, typeof(SoulSkillLearnButton)), Extra("SoulImage", "UISoulContainer.mat SoulImage", typeof(UISoulContainer)) } },
+        { "GameUIBaohunSkill.m_root", new[] { Extra("learn", "SoulSkillLearnButton.IsBaohunSkill true", typeof(SoulSkillLearnButton)) } },
+        { "UICamSoulLearn.m_effectListRoot", new[] { Extra("soul0", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul1", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul2", "UISprite.spriteName soul", typeof(UISprite)) } },
     };
 
+    static object[] Extra(string name, string values, params Type[] types) { return new object[] { name, values, types }; }
+
     /// <summary>Fields that hold a prefab, which the code copies, rather than an object of the scene.</summary>
-    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template" };
+    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template" };
 
     /// <summary>Fields whose object the prefab holds inside the object of another field of the same component.</summary>
     static readonly Dictionary<string, string> Under = new Dictionary<string, string>
@@ -130,6 +152,9 @@ public static class Scene
 
     /// <summary>Fields a prefab leaves empty, since a prefab can't point into the scene.</summary>
     static readonly string[] Unset = { "UIEnhanceSlot.enhance" };
+
+    /// <summary>Fields named like a root that hold only their own objects.</summary>
+    static readonly string[] NotRoot = { "UICamSoulLearn.m_effectListRoot" };
 
     public static List<GameObject> Roots = new List<GameObject>();
 
@@ -150,6 +175,7 @@ public static class Scene
         Root("Workshop", typeof(UIEnhancePanel), typeof(EnhanceCalculate), typeof(IdentifyCalculate), typeof(WashCalculate));
         Root("Teaching", typeof(UITeachingMain));
         Root("GemScreen", typeof(UIInsetStonePanel), typeof(InsetStoneCalCulate));
+        Root("BombSoul", typeof(UIBombSoulPanel));
         Child(Root("EquipProperty", typeof(GameUIEquipProperty)).GetComponent<GameUIEquipProperty>().m_root, "Return", typeof(UIEquipPropertyReturn));
         GameObject fonts = Root("Fonts");
         Child(fonts, "Sys_Font", typeof(UIFont)).GetComponent<UIFont>().spriteName = "sysfont";
@@ -167,7 +193,7 @@ public static class Scene
     {
         GameLoginRoot.Instance.EnterGameServer(Game.Instance.GameServerIP, "UDP");
         Hero.MyHero.myRoleData.RoleType = (int)ClientInfo.WARRIOR;
-        foreach (int baseID in new int[] { 1001, 1002, 2001, 3001, 440001, 480001 })
+        foreach (int baseID in new int[] { 1001, 1002, 2001, 3001, 440001, 480001, 1005 })
         {
             InvGameItem item = InvGameItem.createNewItem(baseID, 0, false);
             item.Atkvalue = item.baseItem.atkValue;
@@ -175,6 +201,9 @@ public static class Scene
             Hero.MyHero.PickupDropItem(item, true);
         }
         Hero.MyHero.HeroBackpack.GetItemByIndex(1).HideEquipProperty[(int)EQUIP_PROPERTY.EP_DEF] = 50;
+        Hero.MyHero.HeroBackpack.GetItemByIndex(6).m_EnchantID = (int)EQUIP_PROPERTY.EP_CRIT;
+        KiteDatas.KiteSkills[1].m_nLevel = 3;
+        KiteDatas.m_KiteNowSkill = 1;
         InvGameItem rubies = InvGameItem.createNewItem(4001, 0, false);
         rubies.CountOfStack = 2;
         Hero.MyHero.PickupDropItem(rubies, true);
@@ -223,20 +252,20 @@ public static class Scene
         {
             bool ours = f.DeclaringType.Assembly == typeof(Game).Assembly || Array.IndexOf(StubFields, f.DeclaringType.Name + "." + f.Name) >= 0;
             Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-            bool unset = Array.IndexOf(Unset, f.DeclaringType.Name + "." + f.Name) >= 0;
+            bool unset = Array.IndexOf(Unset, Key(c, f)) >= 0;
             if (ours && !unset && f.GetValue(c) == null && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))) fields.Add(f);
         }
         GameObject parent = c.gameObject;
-        FieldInfo root = fields.Find(f => f.FieldType == typeof(GameObject) && (f.Name.ToLower().EndsWith("root") || f.Name.StartsWith("Root")));
+        FieldInfo root = fields.Find(f => f.FieldType == typeof(GameObject) && (f.Name.ToLower().EndsWith("root") || f.Name.StartsWith("Root")) && Array.IndexOf(NotRoot, Key(c, f)) < 0);
         if (root != null)
         {
-            parent = Child(parent, root.Name);
+            parent = (GameObject)Make(parent, root.Name, typeof(GameObject), Key(c, root));
             root.SetValue(c, parent);
             fields.Remove(root);
         }
         foreach (FieldInfo f in fields)
         {
-            string key = f.DeclaringType.Name + "." + f.Name;
+            string key = Key(c, f);
             string under;
             if (!f.FieldType.IsArray)
             {
@@ -251,6 +280,20 @@ public static class Scene
         }
     }
 
+    /// <summary>A field's name in the tables: under its component's class when the tables name it so, else under the class declaring it.</summary>
+    static string Key(Component c, FieldInfo f)
+    {
+        string own = c.GetType().Name + "." + f.Name;
+        bool named = Carry.ContainsKey(own) || Values.ContainsKey(own) || Extras.ContainsKey(own) || Under.ContainsKey(own) || Array.IndexOf(Prefabs, own) >= 0;
+        return named ? own : f.DeclaringType.Name + "." + f.Name;
+    }
+
+    static void SetAll(GameObject go, string values)
+    {
+        if (values == null) return;
+        foreach (string each in values.Split(';')) Set(go, each.Split(' ')[0], each.Split(' ')[1]);
+    }
+
     /// <summary>The field's object: a child of the parent, or a prefab outside the scene, named after the field.</summary>
     static object Make(GameObject parent, string name, Type type, string key)
     {
@@ -260,14 +303,13 @@ public static class Scene
         if (Carry.TryGetValue(key, out carry)) types.AddRange(carry);
         GameObject go;
         string value;
-        object[] buttons;
+        object[][] extras;
         if (Array.IndexOf(Prefabs, key) < 0)
         {
             go = Child(parent, name, types.ToArray());
-            if (Values.TryGetValue(key, out value)) Set(go, value.Split(' ')[0], value.Split(' ')[1]);
-            if (Buttons.TryGetValue(key, out buttons))
-                for (int i = 2; i < buttons.Length; i++)
-                    Set(Child(go, (string)buttons[i], (Type)buttons[0]), ((Type)buttons[0]).Name + "." + buttons[1], (string)buttons[i]);
+            if (Values.TryGetValue(key, out value)) SetAll(go, value);
+            if (Extras.TryGetValue(key, out extras))
+                foreach (object[] extra in extras) SetAll(Child(go, (string)extra[0], (Type[])extra[2]), (string)extra[1]);
         }
         else
         {
@@ -305,14 +347,25 @@ public static class Scene
         return t == null ? null : t.gameObject;
     }
 
-    /// <summary>The inspector: sets a public field, "Component.field", to a value.</summary>
+    /// <summary>The inspector: sets a public field or property, "Component.field", to a value; a Vector3 is
+    /// written x,y,z and an asset as its Resources path.</summary>
     public static void Set(GameObject go, string field, string value)
     {
         string[] parts = field.Split('.');
         Component c = null;
         foreach (Component each in go.GetComponents(typeof(Component))) if (each.GetType().Name == parts[0]) c = each;
         FieldInfo f = c.GetType().GetField(parts[1]);
-        f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
+        PropertyInfo p = f == null ? c.GetType().GetProperty(parts[1]) : null;
+        Type t = f != null ? f.FieldType : p.PropertyType;
+        object v;
+        if (t.IsEnum) v = Enum.Parse(t, value);
+        else if (t == typeof(Vector3))
+        {
+            string[] xyz = value.Split(',');
+            v = new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
+        }
+        else if (typeof(UnityEngine.Object).IsAssignableFrom(t)) v = Resources.Load(value, t);
+        else v = Convert.ChangeType(value, t, CultureInfo.InvariantCulture);
+        if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
     }
-
 }

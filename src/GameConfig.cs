@@ -24,6 +24,7 @@ public class GameConfig
 
     public ItemDatabase ItemDatabase;
     public VipConfiger VipConfiger;
+    public IconSet IconSet = new IconSet();
 
     private GameConfig()
     {

@@ -32,6 +32,10 @@ public class InvGameItem
     public int m_ESoulTimes;
     public int m_ESoulFail;
     /// <summary>
+    /// The property the item is enchanted with.
+    /// </summary>
+    public int m_EnchantID;
+    /// <summary>
     /// Per hole: 0 not punched, 1 punched and empty, else the base id of the gem set in it.
     /// </summary>
     public int[] m_HoleData = new int[4];

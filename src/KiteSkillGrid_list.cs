@@ -337,6 +337,7 @@ public class UIBombSoulPanel:MonoBehaviour {
 		}
 		if(bValue)
 		{
+			RefreshCoins();
 			SetStatus(BombSoul_state.KITESKILL);
 		}
 			
@@ -359,6 +360,7 @@ public class UIBombSoulPanel:MonoBehaviour {
 		{
 		case BombSoul_state.KITESKILL:
 			m_KiteSkillPanel.SetActive(true);
+			KiteskillGrid_list.Instance.RefreshGrid();
 			break;
 		case BombSoul_state.ROLESKILL:
 			GameUISoulSkill.Instance.SetShow(true);			//英魂

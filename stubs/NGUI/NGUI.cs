@@ -1,5 +1,6 @@
 // NGUI replacement: the widgets and helpers the game calls, doing their work without drawing.
 // Written from the game's calls; not NGUI's code.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -68,7 +69,22 @@ public static class NGUITools
     }
 }
 
-public class UIAtlas : MonoBehaviour { }
+/// <summary>A texture cut into named sprites.</summary>
+public class UIAtlas : MonoBehaviour
+{
+    public enum Coordinates { Pixels, TexCoords }
+
+    public class Sprite
+    {
+        public string name;
+        public Rect outer;
+        public Rect inner;
+    }
+
+    public Material spriteMaterial;
+    public Coordinates coordinates;
+    public List<Sprite> spriteList = new List<Sprite>();
+}
 
 public class UIFont : MonoBehaviour
 {

@@ -165,7 +165,37 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
 
-    public class Material : Object { }
+    /// <summary>Missing art: a material's texture is a blank one named after the material.</summary>
+    public class Material : Object
+    {
+        private Texture m_Texture;
+
+        public Texture mainTexture
+        {
+            get { return m_Texture ?? (m_Texture = new Texture { name = name }); }
+            set { m_Texture = value; }
+        }
+    }
+
+    public class Texture : Object
+    {
+        public int width { get; set; }
+        public int height { get; set; }
+    }
+
+    public struct Rect
+    {
+        public float x, y, width, height;
+
+        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+    }
+
+    public static class Random
+    {
+        static System.Random s_Random = new System.Random(0);
+
+        public static float Range(float min, float max) { return min + (float)s_Random.NextDouble() * (max - min); }
+    }
 
     public class Renderer : Component
     {
@@ -186,6 +216,7 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
+        public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
 
         public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
     }

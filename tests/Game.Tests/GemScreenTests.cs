@@ -19,7 +19,7 @@ public class GemScreenTests : SceneTest
         Assert.Contains("UIIsBing sprite=\n      icon sprite=gem_red\n      background\n      label \"1\"", shown);
         Assert.Contains("    m_InsetStoneLeft\n      LeftShow_explain\n", Run("show GemScreen"));
         shown = Run("send GemScreen InsetStoneStatus hitHole", "show GemScreen");
-        Assert.Equal(3, Regex.Matches(shown, "m_template").Count);
+        Assert.Equal(4, Regex.Matches(shown, "m_template").Count);
         Assert.DoesNotContain("Panel_1", shown);
     }
 

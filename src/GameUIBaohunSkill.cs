@@ -1,0 +1,6 @@
+/// <summary>
+/// The bomb-soul skill tab.
+/// </summary>
+public class GameUIBaohunSkill : UISoulLearnPanel<GameUIBaohunSkill>
+{
+}
