@@ -89,6 +89,7 @@ public static class Scene
         { "KiteskillGrid_list.m_template", new[] { typeof(KiteSkillupgradeSlot) } },
         { "Enchanting_equipGrids.m_template", new[] { typeof(EnchantingItemSlot) } },
         { "Upgrade_equipGrids.m_template", new[] { typeof(UpgradeItemSlot) } },
+        { "RadarMap.m_BigMap", new[] { typeof(Camera) } },
     };
 
     /// <summary>The inspector's values on a field's object, "Component.field value", several split by ';'.</summary>
@@ -108,6 +109,10 @@ public static class Scene
         { "UICamSoulLearn.m_initPos", "Transform.localPosition -100,0,0" },
         { "UICamSoulLearn.m_centerPos", "Transform.localPosition 0,80,0" },
         { "UICamSoulLearn.m_endPos", "Transform.localPosition 100,0,0" },
+        { "GameUIMapRadar.m_mapRadarTopLeftPos", "Transform.localPosition -300,200,0" },
+        { "GameUIMapRadar.m_mapRadarBottomRightPos", "Transform.localPosition 300,-200,0" },
+        { "GameUIMiniMap.m_mapRadarTopLeftPos", "Transform.localPosition 380,280,0" },
+        { "GameUIMiniMap.m_mapRadarBottomRightPos", "Transform.localPosition 480,180,0" },
     };
 
     /// <summary>
@@ -176,6 +181,11 @@ public static class Scene
         Root("Teaching", typeof(UITeachingMain));
         Root("GemScreen", typeof(UIInsetStonePanel), typeof(InsetStoneCalCulate));
         Root("BombSoul", typeof(UIBombSoulPanel));
+        Root("UICamera", typeof(Camera), typeof(UICamera));
+        Child(Root("RadarObject", typeof(RadarObject)), "hero");
+        Root("RadarMap", typeof(RadarMap));
+        Root("MapRadar", typeof(GameUIMapRadar));
+        Root("MiniMap", typeof(GameUIMiniMap));
         Child(Root("EquipProperty", typeof(GameUIEquipProperty)).GetComponent<GameUIEquipProperty>().m_root, "Return", typeof(UIEquipPropertyReturn));
         GameObject fonts = Root("Fonts");
         Child(fonts, "Sys_Font", typeof(UIFont)).GetComponent<UIFont>().spriteName = "sysfont";
@@ -193,6 +203,7 @@ public static class Scene
     {
         GameLoginRoot.Instance.EnterGameServer(Game.Instance.GameServerIP, "UDP");
         Hero.MyHero.myRoleData.RoleType = (int)ClientInfo.WARRIOR;
+        Hero.MyHero.SceneMapId = 101;
         foreach (int baseID in new int[] { 1001, 1002, 2001, 3001, 440001, 480001, 1005 })
         {
             InvGameItem item = InvGameItem.createNewItem(baseID, 0, false);

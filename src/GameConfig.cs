@@ -25,11 +25,13 @@ public class GameConfig
     public ItemDatabase ItemDatabase;
     public VipConfiger VipConfiger;
     public IconSet IconSet = new IconSet();
+    public SceneInfoConfigs SceneInfoConfigs;
 
     private GameConfig()
     {
         ItemDatabase = new ItemDatabase(LoadTable("Config/ItemBase"));
         VipConfiger = new VipConfiger(LoadTable("Config/Vip"));
+        SceneInfoConfigs = new SceneInfoConfigs(LoadTable("Config/Scene"));
     }
 
     /// <summary>
@@ -47,6 +49,14 @@ public class GameConfig
         }
         string text;
         return mStrings.TryGetValue(key, out text) ? text : key;
+    }
+
+    /// <summary>
+    /// The name of a difficulty: 0 normal, then the ARMY_DIFFICULTY values.
+    /// </summary>
+    public static string GetDifficultName(int difficult)
+    {
+        return GetString("DIFFICULT_" + difficult);
     }
 
     /// <summary>

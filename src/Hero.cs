@@ -18,6 +18,10 @@ public class Hero
     public Backpack HeroBackpack = new Backpack();
     public int RemainTalentPoint;
     public int VipLevel;
+    /// <summary>
+    /// The map the hero is on.
+    /// </summary>
+    public int SceneMapId;
     private int mVipGold;
 
     public int Gold

@@ -55,6 +55,40 @@ public class UIPanel : MonoBehaviour
     public Vector4 clipRange;
 }
 
+/// <summary>The camera NGUI sees the widgets through; mainCamera is the first one's.</summary>
+public class UICamera : MonoBehaviour
+{
+    public static Camera mainCamera
+    {
+        get
+        {
+            foreach (UICamera each in Object.FindObjectsOfTypeIncludingAssets(typeof(UICamera)))
+                if (each.gameObject.activeInHierarchy) return each.GetComponent<Camera>();
+            return null;
+        }
+    }
+}
+
+/// <summary>Fits a camera's rect between two anchors, which here stand in screen pixels.</summary>
+public class UIViewport : MonoBehaviour
+{
+    public Camera sourceCamera;
+    public Transform topLeft;
+    public Transform bottomRight;
+    public Camera mCam;
+
+    void LateUpdate() { LateUpdateEX(); }
+
+    public void LateUpdateEX()
+    {
+        if (mCam == null) mCam = GetComponent<Camera>();
+        if (sourceCamera == null || topLeft == null || bottomRight == null) return;
+        Vector3 tl = topLeft.localPosition;
+        Vector3 br = bottomRight.localPosition;
+        mCam.rect = new Rect(tl.x, br.y, br.x - tl.x, tl.y - br.y);
+    }
+}
+
 /// <summary>The base of the tweens; switched off, a tween stays where it is.</summary>
 public class UITweener : MonoBehaviour { }
 

@@ -14,6 +14,7 @@ namespace UnityEngine
         internal static List<GameObject> s_Objects = new List<GameObject>();
         internal static List<Object> s_PendingDestroy = new List<Object>();
         internal static List<Timer> s_Invokes = new List<Timer>();
+        internal static List<Coroutine> s_Coroutines = new List<Coroutine>();
         internal static double s_Time;
 
         public const float FrameTime = 0.02f;
@@ -39,10 +40,24 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in live)
                 if (Live(mb)) mb.Call("Update");
             RunTimers();
+            foreach (Coroutine c in s_Coroutines.ToArray())
+            {
+                s_Coroutines.Remove(c);
+                if (Live(c.Owner)) { if (c.Due <= s_Time + 1e-6) Advance(c); else s_Coroutines.Add(c); }
+            }
             foreach (MonoBehaviour mb in live)
                 if (Live(mb)) mb.Call("LateUpdate");
             foreach (Object o in s_PendingDestroy.ToArray()) Object.DestroyImmediate(o);
             s_PendingDestroy.Clear();
+        }
+
+        /// <summary>Runs a coroutine on to its next yield: a WaitForSeconds sets when it goes on, anything else waits a frame.</summary>
+        internal static void Advance(Coroutine c)
+        {
+            if (!c.Body.MoveNext()) return;
+            WaitForSeconds wait = c.Body.Current as WaitForSeconds;
+            c.Due = s_Time + (wait != null ? wait.m_Seconds : FrameTime);
+            s_Coroutines.Add(c);
         }
 
         /// <summary>Still running: not destroyed, nor hidden or disabled by what ran before it this frame.</summary>
@@ -69,6 +84,7 @@ namespace UnityEngine
             s_Objects.Clear();
             s_PendingDestroy.Clear();
             s_Invokes.Clear();
+            s_Coroutines.Clear();
             s_Time = 0;
             Time.time = 0f;
             PlayerPrefs.s_Values.Clear();
@@ -195,6 +211,12 @@ namespace UnityEngine
         static System.Random s_Random = new System.Random(0);
 
         public static float Range(float min, float max) { return min + (float)s_Random.NextDouble() * (max - min); }
+    }
+
+    /// <summary>A camera draws nothing here; its rect is the part of the screen it would draw into.</summary>
+    public class Camera : Behaviour
+    {
+        public Rect rect;
     }
 
     public class Renderer : Component

@@ -298,9 +298,11 @@ namespace UnityEngine
                 {
                     if (m.Name != methodName) continue;
                     ParameterInfo[] ps = m.GetParameters();
-                    if (ps.Length == 0) m.Invoke(this, null);
-                    else if (ps.Length == 1) m.Invoke(this, new object[] { Arg(value, ps[0].ParameterType) });
+                    object result;
+                    if (ps.Length == 0) result = m.Invoke(this, null);
+                    else if (ps.Length == 1) result = m.Invoke(this, new object[] { Arg(value, ps[0].ParameterType) });
                     else continue;
+                    if (result is IEnumerator) StartCoroutine((IEnumerator)result);
                     return;
                 }
             }
@@ -317,6 +319,29 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.Schedule(this, methodName, time, repeatRate); }
 
         public void CancelInvoke(string methodName) { EngineLoop.s_Invokes.RemoveAll(i => i.Target == this && i.Method == methodName); }
+
+        /// <summary>Runs the routine to its first yield now, then on from each yield as the frames come.</summary>
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            Coroutine c = new Coroutine { Owner = this, Body = routine };
+            EngineLoop.Advance(c);
+            return c;
+        }
+    }
+
+    public class Coroutine
+    {
+        internal MonoBehaviour Owner;
+        internal IEnumerator Body;
+        internal double Due;
+    }
+
+    /// <summary>A coroutine that yields this goes on once the seconds have passed.</summary>
+    public class WaitForSeconds
+    {
+        internal float m_Seconds;
+
+        public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
     public class Transform : Component, IEnumerable
