@@ -59,6 +59,10 @@ public static class Program
                     break;
                 case "send": EngineLoop.Step(); Object(words[1]).SendMessage(words[2], words.Length > 3 ? Value(string.Join(" ", words, 3, words.Length - 3)) : null); break;
                 case "set": Scene.Set(Object(words[1]), words[2], words[3]); break;
+                case "status":
+                    EngineLoop.Step();
+                    GameUIMainMenu.Instance.SetCurStatue((GameUIMainMenu.E_UISTATUS)Enum.Parse(typeof(GameUIMainMenu.E_UISTATUS), words[1]));
+                    break;
                 case "frames": for (int i = int.Parse(words[1]); i > 0; i--) EngineLoop.Step(); break;
                 case "reply":
                 case "event":
@@ -73,7 +77,7 @@ public static class Program
                     EngineLoop.Step();
                     break;
                 case "show": Show(words.Length > 1 ? Object(words[1]) : null); break;
-                default: s_Out.AppendLine("commands: click send set frames reply event show"); break;
+                default: s_Out.AppendLine("commands: click send set status frames reply event show"); break;
             }
         }
         catch (Exception e)
@@ -113,12 +117,15 @@ public static class Program
         return go;
     }
 
-    /// <summary>A whole number, a true/false, else the text itself, where \b stands for a backspace.</summary>
+    /// <summary>A whole number, a true/false, whole numbers split by commas (an int array), else the text
+    /// itself, where \b stands for a backspace.</summary>
     static object Value(string text)
     {
         text = text.Replace("\\b", "\b");
         int n;
         bool b;
+        string[] parts = text.Split(',');
+        if (parts.Length > 1 && Array.TrueForAll(parts, p => int.TryParse(p, out n))) return Array.ConvertAll(parts, int.Parse);
         if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out n)) return n;
         if (bool.TryParse(text, out b)) return b;
         return text;

@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using common;
@@ -90,6 +91,29 @@ public static class Scene
         { "Enchanting_equipGrids.m_template", new[] { typeof(EnchantingItemSlot) } },
         { "Upgrade_equipGrids.m_template", new[] { typeof(UpgradeItemSlot) } },
         { "RadarMap.m_BigMap", new[] { typeof(Camera) } },
+        { "UIFixPanel.Fix_panel", new[] { typeof(UIFixLeftShowPanel) } },
+        { "UIFixPanel.Dispart_panel", new[] { typeof(UIDispartShowPanel) } },
+        { "UIFixPanel.Combine_panel", new[] { typeof(UICombineShowPanel) } },
+        { "UIFixPanel.Qupdate_panel", new[] { typeof(UIQupdateShowPanel) } },
+        { "UIFixPanel.Lupdate_panel", new[] { typeof(UILupdateShowPanel) } },
+        { "UIFixPanel.ItemList_fix", new[] { typeof(UITable), typeof(UIFixGrid) } },
+        { "UIFixPanel.ItemList_dispart", new[] { typeof(UITable), typeof(UIDispartGrid) } },
+        { "UIFixPanel.ItemList_combine", new[] { typeof(UITable), typeof(UICombineGrid) } },
+        { "UIFixPanel.ItemList_Qupdate", new[] { typeof(UITable), typeof(UIQupdateGrid) } },
+        { "UIFixPanel.ItemList_Lupdate", new[] { typeof(UITable), typeof(UILupdateGrid) } },
+        { "UIFixPanel.Btn_Fix_one", new[] { typeof(Btn_FixTip) } },
+        { "UIFixPanel.Btn_Fix_all", new[] { typeof(Btn_FixTip) } },
+        { "UIFixPanel.Btn_Dispart", new[] { typeof(Btn_FixTip) } },
+        { "UIFixPanel.Btn_Combine", new[] { typeof(Btn_FixTip) } },
+        { "UIFixPanel.Btn_Qupdate", new[] { typeof(Btn_FixTip) } },
+        { "UIFixPanel.Btn_Lupdate", new[] { typeof(Btn_FixTip) } },
+        { "UIFixLeftShowPanel.Data_NorDetail", new[] { typeof(UIEquipProperty) } },
+        { "UIFixLeftShowPanel.Grids", new[] { typeof(UITable), typeof(UIDetailDisableTween) } },
+        { "UIDispartShowPanel.Data_NorDetail", new[] { typeof(UIEquipProperty) } },
+        { "UIFixGrid.m_template", new[] { typeof(UIFixSlot) } },
+        { "UIDispartGrid.m_template", new[] { typeof(UIFixSlot) } },
+        { "UICombineGrid.m_template", new[] { typeof(UIFixSlot) } },
+        { "UIChipGrid.m_template", new[] { typeof(UIFixSlot) } },
     };
 
     /// <summary>The inspector's values on a field's object, "Component.field value", several split by ';'.</summary>
@@ -113,6 +137,12 @@ public static class Scene
         { "GameUIMapRadar.m_mapRadarBottomRightPos", "Transform.localPosition 300,-200,0" },
         { "GameUIMiniMap.m_mapRadarTopLeftPos", "Transform.localPosition 380,280,0" },
         { "GameUIMiniMap.m_mapRadarBottomRightPos", "Transform.localPosition 480,180,0" },
+        { "UIFixPanel.Btn_Fix_all", "Btn_FixTip.Type fixall" },
+        { "UIFixPanel.Btn_Dispart", "Btn_FixTip.Type dispart" },
+        { "UIFixPanel.Btn_Combine", "Btn_FixTip.Type combine" },
+        { "UIFixPanel.Btn_Qupdate", "Btn_FixTip.Type Qupdate" },
+        { "UIFixPanel.Btn_Lupdate", "Btn_FixTip.Type Lupdate" },
+        { "GameUIGaQia.big_Icon", "BigIconTemplate.IconNum {0}" },
     };
 
     /// <summary>
@@ -133,13 +163,24 @@ public static class Scene
         { "UIBombSoulPanel.m_KiteSkillPanel", new[] { Extra("KiteSkillGrid", null, typeof(UITable), typeof(KiteskillGrid_list)) } },
         { "GameUISoulSkill.m_root", new[] { Extra("slot0", "SoulSkillSlot.slot 0", typeof(SoulSkillSlot)), Extra("slot1", "SoulSkillSlot.slot 1", typeof(SoulSkillSlot)), Extra("learn", null, typeof(SoulSkillLearnButton)), Extra("SoulImage", "UISoulContainer.mat SoulImage", typeof(UISoulContainer)) } },
         { "GameUIBaohunSkill.m_root", new[] { Extra("learn", "SoulSkillLearnButton.IsBaohunSkill true", typeof(SoulSkillLearnButton)) } },
+        { "UIBeAHero.UIRoot", Tabs(typeof(UIBeAHeroBtn), "type", "enhance", "fixpanel", "inset", "Quit") },
+        { "UIFixPanel.RootUI", Tabs(typeof(Btn_Fixpanel), "Btn_FixType", "fix", "dispart", "combine", "Qupdate", "Lupdate", "Quit") },
+        { "GameUIGaQia.BeginPanel", Tabs(typeof(ButtonGaqia), "Btntype", "chooseCopper", "chooseSilver", "chooseGold", "closeBeginPanel") },
+        { "GameUIGaQia.GaqiaPanel", Tabs(typeof(ButtonGaqia), "Btntype", "searchingOne", "searchingTen", "searchingFifty", "closeGaqiaPanel").Concat(new[] { Extra("CenterIcon", null, typeof(CenterIcon)) }).ToArray() },
+        { "GameUIGaQia.ResultPanel", Tabs(typeof(ButtonGaqia), "Btntype", "closeResultPanel", "btnPrev", "btnDown") },
         { "UICamSoulLearn.m_effectListRoot", new[] { Extra("soul0", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul1", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul2", "UISprite.spriteName soul", typeof(UISprite)) } },
     };
 
     static object[] Extra(string name, string values, params Type[] types) { return new object[] { name, values, types }; }
 
+    /// <summary>Buttons of one component, one a value of its type field, each named after its value.</summary>
+    static object[][] Tabs(Type type, string field, params string[] values)
+    {
+        return Array.ConvertAll(values, v => Extra(v, type.Name + "." + field + " " + v, type));
+    }
+
     /// <summary>Fields that hold a prefab, which the code copies, rather than an object of the scene.</summary>
-    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template" };
+    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template", "UIFixGrid.m_template", "UIDispartGrid.m_template", "UICombineGrid.m_template", "UIChipGrid.m_template" };
 
     /// <summary>Fields whose object the prefab holds inside the object of another field of the same component.</summary>
     static readonly Dictionary<string, string> Under = new Dictionary<string, string>
@@ -153,6 +194,26 @@ public static class Scene
         { "UIInsetStonePanel.m_StoneCombineGrid", "Panel_3" },
         { "UIInsetStonePanel.m_StonePickupGrid", "Panel_4" },
         { "UIInsetStonePanel.m_DiamondUpgradeGrid", "Panel_5" },
+        { "GameUIEquipment.m_equipmentUI", "m_characterRootUI" },
+        { "GameUIEquipment.m_attributePage", "m_equipmentUI" },
+        { "GameUIEquipment.m_goodsItemPage", "m_equipmentUI" },
+        { "UIFixPanel.ItemList_fix", "Fix_panel" },
+        { "UIFixPanel.ItemList_dispart", "Dispart_panel" },
+        { "UIFixPanel.ItemList_combine", "Combine_panel" },
+        { "UIFixPanel.ItemList_Qupdate", "Qupdate_panel" },
+        { "UIFixPanel.ItemList_Lupdate", "Lupdate_panel" },
+        { "UIFixPanel.Btn_Fix_one", "Fix_panel" },
+        { "UIFixPanel.Btn_Fix_all", "Fix_panel" },
+        { "UIFixPanel.Btn_Dispart", "Dispart_panel" },
+        { "UIFixPanel.Btn_Combine", "Combine_panel" },
+        { "UIFixPanel.Btn_Qupdate", "Qupdate_panel" },
+        { "UIFixPanel.Btn_Lupdate", "Lupdate_panel" },
+    };
+
+    /// <summary>The length of an array field, when not 2; "{0}" in an element's values stands for its place from 1.</summary>
+    static readonly Dictionary<string, int> Sizes = new Dictionary<string, int>
+    {
+        { "GameUIGaQia.result_Icons", 5 },
     };
 
     /// <summary>Fields a prefab leaves empty, since a prefab can't point into the scene.</summary>
@@ -186,6 +247,21 @@ public static class Scene
         Root("RadarMap", typeof(RadarMap));
         Root("MapRadar", typeof(GameUIMapRadar));
         Root("MiniMap", typeof(GameUIMiniMap));
+        Root("MainMenu", typeof(GameUIMainMenu));
+        Root("BeAHero", typeof(UIBeAHero));
+        GameObject shortcuts = Root("Shortcuts");
+        foreach (UIENHANCEBTNTEST.type type in Enum.GetValues(typeof(UIENHANCEBTNTEST.type)))
+            Child(shortcuts, type.ToString(), typeof(UIENHANCEBTNTEST)).GetComponent<UIENHANCEBTNTEST>().mytype = type;
+        Root("Blacksmith", typeof(UIFixPanel), typeof(UIFixCalculate));
+        Root("Lottery", typeof(GameUIGaQia));
+        foreach (Type screen in new[] { typeof(GameUIShop), typeof(GameUISkill), typeof(GameUIPause), typeof(GameUILadder), typeof(GameUIDialog),
+            typeof(GameUIFriend), typeof(GameUIAuction), typeof(GameUISettings), typeof(GameUIDailyTask), typeof(GameUILevelSelector), typeof(GameUITaskList),
+            typeof(GameUIWarehouse), typeof(UIGuildCopy), typeof(GameUIExchange), typeof(GameUICSP), typeof(GameUITeamSystem), typeof(GameUIPVPMain),
+            typeof(GameUIPVPInRoom), typeof(GameUIGetFuli), typeof(GameUISurvival), typeof(GameUISurvivalGetReward), typeof(GameUIMelee), typeof(GameUIRoleSoul),
+            typeof(GameUIKite), typeof(GameUIKakao), typeof(GameUIZone), typeof(GameUITaskTrack), typeof(UIVIPPanel), typeof(GameUIAward), typeof(GuildMain),
+            typeof(UIRewardBox), typeof(UIActivityPanel), typeof(SettingChat), typeof(UIMailPanelControl), typeof(UIHelpControl), typeof(GameGetRewardPanel),
+            typeof(NPCTRACK), typeof(GameUIChooseIcon), typeof(GameUIHUDChatBox), typeof(GameUITeamMembers) })
+            Root(screen.Name, screen);
         Child(Root("EquipProperty", typeof(GameUIEquipProperty)).GetComponent<GameUIEquipProperty>().m_root, "Return", typeof(UIEquipPropertyReturn));
         GameObject fonts = Root("Fonts");
         Child(fonts, "Sys_Font", typeof(UIFont)).GetComponent<UIFont>().spriteName = "sysfont";
@@ -204,6 +280,13 @@ public static class Scene
         GameLoginRoot.Instance.EnterGameServer(Game.Instance.GameServerIP, "UDP");
         Hero.MyHero.myRoleData.RoleType = (int)ClientInfo.WARRIOR;
         Hero.MyHero.SceneMapId = 101;
+        Hero.MyHero.HeroName = "Arthur";
+        Hero.MyHero.GuildSkillLevels[12] = 1;
+        Hero.MyHero.SearchingTroughCopper = 40;
+        Hero.MyHero.SearchingTroughGold = 100;
+        AwardData.Instance.m_nCopperCoin = 5;
+        AwardData.Instance.m_nSilverCoin = 3;
+        AwardData.Instance.m_nGoldCoin = 1;
         foreach (int baseID in new int[] { 1001, 1002, 2001, 3001, 440001, 480001, 1005 })
         {
             InvGameItem item = InvGameItem.createNewItem(baseID, 0, false);
@@ -219,9 +302,15 @@ public static class Scene
         rubies.CountOfStack = 2;
         Hero.MyHero.PickupDropItem(rubies, true);
         Hero.MyHero.PickupDropItem(InvGameItem.createNewItem(4001, 0, true), true);
+        foreach (int[] stack in new[] { new[] { 5001, 6 }, new[] { 5002, 12 } })
+        {
+            InvGameItem chips = InvGameItem.createNewItem(stack[0], 0, false);
+            chips.CountOfStack = stack[1];
+            Hero.MyHero.PickupDropItem(chips, true);
+        }
         InvGameItem helm = InvGameItem.createNewItem(1003, 2, true);
         helm.DefValue = 40;
-        helm.ShowDurability = 60;
+        helm.CurDurability = 60;
         helm.EquipProperty[(int)EQUIP_PROPERTY.EP_HP] = 150;
         helm.SoulData[(int)EQUIP_PROPERTY.EP_HP] = 2;
         helm.EquipProperty[(int)EQUIP_PROPERTY.EP_CRIT] = -1;
@@ -285,8 +374,9 @@ public static class Scene
                 continue;
             }
             Type t = f.FieldType.GetElementType();
-            Array items = Array.CreateInstance(t, 2);
-            for (int i = 0; i < items.Length; i++) items.SetValue(Make(parent, f.Name + i, t, key), i);
+            int size;
+            Array items = Array.CreateInstance(t, Sizes.TryGetValue(key, out size) ? size : 2);
+            for (int i = 0; i < items.Length; i++) items.SetValue(Make(parent, f.Name + i, t, key, i), i);
             f.SetValue(c, items);
         }
     }
@@ -306,7 +396,7 @@ public static class Scene
     }
 
     /// <summary>The field's object: a child of the parent, or a prefab outside the scene, named after the field.</summary>
-    static object Make(GameObject parent, string name, Type type, string key)
+    static object Make(GameObject parent, string name, Type type, string key, int index = 0)
     {
         List<Type> types = new List<Type>();
         if (type != typeof(GameObject) && type != typeof(Transform)) types.Add(type);
@@ -318,7 +408,7 @@ public static class Scene
         if (Array.IndexOf(Prefabs, key) < 0)
         {
             go = Child(parent, name, types.ToArray());
-            if (Values.TryGetValue(key, out value)) SetAll(go, value);
+            if (Values.TryGetValue(key, out value)) SetAll(go, string.Format(value, index + 1));
             if (Extras.TryGetValue(key, out extras))
                 foreach (object[] extra in extras) SetAll(Child(go, (string)extra[0], (Type[])extra[2]), (string)extra[1]);
         }

@@ -77,6 +77,27 @@ public class Backpack
         return amount;
     }
 
+    public int GetCountOfEmptyPosition()
+    {
+        return GridEmptyNum();
+    }
+
+    /// <summary>
+    /// Takes the item with that id out of the bag; false when the bag does not hold it.
+    /// </summary>
+    public bool RemoveItem(int itemUID)
+    {
+        for (int i = 0; i < mItems.Length; i++)
+        {
+            if (mItems[i] != null && mItems[i].ItemUID == itemUID)
+            {
+                mItems[i] = null;
+                return true;
+            }
+        }
+        return false;
+    }
+
     public int GridEmptyNum()
     {
         int count = 0;

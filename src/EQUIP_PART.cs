@@ -4,7 +4,10 @@
 /// </summary>
 public enum EQUIP_PART
 {
+    EPART_NONE = 0,
     EPART_WEAPON = 1,
     EPART_BODY = 3,
     EPART_LEG = 5,
+    EPART_WING = 7,
+    EPART_FASHION = 8,
 }

@@ -6,4 +6,5 @@ public enum EVipPowType
     EVPT_ENHANCE_RATE,
     EVPT_IDENTIFY,
     EVPT_EQUIPHOLD_RATE,
+    EVPT_FIXPRICE,
 }

@@ -12,14 +12,7 @@ public class Enchanting_equipGrids : MonoBehaviour
         UIBombSoul_Enchanting enchanting = UIBombSoul_Enchanting.Instance;
         int amount = enchanting.GetEnchantingAmount();
         enchanting.UIEnchantingSlotcheck.Clear();
-        while (transform.childCount > amount)
-        {
-            DestroyImmediate(transform.GetChild(0).gameObject);
-        }
-        while (transform.childCount < amount)
-        {
-            NGUITools.AddChild(gameObject, m_template);
-        }
+        UIGridCells.Resize(gameObject, m_template, amount);
 
         int index = 0;
         foreach (InvGameItem item in enchanting.Enchanting_item_list.Values)
@@ -27,9 +20,7 @@ public class Enchanting_equipGrids : MonoBehaviour
             EnchantingItemSlot cell = transform.GetChild(index++).GetComponent<EnchantingItemSlot>();
             enchanting.UIEnchantingSlotcheck.Add(cell.UIcheck);
             cell.slot = item.ItemUID;
-            cell.icon.atlas = item.baseItem.iconAtlas;
-            cell.icon.spriteName = item.baseItem.iconName;
-            cell.background.color = item.ItemColor;
+            cell.ShowItem(item);
             cell.label.text = enchanting.IsEquiping(item) ? "E" : string.Empty;
         }
         enchanting.DisableEnchantingSlot();

@@ -18,6 +18,20 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     /// </summary>
     public const byte OP_FORGE = 120;
     /// <summary>
+    /// Repair: 1 the item, 0 for all the worn items.
+    /// </summary>
+    public const byte OP_REPAIR = 121;
+    /// <summary>
+    /// An item operation on a template: 0 the operation, 1 the template's id.
+    /// </summary>
+    public const byte OP_ITEM = 122;
+    /// <summary>
+    /// The lottery: the request's key 1 is a CODE_LOTTERY_PARAM. The draw's reply holds 1 the box,
+    /// 2 its new progress, 3 and 4 the big prize and its count (0 for none), 5 and 6 the prize and
+    /// its count, 7 and 8 the ids and counts of every item drawn.
+    /// </summary>
+    public const byte OP_LOTTERY = 148;
+    /// <summary>
     /// Goods bought by item id; see StoreByBaseIDData.
     /// </summary>
     public const byte OP_STOREBYBASEID = 154;
@@ -25,6 +39,13 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     /// Event with an item's new state: 1 the item, 2 its enhance level, 3 whether it is identified.
     /// </summary>
     public const byte EV_ITEM_DETAIL = 3;
+    /// <summary>
+    /// The bag changes: an item given (1 its template, 2 the count), an item taken (1 the item)
+    /// and a stack's new count (1 the item, 2 the count).
+    /// </summary>
+    public const byte EV_AWARD_ITEM = 4;
+    public const byte EV_REMOVE_ITEM = 5;
+    public const byte EV_UPDATE_AMOUNT = 6;
 
     private static Game mInstance;
     public static Game Instance
@@ -96,6 +117,21 @@ public class Game : MonoBehaviour, IPhotonPeerListener
         SendToServer(OP_FORGE, parameters, true);
     }
 
+    public void RequestRepair(int itemUID)
+    {
+        Dictionary<byte, object> parameters = new Dictionary<byte, object>();
+        parameters.Add(1, itemUID);
+        SendToServer(OP_REPAIR, parameters, true);
+    }
+
+    public void RequestItem(ITEM_OP_CODE op, int baseItemID)
+    {
+        Dictionary<byte, object> parameters = new Dictionary<byte, object>();
+        parameters.Add(0, (byte)op);
+        parameters.Add(1, baseItemID);
+        SendToServer(OP_ITEM, parameters, true);
+    }
+
     public void OnOperationResponse(OperationResponse operationResponse)
     {
         switch (operationResponse.OperationCode)
@@ -105,6 +141,9 @@ public class Game : MonoBehaviour, IPhotonPeerListener
                 break;
             case OP_STOREBYBASEID:
                 StoreByBaseIDData.LoadDictionary(operationResponse.Parameters);
+                break;
+            case OP_LOTTERY:
+                OnLotteryResult(operationResponse.Parameters);
                 break;
             case OP_FORGE:
                 // The identified item itself comes with the item detail event.
@@ -129,6 +168,51 @@ public class Game : MonoBehaviour, IPhotonPeerListener
                     MultiplayManager.Instance.AddNewEvent(MPETypes.ITEM_DETAIL);
                 }
                 break;
+            case EV_AWARD_ITEM:
+                InvGameItem award = InvGameItem.createNewItem((int)eventData.Parameters[1], 0, false);
+                award.CountOfStack = (int)eventData.Parameters[2];
+                Hero.MyHero.PickupDropItem(award, true);
+                MultiplayManager.Instance.AddNewEvent(MPETypes.AWARD_ITEM);
+                break;
+            case EV_REMOVE_ITEM:
+                Hero.MyHero.HeroBackpack.RemoveItem((int)eventData.Parameters[1]);
+                MultiplayManager.Instance.AddNewEvent(MPETypes.REMOVE_ITEM);
+                break;
+            case EV_UPDATE_AMOUNT:
+                FindItem((int)eventData.Parameters[1]).CountOfStack = (int)eventData.Parameters[2];
+                MultiplayManager.Instance.AddNewEvent(MPETypes.UPDATE_AMOUNT);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// A draw's prizes: the pot shows the big prize, else the prize, when it stops; the result page
+    /// lists all; a big prize goes into the history.
+    /// </summary>
+    private void OnLotteryResult(Dictionary<byte, object> parameters)
+    {
+        int box = (int)parameters[1];
+        int progress = (int)parameters[2];
+        if (box == 1) Hero.MyHero.SearchingTroughCopper = progress;
+        else if (box == 2) Hero.MyHero.SearchingTroughSilver = progress;
+        else Hero.MyHero.SearchingTroughGold = progress;
+        CenterIcon.Instace.IsBig_ItemUID = (int)parameters[3];
+        CenterIcon.Instace.IsBig_ItemCount = (int)parameters[4];
+        CenterIcon.Instace.IsBigIcon = (byte)(CenterIcon.Instace.IsBig_ItemUID > 0 ? 1 : 0);
+        CenterIcon.Instace.ItemUID = (int)parameters[5];
+        CenterIcon.Instace.ItemCount = (int)parameters[6];
+        int[] ids = (int[])parameters[7];
+        int[] counts = (int[])parameters[8];
+        GameUIGaQia gaqia = GameUIGaQia.Instance;
+        gaqia.Result_Item.Clear();
+        for (int i = 0; i < ids.Length; i++)
+        {
+            gaqia.Result_Item.Add(new KeyValuePair<int, int>(ids[i], counts[i]));
+        }
+        if (CenterIcon.Instace.IsBig_ItemUID > 0)
+        {
+            gaqia.HistoryIcons.Add(new KeyValuePair<string, int>(Hero.MyHero.HeroName, CenterIcon.Instace.IsBig_ItemUID));
+            gaqia.SixSecond();
         }
     }
 

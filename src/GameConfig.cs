@@ -26,12 +26,16 @@ public class GameConfig
     public VipConfiger VipConfiger;
     public IconSet IconSet = new IconSet();
     public SceneInfoConfigs SceneInfoConfigs;
+    public GaqiaDB<GaqiaBigManagerBase> GaqiabigDB;
+    public GaqiaDB<GaqiaSmallManagerBase> GaqiasmallDB;
 
     private GameConfig()
     {
         ItemDatabase = new ItemDatabase(LoadTable("Config/ItemBase"));
         VipConfiger = new VipConfiger(LoadTable("Config/Vip"));
         SceneInfoConfigs = new SceneInfoConfigs(LoadTable("Config/Scene"));
+        GaqiabigDB = new GaqiaDB<GaqiaBigManagerBase>(LoadTable("Config/GaqiaBig"));
+        GaqiasmallDB = new GaqiaDB<GaqiaSmallManagerBase>(LoadTable("Config/GaqiaSmall"));
     }
 
     /// <summary>

@@ -5,11 +5,55 @@ using UnityEngine;
 /// </summary>
 public class GameUIEquipment : MonoBehaviour
 {
+    /// <summary>
+    /// Where the window is opened from.
+    /// </summary>
+    public enum E_WHERE
+    {
+        E_ATGAMEPLAY,
+        E_ATGAMESTART,
+    }
+
+    /// <summary>
+    /// The page of the window shown.
+    /// </summary>
+    public enum E_SHOWWHAT
+    {
+        E_SHOWATTRIBUTE,
+        E_SHOWGOODSITEM,
+    }
+
     public static GameUIEquipment Instance;
+    public GameObject m_characterRootUI;
+    public GameObject m_equipmentUI;
+    public GameObject m_attributePage;
+    public GameObject m_goodsItemPage;
+    public E_WHERE m_where;
 
     void Awake()
     {
         Instance = this;
+        m_characterRootUI.SetActive(false);
+    }
+
+    /// <summary>
+    /// The character root, which the character screens share.
+    /// </summary>
+    public void SetRootShow(bool bValue)
+    {
+        m_characterRootUI.SetActive(bValue);
+    }
+
+    public void SetShow(bool bValue, E_WHERE where = E_WHERE.E_ATGAMEPLAY)
+    {
+        m_where = where;
+        m_equipmentUI.SetActive(bValue);
+    }
+
+    public void SetShowWhat(bool bValue, E_SHOWWHAT what)
+    {
+        m_attributePage.SetActive(bValue && what == E_SHOWWHAT.E_SHOWATTRIBUTE);
+        m_goodsItemPage.SetActive(bValue && what == E_SHOWWHAT.E_SHOWGOODSITEM);
     }
 
     void OnDestroy()

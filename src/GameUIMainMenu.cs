@@ -566,6 +566,7 @@ public class GameUIMainMenu : MonoBehaviour
         GameUIDailyTask.Instance.SetShow(false);
         UIBombSoulPanel.Instance.SetShow(false);
         UIInsetStonePanel.Instance.SetShow(false);
+        UIFixPanel.Instance.SetShow(false);
         // These statuses share the equipment root, so it is left open for them to avoid hiding and
         // showing it again. Every other status closes it.
         if (mCurStatus != E_UISTATUS.E_EQUIPMENT

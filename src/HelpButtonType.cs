@@ -5,4 +5,10 @@ public enum HelpButtonType
 {
     Help_Enchanter_Intensify,
     Help_Enchanter_Identify,
+    Help_Friend,
+    Help_Result,
+    Help_EveryDayTask,
+    Help_Smithy_Repair,
+    Help_Smithy_Split,
+    Help_Smithy_Synthetic,
 }

@@ -18,11 +18,32 @@ public class Hero
     public Backpack HeroBackpack = new Backpack();
     public int RemainTalentPoint;
     public int VipLevel;
+    public string HeroName;
+    /// <summary>
+    /// The lottery progress of each box; at 100 its big prize can be drawn.
+    /// </summary>
+    public int SearchingTroughCopper;
+    public int SearchingTroughSilver;
+    public int SearchingTroughGold;
+    /// <summary>
+    /// The guild skills the hero has, by id, at their levels.
+    /// </summary>
+    public System.Collections.Generic.Dictionary<int, int> GuildSkillLevels = new System.Collections.Generic.Dictionary<int, int>();
     /// <summary>
     /// The map the hero is on.
     /// </summary>
     public int SceneMapId;
     private int mVipGold;
+
+    public int RoleType
+    {
+        get { return myRoleData.RoleType; }
+    }
+
+    public int Sex
+    {
+        get { return myRoleData.Sex; }
+    }
 
     public int Gold
     {
@@ -74,6 +95,32 @@ public class Hero
     public static int WaterRule(int value, int rule)
     {
         return value * (100 + rule) / 100;
+    }
+
+    public static float WaterRule(float value, int rule)
+    {
+        return value * (100 + rule) / 100f;
+    }
+
+    /// <summary>
+    /// What the hero's guild skill gives, from the GuildSkill table at the level the hero has it; 0
+    /// for a skill the hero lacks.
+    /// </summary>
+    public int GetGuildSkillValue(int skillID)
+    {
+        int level;
+        if (!GuildSkillLevels.TryGetValue(skillID, out level))
+        {
+            return 0;
+        }
+        foreach (System.Collections.Generic.Dictionary<string, string> row in GameConfig.LoadTable("Config/GuildSkill"))
+        {
+            if (int.Parse(row["id"]) == skillID && int.Parse(row["level"]) == level)
+            {
+                return int.Parse(row["value"]);
+            }
+        }
+        return 0;
     }
 
     /// <summary>

@@ -113,7 +113,7 @@ public class InGameDummy : MonoBehaviour
             mChild.transform.parent = mDummyPosition;
             mChild.transform.localScale = new Vector3(1, 1, 1);
             mChild.transform.localPosition = new Vector3(0, 0, 0);
-            mChild.transform.localRotation = new Quaternion(0, 0, 0, 0);
+            mChild.transform.localRotation = Quaternion.identity;
         }
        
         yield return null;

@@ -16,14 +16,7 @@ public class InsetStoneListGrid : MonoBehaviour
         int amount = m_nBtnType == 3 ? InsetStoneCalCulate.Instance.GetStoneCombineAmount() : InsetStoneCalCulate.Instance.GetStonePickupAmount();
         Dictionary<int, InvGameItem> items = m_nBtnType == 3 ? panel.StoneCombine_item_list : panel.StonePickup_item_list;
         panel.UIinsetstoneSlotcheck.Clear();
-        while (transform.GetChildCount() > amount)
-        {
-            DestroyImmediate(transform.GetChild(0).gameObject);
-        }
-        while (transform.GetChildCount() < amount)
-        {
-            NGUITools.AddChild(gameObject, m_template);
-        }
+        UIGridCells.Resize(gameObject, m_template, amount);
 
         int index = 0;
         foreach (InvGameItem item in items.Values)
@@ -31,9 +24,7 @@ public class InsetStoneListGrid : MonoBehaviour
             InsetStoneSlot cell = transform.GetChild(index++).GetComponent<InsetStoneSlot>();
             panel.UIinsetstoneSlotcheck.Add(cell.UIcheck);
             cell.slot = item.ItemUID;
-            cell.icon.atlas = item.baseItem.iconAtlas;
-            cell.icon.spriteName = item.baseItem.iconName;
-            cell.background.color = item.ItemColor;
+            cell.ShowItem(item);
             cell.UIIsBing.enabled = item.BindFlag == 1;
             cell.label.text = InsetStoneCalCulate.Instance.IsEquiping(item) ? "E" : string.Empty;
             if (item.IsStackable())

@@ -26,8 +26,7 @@ public class InvGameItem
     }
     public int Atkvalue;
     public int DefValue;
-    public int ShowDurability;
-    public int ShowMaxDurability;
+    public int CurDurability;
     public int IsIdentify;
     public int m_ESoulTimes;
     public int m_ESoulFail;
@@ -65,8 +64,7 @@ public class InvGameItem
         {
             ItemQuality = baseItem.quality;
             ItemInternalLevel = baseItem.limitlevel;
-            ShowDurability = baseItem.durabilityValue;
-            ShowMaxDurability = baseItem.durabilityValue;
+            CurDurability = baseItem.durabilityValue;
         }
     }
 
@@ -81,6 +79,27 @@ public class InvGameItem
     public Color ItemColor
     {
         get { return Tools.GetColorByQuality(ItemQuality); }
+    }
+
+    /// <summary>
+    /// The durability left and the most the item has, as shown.
+    /// </summary>
+    public int ShowDurability
+    {
+        get { return CurDurability; }
+    }
+
+    public int ShowMaxDurability
+    {
+        get { return baseItem.durabilityValue; }
+    }
+
+    /// <summary>
+    /// The item's type, as the ItemBase table gives it.
+    /// </summary>
+    public int GetItemType()
+    {
+        return baseItem.type;
     }
 
     public int SellPrice

@@ -22,6 +22,14 @@ public class ItemBase
     public string description;
 
     /// <summary>
+    /// The colour of the template's quality, behind its icon.
+    /// </summary>
+    public Color iconColor
+    {
+        get { return Tools.GetColorByQuality(quality); }
+    }
+
+    /// <summary>
     /// The atlas that holds the icon, from Resources/Atlas.
     /// </summary>
     public UIAtlas iconAtlas

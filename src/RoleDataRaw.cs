@@ -5,6 +5,7 @@ public class RoleDataRaw
 {
     public int Gold;
     public int RoleType;
+    public int Sex;
     /// <summary>
     /// The worn items, one cell per equipment part; null where nothing is worn.
     /// </summary>

@@ -93,7 +93,7 @@ public class UICombineShowPanel : MonoBehaviour
             {
                 if (UIFixCalculate.Instance.GetEquipChipCombinePrice(Item) > Hero.MyHero.Gold)
                 {
-                    Details.text += "[ed1c24]" + UIFixCalculate.Instance.GetEquipChipCombinePrice(Item).ToString() + "\n";
+                    Details.text += "[ed1c24]" + UIFixCalculate.Instance.GetEquipChipCombinePrice(Item).ToString() + "[-]\n";
                     dissatisfy.text = "[ed1c24]" + GameConfig.GetString("LBL_UNFULLFILLMONEY");
                 }
                 else
@@ -105,7 +105,7 @@ public class UICombineShowPanel : MonoBehaviour
             {
                 if (UIFixCalculate.Instance.GetWingChipCombinePrice(Item) > Hero.MyHero.VipGold)
                 {
-                    Details.text += "[ed1c24]" + UIFixCalculate.Instance.GetWingChipCombinePrice(Item).ToString() + GameConfig.GetString("LBL_DIAMOND") + "\n";
+                    Details.text += "[ed1c24]" + UIFixCalculate.Instance.GetWingChipCombinePrice(Item).ToString() + GameConfig.GetString("LBL_DIAMOND") + "[-]\n";
                     dissatisfy.text = "[ed1c24]" + GameConfig.GetString("LBL_UNFULLFILLMONEY");
                 }
                 else

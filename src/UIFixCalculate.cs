@@ -130,13 +130,13 @@ public class UIFixCalculate : MonoBehaviour {
 		float AddMoney = 0f;
 		if (GameConfig.Instance.VipConfiger.GetVipPow(Hero.MyHero.VipLevel, EVipPowType.EVPT_FIXPRICE, out iVipLevel))
         {
-			// The VIP power value is read as a percentage added on top of the base cost.
+			// The VIP power value is read as a percentage taken off the base cost.
 			AddMoney = needmoney * iVipLevel / 100f;
 		}
 		// waterRuleMoney is the change the guild skill 12 rule makes to the cost, and it is
 		// subtracted from the total.
 		float waterRuleMoney = Hero.WaterRule(needmoney,Hero.MyHero.GetGuildSkillValue(12))-needmoney;
-		int nMoney = (int)(needmoney + AddMoney - waterRuleMoney);
+		int nMoney = (int)(needmoney - AddMoney - waterRuleMoney);
 		// Every repair costs at least 1 coin, even after discounts or when a factor is 0.
 		if (nMoney <= 0)
 			nMoney = 1;

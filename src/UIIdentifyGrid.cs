@@ -11,14 +11,7 @@ public class UIIdentifyGrid : MonoBehaviour
     {
         int amount = IdentifyCalculate.Instace.GetItemAmount();
         UIEnhancePanel.Instance.UIenhanceSlotcheck.Clear();
-        while (transform.GetChildCount() > amount)
-        {
-            DestroyImmediate(transform.GetChild(0).gameObject);
-        }
-        while (transform.GetChildCount() < amount)
-        {
-            NGUITools.AddChild(gameObject, m_template);
-        }
+        UIGridCells.Resize(gameObject, m_template, amount);
 
         int index = 0;
         foreach (InvGameItem item in UIEnhancePanel.Instance.Identify_item_list.Values)
@@ -26,9 +19,7 @@ public class UIIdentifyGrid : MonoBehaviour
             UIEnhanceSlot cell = transform.GetChild(index++).GetComponent<UIEnhanceSlot>();
             UIEnhancePanel.Instance.UIenhanceSlotcheck.Add(cell.UIcheck);
             cell.slot = item.ItemUID;
-            cell.icon.atlas = item.baseItem.iconAtlas;
-            cell.icon.spriteName = item.baseItem.iconName;
-            cell.background.color = item.ItemColor;
+            cell.ShowItem(item);
             cell.label.text = EnhanceCalculate.Instance.IsEquiping(item) ? "E" : string.Empty;
         }
         UIEnhancePanel.Instance.DisableUIfixSlot();

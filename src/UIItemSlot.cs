@@ -21,4 +21,14 @@ public abstract class UIItemSlot : MonoBehaviour
     public abstract int GetSlotType();
 
     public abstract void OnTooltip(bool show);
+
+    /// <summary>
+    /// Shows the item's icon on its quality colour.
+    /// </summary>
+    public void ShowItem(InvGameItem item)
+    {
+        icon.atlas = item.baseItem.iconAtlas;
+        icon.spriteName = item.baseItem.iconName;
+        background.color = item.ItemColor;
+    }
 }

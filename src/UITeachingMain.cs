@@ -18,6 +18,29 @@ public class UITeachingMain : MonoBehaviour
         instance = null;
     }
 
+    /// <summary>
+    /// A screen change takes the hint of the last screen away.
+    /// </summary>
+    public void FindNpcCurStatue(GameUIMainMenu.E_UISTATUS status)
+    {
+        m_lblHint.text = string.Empty;
+    }
+
+    public void StopHelp()
+    {
+        m_lblHint.text = string.Empty;
+    }
+
+    public void On_Btn_Blacksmith_Click()
+    {
+        m_lblHint.text = GameConfig.GetString("TEACH_BLACKSMITH");
+    }
+
+    public void On_BtnFixAll_Click()
+    {
+        m_lblHint.text = GameConfig.GetString("TEACH_FIXALL");
+    }
+
     public void ShowHelpStrengthenAddMaterial()
     {
         m_lblHint.text = GameConfig.GetString("TEACH_STRENGTHEN_ADDMATERIAL");

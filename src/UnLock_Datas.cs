@@ -17,6 +17,16 @@ public class UnLock_Datas
     }
 
     /// <summary>
+    /// The level up to which features are unlocked.
+    /// </summary>
+    public static int UnLockLV;
+
+    public static void SetUnLockLV(int level)
+    {
+        UnLockLV = level;
+    }
+
+    /// <summary>
     /// Moves the tutorial on to the next step of its flow.
     /// </summary>
     public void ShowHelpFlow()

@@ -210,8 +210,44 @@ namespace UnityEngine
     {
         static System.Random s_Random = new System.Random(0);
 
+        public static int seed { set { s_Random = new System.Random(value); } }
+
         public static float Range(float min, float max) { return min + (float)s_Random.NextDouble() * (max - min); }
+
+        /// <summary>An int from min up to but not including max.</summary>
+        public static int Range(int min, int max) { return s_Random.Next(min, max); }
     }
+
+    public static class Mathf
+    {
+        public static int Min(int a, int b) { return Math.Min(a, b); }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
+        public static int Abs(int value) { return Math.Abs(value); }
+    }
+
+    public struct Quaternion
+    {
+        public float x, y, z, w;
+
+        public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+
+        public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
+
+        /// <summary>The rotation by the angles in degrees about the three axes.</summary>
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            double hx = x * Math.PI / 360, hy = y * Math.PI / 360, hz = z * Math.PI / 360;
+            double cx = Math.Cos(hx), sx = Math.Sin(hx), cy = Math.Cos(hy), sy = Math.Sin(hy), cz = Math.Cos(hz), sz = Math.Sin(hz);
+            return new Quaternion((float)(sx * cy * cz + cx * sy * sz), (float)(cx * sy * cz - sx * cy * sz), (float)(cx * cy * sz - sx * sy * cz), (float)(cx * cy * cz + sx * sy * sz));
+        }
+    }
+
+    /// <summary>A coroutine that yields this goes on at the next physics step, here the next frame.</summary>
+    public class WaitForFixedUpdate { }
+
+    public class Collider : Behaviour { }
+
+    public class BoxCollider : Collider { }
 
     /// <summary>A camera draws nothing here; its rect is the part of the screen it would draw into.</summary>
     public class Camera : Behaviour
@@ -248,6 +284,8 @@ namespace UnityEngine
         public float x, y, z;
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+
+        public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
     }

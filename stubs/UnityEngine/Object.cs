@@ -173,6 +173,7 @@ namespace UnityEngine
             copies[m_Transform] = go.m_Transform;
             go.m_Transform.localPosition = m_Transform.localPosition;
             go.m_Transform.localScale = m_Transform.localScale;
+            go.m_Transform.localRotation = m_Transform.localRotation;
             foreach (Component c in m_Components)
             {
                 if (c is Transform) continue;
@@ -204,6 +205,8 @@ namespace UnityEngine
         public override string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
 
         public T GetComponent<T>() where T : class { return m_GameObject.GetComponent<T>(); }
+
+        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
 
         /// <summary>The components of the type on this object and its shown descendants.</summary>
         public T[] GetComponentsInChildren<T>() where T : class
@@ -351,6 +354,7 @@ namespace UnityEngine
 
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = new Vector3(1f, 1f, 1f);
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
 
         /// <summary>The children, as they stand when the loop starts.</summary>
         public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }

@@ -1,0 +1,6 @@
+/// <summary>
+/// The auction house.
+/// </summary>
+public class GameUIAuction : UIScreen<GameUIAuction>
+{
+}

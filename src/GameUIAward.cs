@@ -1,0 +1,6 @@
+/// <summary>
+/// The award page.
+/// </summary>
+public class GameUIAward : UIScreen<GameUIAward>
+{
+}

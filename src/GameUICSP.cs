@@ -1,0 +1,6 @@
+/// <summary>
+/// The customer service page.
+/// </summary>
+public class GameUICSP : UIScreen<GameUICSP>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The daily tasks.
+/// </summary>
+public class GameUIDailyTask : UIScreen<GameUIDailyTask>
+{
+}

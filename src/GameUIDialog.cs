@@ -1,0 +1,6 @@
+/// <summary>
+/// The NPC dialog.
+/// </summary>
+public class GameUIDialog : UIScreen<GameUIDialog>
+{
+}

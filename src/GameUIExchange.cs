@@ -1,0 +1,6 @@
+/// <summary>
+/// The exchange shop.
+/// </summary>
+public class GameUIExchange : UIScreen<GameUIExchange>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The friend list.
+/// </summary>
+public class GameUIFriend : UIScreen<GameUIFriend>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The welfare rewards page.
+/// </summary>
+public class GameUIGetFuli : UIScreen<GameUIGetFuli>
+{
+}

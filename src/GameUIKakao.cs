@@ -1,0 +1,6 @@
+/// <summary>
+/// The Kakao page.
+/// </summary>
+public class GameUIKakao : UIScreen<GameUIKakao>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The kite page.
+/// </summary>
+public class GameUIKite : UIScreen<GameUIKite>
+{
+}

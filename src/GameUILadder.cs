@@ -1,0 +1,6 @@
+/// <summary>
+/// The ladder ranking.
+/// </summary>
+public class GameUILadder : UIScreen<GameUILadder>
+{
+}

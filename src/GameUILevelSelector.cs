@@ -1,0 +1,6 @@
+/// <summary>
+/// The level selector.
+/// </summary>
+public class GameUILevelSelector : UIScreen<GameUILevelSelector>
+{
+}

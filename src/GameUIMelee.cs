@@ -1,0 +1,6 @@
+/// <summary>
+/// The melee mode.
+/// </summary>
+public class GameUIMelee : UIScreen<GameUIMelee>
+{
+}

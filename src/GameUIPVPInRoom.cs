@@ -1,0 +1,6 @@
+/// <summary>
+/// The PvP room.
+/// </summary>
+public class GameUIPVPInRoom : UIScreen<GameUIPVPInRoom>
+{
+}

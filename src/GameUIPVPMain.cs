@@ -1,0 +1,6 @@
+/// <summary>
+/// The PvP main page.
+/// </summary>
+public class GameUIPVPMain : UIScreen<GameUIPVPMain>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The pause page.
+/// </summary>
+public class GameUIPause : UIScreen<GameUIPause>
+{
+}

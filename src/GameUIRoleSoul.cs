@@ -1,0 +1,6 @@
+/// <summary>
+/// The partner page.
+/// </summary>
+public class GameUIRoleSoul : UIScreen<GameUIRoleSoul>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The settings page.
+/// </summary>
+public class GameUISettings : UIScreen<GameUISettings>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The online shop.
+/// </summary>
+public class GameUIShop : UIScreen<GameUIShop>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The skill page.
+/// </summary>
+public class GameUISkill : UIScreen<GameUISkill>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The survival dungeon.
+/// </summary>
+public class GameUISurvival : UIScreen<GameUISurvival>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The survival dungeon rewards.
+/// </summary>
+public class GameUISurvivalGetReward : UIScreen<GameUISurvivalGetReward>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The task list.
+/// </summary>
+public class GameUITaskList : UIScreen<GameUITaskList>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The task tracker of the public zone.
+/// </summary>
+public class GameUITaskTrack : UIScreen<GameUITaskTrack>
+{
+}

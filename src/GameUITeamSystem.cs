@@ -1,0 +1,6 @@
+/// <summary>
+/// The team page.
+/// </summary>
+public class GameUITeamSystem : UIScreen<GameUITeamSystem>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The warehouse.
+/// </summary>
+public class GameUIWarehouse : UIScreen<GameUIWarehouse>
+{
+}

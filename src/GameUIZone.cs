@@ -1,0 +1,6 @@
+/// <summary>
+/// The public zone HUD.
+/// </summary>
+public class GameUIZone : UIScreen<GameUIZone>
+{
+}

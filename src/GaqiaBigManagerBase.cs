@@ -1,0 +1,6 @@
+/// <summary>
+/// A big prize of a lottery box.
+/// </summary>
+public class GaqiaBigManagerBase : GaqiaManagerBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The VIP page.
+/// </summary>
+public class UIVIPPanel : UIScreen<UIVIPPanel>
+{
+}
