@@ -63,6 +63,14 @@ public static class Program
                     EngineLoop.Step();
                     GameUIMainMenu.Instance.SetCurStatue((GameUIMainMenu.E_UISTATUS)Enum.Parse(typeof(GameUIMainMenu.E_UISTATUS), words[1]));
                     break;
+                case "drag":
+                    EngineLoop.Step();
+                    GameObject from = Object(words[1]);
+                    from.SendMessage("OnPress", true);
+                    from.SendMessage("OnDrag", new Vector2(0f, 0f));
+                    Object(words[2]).SendMessage("OnDrop", from);
+                    from.SendMessage("OnPress", false);
+                    break;
                 case "frames": for (int i = int.Parse(words[1]); i > 0; i--) EngineLoop.Step(); break;
                 case "reply":
                 case "event":
@@ -77,7 +85,7 @@ public static class Program
                     EngineLoop.Step();
                     break;
                 case "show": Show(words.Length > 1 ? Object(words[1]) : null); break;
-                default: s_Out.AppendLine("commands: click send set status frames reply event show"); break;
+                default: s_Out.AppendLine("commands: click send drag set status frames reply event show"); break;
             }
         }
         catch (Exception e)

@@ -114,6 +114,8 @@ public static class Scene
         { "UIDispartGrid.m_template", new[] { typeof(UIFixSlot) } },
         { "UICombineGrid.m_template", new[] { typeof(UIFixSlot) } },
         { "UIChipGrid.m_template", new[] { typeof(UIFixSlot) } },
+        { "UIItemWarehouse.template", new[] { typeof(UIWarehouseSlot) } },
+        { "UIItemWarehouse.templateLine", new[] { typeof(UIWarehouseUnlockSlot) } },
     };
 
     /// <summary>The inspector's values on a field's object, "Component.field value", several split by ';'.</summary>
@@ -168,10 +170,22 @@ public static class Scene
         { "GameUIGaQia.BeginPanel", Tabs(typeof(ButtonGaqia), "Btntype", "chooseCopper", "chooseSilver", "chooseGold", "closeBeginPanel") },
         { "GameUIGaQia.GaqiaPanel", Tabs(typeof(ButtonGaqia), "Btntype", "searchingOne", "searchingTen", "searchingFifty", "closeGaqiaPanel").Concat(new[] { Extra("CenterIcon", null, typeof(CenterIcon)) }).ToArray() },
         { "GameUIGaQia.ResultPanel", Tabs(typeof(ButtonGaqia), "Btntype", "closeResultPanel", "btnPrev", "btnDown") },
+        { "GameUIEquipment.m_goodsItemPage", Cells("slot", "slot", 30, typeof(UIBackpackSlot)) },
+        { "GameUIEquipment.m_equipmentUI", Tabs(typeof(EquipmentButton), "mType", "SHOWATTRIBUTE", "CLOSE", "SORTBACKPACK", "SORTWAREHOUSE").Concat(new[] { Extra("DressArea", null, typeof(UIDressArea)),
+            Extra("DressClose", null, typeof(DressBtnClose)), Extra("Sell", "UIDropItemSlot.bSellItem true", typeof(UIDropItemSlot)), Extra("Throw", null, typeof(UIDropItemSlot)) }).ToArray() },
+        { "GameUIWarehouse.m_root", Cells("tab", "nIndex", 2, typeof(UICheckbox), typeof(UIWarehouseTab)).Concat(new[] { Extra("ItemWarehouse", null, typeof(UIItemWarehouse)) }).ToArray() },
         { "UICamSoulLearn.m_effectListRoot", new[] { Extra("soul0", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul1", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul2", "UISprite.spriteName soul", typeof(UISprite)) } },
     };
 
     static object[] Extra(string name, string values, params Type[] types) { return new object[] { name, values, types }; }
+
+    /// <summary>Objects named prefix0, prefix1..., whose field of the last component holds their number.</summary>
+    static object[][] Cells(string prefix, string field, int count, params Type[] types)
+    {
+        object[][] cells = new object[count][];
+        for (int i = 0; i < count; i++) cells[i] = Extra(prefix + i, types[types.Length - 1].Name + "." + field + " " + i, types);
+        return cells;
+    }
 
     /// <summary>Buttons of one component, one a value of its type field, each named after its value.</summary>
     static object[][] Tabs(Type type, string field, params string[] values)
@@ -180,7 +194,7 @@ public static class Scene
     }
 
     /// <summary>Fields that hold a prefab, which the code copies, rather than an object of the scene.</summary>
-    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template", "UIFixGrid.m_template", "UIDispartGrid.m_template", "UICombineGrid.m_template", "UIChipGrid.m_template" };
+    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template", "UIFixGrid.m_template", "UIDispartGrid.m_template", "UICombineGrid.m_template", "UIChipGrid.m_template", "UIItemWarehouse.template", "UIItemWarehouse.templateLine" };
 
     /// <summary>Fields whose object the prefab holds inside the object of another field of the same component.</summary>
     static readonly Dictionary<string, string> Under = new Dictionary<string, string>
@@ -322,6 +336,11 @@ public static class Scene
         helm.m_ESoulTimes = 3;
         helm.m_ESoulFail = 1;
         Hero.MyHero.myRoleData.Equipments[(int)helm.baseItem.slot] = helm;
+        Hero.MyHero.mHeroWarehouse.SizeOfBackpack = 3;
+        InvGameItem potions = InvGameItem.createNewItem(2001, 0, false);
+        potions.CountOfStack = 5;
+        Hero.MyHero.mHeroWarehouse.SetItem(0, 0, potions);
+        Hero.MyHero.mHeroWarehouse.SetItem(0, 5, InvGameItem.createNewItem(4001, 0, false));
         Hero.MyHero.AddGold(5000);
     }
 

@@ -77,6 +77,31 @@ public class Backpack
         return amount;
     }
 
+    /// <summary>
+    /// Puts the items in the cells in the order of their templates, the empty cells last.
+    /// </summary>
+    public void Sort()
+    {
+        SortItems(mItems, mItems.Length);
+    }
+
+    /// <summary>
+    /// Orders the first count cells by template id, empty cells after the items.
+    /// </summary>
+    public static void SortItems(InvGameItem[] items, int count)
+    {
+        System.Array.Sort(items, 0, count, System.Collections.Generic.Comparer<InvGameItem>.Create((a, b) =>
+            a == null ? (b == null ? 0 : 1) : b == null ? -1 : a.baseItem.uid.CompareTo(b.baseItem.uid)));
+    }
+
+    /// <summary>
+    /// Puts the item into the cell of another, which leaves the bag.
+    /// </summary>
+    public void ReplaceItem(InvGameItem old, InvGameItem item)
+    {
+        mItems[System.Array.IndexOf(mItems, old)] = item;
+    }
+
     public int GetCountOfEmptyPosition()
     {
         return GridEmptyNum();

@@ -7,4 +7,5 @@ public enum EVipPowType
     EVPT_IDENTIFY,
     EVPT_EQUIPHOLD_RATE,
     EVPT_FIXPRICE,
+    EVPT_SELLPRICE,
 }

@@ -26,6 +26,19 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     /// </summary>
     public const byte OP_ITEM = 122;
     /// <summary>
+    /// Bag operations: 1 the item, 2 the count (for wearing, the part; for sorting, 1 the store,
+    /// 0 the bag, 1 the warehouse).
+    /// </summary>
+    public const byte OP_EQUIP = 123;
+    public const byte OP_USE = 124;
+    public const byte OP_SELL = 126;
+    public const byte OP_THROW = 127;
+    public const byte OP_SORT = 128;
+    /// <summary>
+    /// Unlocks the next warehouse row; the reply's key 1 is an ErrorUnlockWarehousepage.
+    /// </summary>
+    public const byte OP_UNLOCK_WAREHOUSE = 125;
+    /// <summary>
     /// The lottery: the request's key 1 is a CODE_LOTTERY_PARAM. The draw's reply holds 1 the box,
     /// 2 its new progress, 3 and 4 the big prize and its count (0 for none), 5 and 6 the prize and
     /// its count, 7 and 8 the ids and counts of every item drawn.
@@ -132,6 +145,19 @@ public class Game : MonoBehaviour, IPhotonPeerListener
         SendToServer(OP_ITEM, parameters, true);
     }
 
+    public void RequestBagOp(byte op, int itemUID, int count)
+    {
+        Dictionary<byte, object> parameters = new Dictionary<byte, object>();
+        parameters.Add(1, itemUID);
+        parameters.Add(2, count);
+        SendToServer(op, parameters, true);
+    }
+
+    public void RequestAddWarehousepage()
+    {
+        SendToServer(OP_UNLOCK_WAREHOUSE, new Dictionary<byte, object>(), true);
+    }
+
     public void OnOperationResponse(OperationResponse operationResponse)
     {
         switch (operationResponse.OperationCode)
@@ -141,6 +167,9 @@ public class Game : MonoBehaviour, IPhotonPeerListener
                 break;
             case OP_STOREBYBASEID:
                 StoreByBaseIDData.LoadDictionary(operationResponse.Parameters);
+                break;
+            case OP_UNLOCK_WAREHOUSE:
+                MultiplayManager.Instance.AddNewEvent(MPETypes.UNLOCK_WAREHOUSEPAGE_OK, (int)operationResponse.Parameters[1]);
                 break;
             case OP_LOTTERY:
                 OnLotteryResult(operationResponse.Parameters);

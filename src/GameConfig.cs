@@ -28,6 +28,7 @@ public class GameConfig
     public SceneInfoConfigs SceneInfoConfigs;
     public GaqiaDB<GaqiaBigManagerBase> GaqiabigDB;
     public GaqiaDB<GaqiaSmallManagerBase> GaqiasmallDB;
+    public UnlockwarehouseDB m_UnlockwarehouseDB;
 
     private GameConfig()
     {
@@ -36,6 +37,7 @@ public class GameConfig
         SceneInfoConfigs = new SceneInfoConfigs(LoadTable("Config/Scene"));
         GaqiabigDB = new GaqiaDB<GaqiaBigManagerBase>(LoadTable("Config/GaqiaBig"));
         GaqiasmallDB = new GaqiaDB<GaqiaSmallManagerBase>(LoadTable("Config/GaqiaSmall"));
+        m_UnlockwarehouseDB = new UnlockwarehouseDB(LoadTable("Config/UnlockWarehouse"));
     }
 
     /// <summary>

@@ -29,6 +29,10 @@ public class GameUIEquipment : MonoBehaviour
     public GameObject m_attributePage;
     public GameObject m_goodsItemPage;
     public E_WHERE m_where;
+    /// <summary>
+    /// The preview of the hero in its clothes.
+    /// </summary>
+    public InGameDummy m_ChtDummy;
 
     void Awake()
     {
@@ -48,6 +52,26 @@ public class GameUIEquipment : MonoBehaviour
     {
         m_where = where;
         m_equipmentUI.SetActive(bValue);
+    }
+
+    public void ChtAttributes()
+    {
+        SetShowWhat(true, E_SHOWWHAT.E_SHOWATTRIBUTE);
+    }
+
+    /// <summary>
+    /// Offers to use the item; yes asks the server to use one.
+    /// </summary>
+    public void DoShowUseItem(InvGameItem item)
+    {
+        GameUIMessageBox.DoMessageBox(string.Format(GameConfig.GetString("CONFIRM_USE_ITEM"), item.name), delegate(bool bYes)
+        {
+            if (bYes)
+            {
+                Game.Instance.RequestBagOp(Game.OP_USE, item.ItemUID, 1);
+            }
+            return true;
+        });
     }
 
     public void SetShowWhat(bool bValue, E_SHOWWHAT what)

@@ -64,9 +64,26 @@ public class GameUIMessageBox : MonoBehaviour
         mInstance.Show(title, null, handler, okLabel, true, true);
     }
 
-    public void DoNotEnoughMoneyBox()
+    /// <summary>
+    /// A positive nShort says how many coins are missing.
+    /// </summary>
+    public void DoNotEnoughMoneyBox(int nShort = 0)
     {
-        DoMessageOKBox(GameConfig.GetString("NOT_ENOUGH_GOLD"), null);
+        DoMessageOKBox(nShort > 0 ? string.Format(GameConfig.GetString("NOT_ENOUGH_GOLD_BY"), nShort) : GameConfig.GetString("NOT_ENOUGH_GOLD"), null);
+    }
+
+    /// <summary>
+    /// A box without buttons while the server is asked; HideWaitingBox takes it away.
+    /// </summary>
+    public static void ShowWaitingBox(string text)
+    {
+        mInstance.Show(text, null, null, string.Empty, false, false);
+        mInstance.m_btnYes.gameObject.SetActive(false);
+    }
+
+    public static void HideWaitingBox()
+    {
+        mInstance.m_root.SetActive(false);
     }
 
     public void DoNotEnoughVipGold()
@@ -83,6 +100,7 @@ public class GameUIMessageBox : MonoBehaviour
         m_root.SetActive(true);
         m_btnYes.m_lblText.text = okLabel;
         m_btnNo.m_lblText.text = GameConfig.GetString("UICANCEL");
+        m_btnYes.gameObject.SetActive(true);
         m_btnNo.gameObject.SetActive(bShowNo);
         m_input.gameObject.SetActive(bShowInput);
     }

@@ -14,8 +14,17 @@ public class Hero
     public delegate void OnAttrDataChanged(Hero.E_ATTR_DATA type);
     public event OnAttrDataChanged onAttrDataChanged;
 
+    public delegate void OnHeroWarehouseChanged();
+    public event OnHeroWarehouseChanged onHeroWarehouseChanged;
+
     public RoleDataRaw myRoleData = new RoleDataRaw();
     public Backpack HeroBackpack = new Backpack();
+    public Warehouse mHeroWarehouse = new Warehouse();
+    /// <summary>
+    /// The talents the hero has learnt, by talent; 31 raises the sell price, in percent.
+    /// </summary>
+    public int[] TalentValue = new int[32];
+    private int mCurIndexOfBagForWarehouse;
     public int RemainTalentPoint;
     public int VipLevel;
     public string HeroName;
@@ -34,6 +43,78 @@ public class Hero
     /// </summary>
     public int SceneMapId;
     private int mVipGold;
+
+    /// <summary>
+    /// The warehouse page shown; a change redraws the warehouse.
+    /// </summary>
+    public int CurIndexOfBagForWarehouse
+    {
+        get { return mCurIndexOfBagForWarehouse; }
+        set
+        {
+            mCurIndexOfBagForWarehouse = value;
+            BoardCastWarehouseChanged();
+        }
+    }
+
+    /// <summary>
+    /// The models the hero is dressed in: each worn item's template, 0 where nothing is worn.
+    /// </summary>
+    public int[] DressingModels
+    {
+        get { return System.Array.ConvertAll(myRoleData.Equipments, item => item == null ? 0 : item.baseItem.uid); }
+    }
+
+    public void BoardCastWarehouseChanged()
+    {
+        if (onHeroWarehouseChanged != null)
+        {
+            onHeroWarehouseChanged();
+        }
+    }
+
+    /// <summary>
+    /// Sells count of the item to the shop; the server pays for it.
+    /// </summary>
+    public void SellItem(InvGameItem item, int count)
+    {
+        Game.Instance.RequestBagOp(Game.OP_SELL, item.ItemUID, count);
+        item.CountOfStack -= count;
+        if (item.CountOfStack <= 0)
+        {
+            HeroBackpack.RemoveItem(item.ItemUID);
+        }
+    }
+
+    public void ThrowItem(InvGameItem item)
+    {
+        Game.Instance.RequestBagOp(Game.OP_THROW, item.ItemUID, item.CountOfStack);
+        HeroBackpack.RemoveItem(item.ItemUID);
+    }
+
+    /// <summary>
+    /// Wears the bag's item on the part; what was worn there takes its cell in the bag.
+    /// </summary>
+    public void EquipItem(InvGameItem item, EQUIP_PART part)
+    {
+        Game.Instance.RequestBagOp(Game.OP_EQUIP, item.ItemUID, (int)part);
+        InvGameItem worn = myRoleData.Equipments[(int)part];
+        HeroBackpack.ReplaceItem(item, worn);
+        myRoleData.Equipments[(int)part] = item;
+    }
+
+    public void SortBackpack()
+    {
+        Game.Instance.RequestBagOp(Game.OP_SORT, 0, 0);
+        HeroBackpack.Sort();
+    }
+
+    public void SortWarehouse()
+    {
+        Game.Instance.RequestBagOp(Game.OP_SORT, 1, 0);
+        mHeroWarehouse.Sort();
+        BoardCastWarehouseChanged();
+    }
 
     public int RoleType
     {

@@ -94,6 +94,19 @@ public class InvGameItem
         get { return baseItem.durabilityValue; }
     }
 
+    public string name
+    {
+        get { return baseItem.name; }
+    }
+
+    /// <summary>
+    /// Potions are used.
+    /// </summary>
+    public bool IsUseable()
+    {
+        return baseItem.type == (int)EItemType.POTION;
+    }
+
     /// <summary>
     /// The item's type, as the ItemBase table gives it.
     /// </summary>

@@ -4,10 +4,17 @@
 public class MPEventArgs
 {
     private MPETypes mType;
+    private int mUID;
 
-    public MPEventArgs(MPETypes type)
+    public MPEventArgs(MPETypes type, int nUID)
     {
         mType = type;
+        mUID = nUID;
+    }
+
+    public int UID
+    {
+        get { return mUID; }
     }
 
     public MPETypes Type

@@ -24,11 +24,14 @@ public class MultiplayManager : MonoBehaviour
         mInstance = null;
     }
 
-    public void AddNewEvent(MPETypes type)
+    /// <summary>
+    /// nUID carries what the event is about, such as a result code.
+    /// </summary>
+    public void AddNewEvent(MPETypes type, int nUID = 0)
     {
         if (onMPEvent != null)
         {
-            onMPEvent(new MPEventArgs(type));
+            onMPEvent(new MPEventArgs(type, nUID));
         }
     }
 }

@@ -13,14 +13,14 @@ public class UIItemWarehouse : MonoBehaviour {
 	
 	public InvGameItem GetItem(int slot)
 	{
-        return Hero.MyHero.HeroBackpack.GetItemFromBag(curIndexOfBag, slot);
+        return Hero.MyHero.mHeroWarehouse.GetItemFromBag(curIndexOfBag, slot);
 	}
 
     public int curIndexOfBag
     {
         get
         {
-            return Hero.MyHero.CurIndexOfBagForBackpack;
+            return Hero.MyHero.CurIndexOfBagForWarehouse;
         }
     }
 	

@@ -89,6 +89,27 @@ public class UIViewport : MonoBehaviour
     }
 }
 
+/// <summary>A check box: a click flips it, and a change is sent to the receiver's function.</summary>
+public class UICheckbox : MonoBehaviour
+{
+    public GameObject eventReceiver;
+    public string functionName = "OnActivate";
+    private bool mChecked;
+
+    public bool isChecked
+    {
+        get { return mChecked; }
+        set
+        {
+            if (mChecked == value) return;
+            mChecked = value;
+            if (eventReceiver != null && !string.IsNullOrEmpty(functionName)) eventReceiver.SendMessage(functionName, value);
+        }
+    }
+
+    void OnClick() { isChecked = !isChecked; }
+}
+
 /// <summary>The base of the tweens; switched off, a tween stays where it is.</summary>
 public class UITweener : MonoBehaviour { }
 

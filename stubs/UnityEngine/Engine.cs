@@ -290,6 +290,25 @@ namespace UnityEngine
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
     }
 
+    public struct Vector2
+    {
+        public float x, y;
+
+        public Vector2(float x, float y) { this.x = x; this.y = y; }
+    }
+
+    /// <summary>A box, grown to take in points.</summary>
+    public struct Bounds
+    {
+        public Vector3 min, max;
+
+        public void Encapsulate(Vector3 p)
+        {
+            min = new Vector3(Math.Min(min.x, p.x), Math.Min(min.y, p.y), Math.Min(min.z, p.z));
+            max = new Vector3(Math.Max(max.x, p.x), Math.Max(max.y, p.y), Math.Max(max.z, p.z));
+        }
+    }
+
     public struct Vector4
     {
         public float x, y, z, w;
