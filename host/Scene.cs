@@ -116,6 +116,8 @@ public static class Scene
         { "UIChipGrid.m_template", new[] { typeof(UIFixSlot) } },
         { "UIItemWarehouse.template", new[] { typeof(UIWarehouseSlot) } },
         { "UIItemWarehouse.templateLine", new[] { typeof(UIWarehouseUnlockSlot) } },
+        { "GameUIExchange.m_grid", new[] { typeof(UIGrid) } },
+        { "ExchangeGrid.m_template", new[] { typeof(ExchangeItemSlot) } },
     };
 
     /// <summary>The inspector's values on a field's object, "Component.field value", several split by ';'.</summary>
@@ -174,6 +176,7 @@ public static class Scene
         { "GameUIEquipment.m_equipmentUI", Tabs(typeof(EquipmentButton), "mType", "SHOWATTRIBUTE", "CLOSE", "SORTBACKPACK", "SORTWAREHOUSE").Concat(new[] { Extra("DressArea", null, typeof(UIDressArea)),
             Extra("DressClose", null, typeof(DressBtnClose)), Extra("Sell", "UIDropItemSlot.bSellItem true", typeof(UIDropItemSlot)), Extra("Throw", null, typeof(UIDropItemSlot)) }).ToArray() },
         { "GameUIWarehouse.m_root", Cells("tab", "nIndex", 2, typeof(UICheckbox), typeof(UIWarehouseTab)).Concat(new[] { Extra("ItemWarehouse", null, typeof(UIItemWarehouse)) }).ToArray() },
+        { "GameUIExchange.m_root", Cells("sort", "m_nIndex", 2, typeof(ExchangeSortSlot)).Concat(Tabs(typeof(ExchangeItemButton), "mType", "SHOWDUMMY", "SHOWATTRIBUTES", "BUYITEM", "CLOSEEXCHANGE", "NEXTPAGE", "PREVPAGE")).ToArray() },
         { "UICamSoulLearn.m_effectListRoot", new[] { Extra("soul0", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul1", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul2", "UISprite.spriteName soul", typeof(UISprite)) } },
     };
 
@@ -194,7 +197,7 @@ public static class Scene
     }
 
     /// <summary>Fields that hold a prefab, which the code copies, rather than an object of the scene.</summary>
-    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template", "UIFixGrid.m_template", "UIDispartGrid.m_template", "UICombineGrid.m_template", "UIChipGrid.m_template", "UIItemWarehouse.template", "UIItemWarehouse.templateLine" };
+    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template", "UIFixGrid.m_template", "UIDispartGrid.m_template", "UICombineGrid.m_template", "UIChipGrid.m_template", "UIItemWarehouse.template", "UIItemWarehouse.templateLine", "ExchangeGrid.m_template" };
 
     /// <summary>Fields whose object the prefab holds inside the object of another field of the same component.</summary>
     static readonly Dictionary<string, string> Under = new Dictionary<string, string>

@@ -35,6 +35,12 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     public const byte OP_THROW = 127;
     public const byte OP_SORT = 128;
     /// <summary>
+    /// The exchange shop: key 0 is 1 for the list, 2 to buy (1 the good, 2 the count). The list's
+    /// reply holds, one entry per good, 1 its id, 2 its sort, 3 its item, 4 the count, 5 the level
+    /// and 6 the price in tickets.
+    /// </summary>
+    public const byte OP_EXCHANGE = 129;
+    /// <summary>
     /// Unlocks the next warehouse row; the reply's key 1 is an ErrorUnlockWarehousepage.
     /// </summary>
     public const byte OP_UNLOCK_WAREHOUSE = 125;
@@ -153,6 +159,22 @@ public class Game : MonoBehaviour, IPhotonPeerListener
         SendToServer(op, parameters, true);
     }
 
+    public void RequestExchangeItemList()
+    {
+        Dictionary<byte, object> parameters = new Dictionary<byte, object>();
+        parameters.Add(0, 1);
+        SendToServer(OP_EXCHANGE, parameters, true);
+    }
+
+    public void RequestBuyExchangeItem(int goodID, int count)
+    {
+        Dictionary<byte, object> parameters = new Dictionary<byte, object>();
+        parameters.Add(0, 2);
+        parameters.Add(1, goodID);
+        parameters.Add(2, count);
+        SendToServer(OP_EXCHANGE, parameters, true);
+    }
+
     public void RequestAddWarehousepage()
     {
         SendToServer(OP_UNLOCK_WAREHOUSE, new Dictionary<byte, object>(), true);
@@ -170,6 +192,9 @@ public class Game : MonoBehaviour, IPhotonPeerListener
                 break;
             case OP_UNLOCK_WAREHOUSE:
                 MultiplayManager.Instance.AddNewEvent(MPETypes.UNLOCK_WAREHOUSEPAGE_OK, (int)operationResponse.Parameters[1]);
+                break;
+            case OP_EXCHANGE:
+                ExchangeManager.Instance.SetData(ExchangeGoods(operationResponse.Parameters));
                 break;
             case OP_LOTTERY:
                 OnLotteryResult(operationResponse.Parameters);
@@ -243,6 +268,33 @@ public class Game : MonoBehaviour, IPhotonPeerListener
             gaqia.HistoryIcons.Add(new KeyValuePair<string, int>(Hero.MyHero.HeroName, CenterIcon.Instace.IsBig_ItemUID));
             gaqia.SixSecond();
         }
+    }
+
+    /// <summary>
+    /// The shop list's goods, each a table of NET_EXCHANGE keys.
+    /// </summary>
+    private System.Collections.Hashtable ExchangeGoods(Dictionary<byte, object> parameters)
+    {
+        NET_EXCHANGE[] keys = { NET_EXCHANGE.GOOD_ID, NET_EXCHANGE.ITEM_SORT, NET_EXCHANGE.BASE_ITEM_ID, NET_EXCHANGE.ITEM_AMOUNT, NET_EXCHANGE.ITEM_LEVEL, NET_EXCHANGE.ITEM_TICKETCOUNT };
+        System.Collections.Hashtable goods = new System.Collections.Hashtable();
+        for (int i = 0; i < Ints(parameters[1]).Length; i++)
+        {
+            System.Collections.Hashtable good = new System.Collections.Hashtable();
+            for (int k = 0; k < keys.Length; k++)
+            {
+                good[(byte)keys[k]] = Ints(parameters[(byte)(k + 1)])[i];
+            }
+            goods[i] = good;
+        }
+        return goods;
+    }
+
+    /// <summary>
+    /// A list of one may come as a lone number.
+    /// </summary>
+    private static int[] Ints(object value)
+    {
+        return value is int[] ? (int[])value : new int[] { (int)value };
     }
 
     /// <summary>

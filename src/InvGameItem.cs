@@ -35,6 +35,11 @@ public class InvGameItem
     /// </summary>
     public int m_EnchantID;
     /// <summary>
+    /// As a good of the exchange shop: its id there and its price in tickets.
+    /// </summary>
+    public int ShopGoodID { get; set; }
+    public int ShopExchangePrice { get; set; }
+    /// <summary>
     /// Per hole: 0 not punched, 1 punched and empty, else the base id of the gem set in it.
     /// </summary>
     public int[] m_HoleData = new int[4];
@@ -92,6 +97,14 @@ public class InvGameItem
     public int ShowMaxDurability
     {
         get { return baseItem.durabilityValue; }
+    }
+
+    /// <summary>
+    /// A bag of gold, item type 101.
+    /// </summary>
+    public bool IsBagOfGold()
+    {
+        return baseItem.type == 101;
     }
 
     public string name

@@ -22,6 +22,22 @@ public class ItemBase
     public string description;
 
     /// <summary>
+    /// The part of the preview model an item of the slot dresses; EPartMax for none.
+    /// </summary>
+    public static EquipPart ConvertFromSlot(EQUIP_PART slot)
+    {
+        switch (slot)
+        {
+            case EQUIP_PART.EPART_WEAPON: return EquipPart.EPart_Weapon;
+            case EQUIP_PART.EPART_BODY: return EquipPart.EPart_Body;
+            case EQUIP_PART.EPART_LEG: return EquipPart.EPart_Leg;
+            case EQUIP_PART.EPART_WING: return EquipPart.EPart_Wing;
+            case EQUIP_PART.EPART_FASHION: return EquipPart.EPart_Fashion;
+        }
+        return EquipPart.EPartMax;
+    }
+
+    /// <summary>
     /// The colour of the template's quality, behind its icon.
     /// </summary>
     public Color iconColor

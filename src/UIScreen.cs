@@ -8,18 +8,18 @@ public abstract class UIScreen<T> : MonoBehaviour where T : UIScreen<T>
     public static T Instance;
     public GameObject m_root;
 
-    void Awake()
+    protected virtual void Awake()
     {
         Instance = (T)this;
         m_root.SetActive(false);
     }
 
-    void OnDestroy()
+    protected virtual void OnDestroy()
     {
         Instance = null;
     }
 
-    public void SetShow(bool bValue)
+    public virtual void SetShow(bool bValue)
     {
         m_root.SetActive(bValue);
     }
