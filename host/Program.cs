@@ -126,10 +126,11 @@ public static class Program
     }
 
     /// <summary>A whole number, a true/false, whole numbers split by commas (an int array), else the text
-    /// itself, where \b stands for a backspace.</summary>
+    /// itself, where \b stands for a backspace; text in double quotes is taken as it is.</summary>
     static object Value(string text)
     {
         text = text.Replace("\\b", "\b");
+        if (text.Length > 1 && text.StartsWith("\"") && text.EndsWith("\"")) return text.Substring(1, text.Length - 2);
         int n;
         bool b;
         string[] parts = text.Split(',');

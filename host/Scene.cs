@@ -118,6 +118,14 @@ public static class Scene
         { "UIItemWarehouse.templateLine", new[] { typeof(UIWarehouseUnlockSlot) } },
         { "GameUIExchange.m_grid", new[] { typeof(UIGrid) } },
         { "ExchangeGrid.m_template", new[] { typeof(ExchangeItemSlot) } },
+        { "UIActivityPanel.FirstConsumption", new[] { typeof(FirstConsumptionBox) } },
+        { "EveryDayRewardBox.buttonOK", new[] { typeof(everyDayRewardOnclick) } },
+        { "EveryDayRewardBox.buttonCancel", new[] { typeof(everyDayRewardOnclick) } },
+        { "EveryDayRewardBox.buttonReturn", new[] { typeof(everyDayRewardOnclick) } },
+        { "EveryDayRewardItem.template", new[] { typeof(EveryDayRewardSlot) } },
+        { "EveryDayRewardSlot.Button", new[] { typeof(EveryDayRewardButton) } },
+        { "DayEventManager.m_grid", new[] { typeof(UIGrid) } },
+        { "UIDayEventGrid.m_template", new[] { typeof(UIDayEventSlot) } },
     };
 
     /// <summary>The inspector's values on a field's object, "Component.field value", several split by ';'.</summary>
@@ -147,6 +155,8 @@ public static class Scene
         { "UIFixPanel.Btn_Qupdate", "Btn_FixTip.Type Qupdate" },
         { "UIFixPanel.Btn_Lupdate", "Btn_FixTip.Type Lupdate" },
         { "GameUIGaQia.big_Icon", "BigIconTemplate.IconNum {0}" },
+        { "EveryDayRewardBox.buttonCancel", "everyDayRewardOnclick.type Cancel" },
+        { "EveryDayRewardBox.buttonReturn", "everyDayRewardOnclick.type AllClose" },
     };
 
     /// <summary>
@@ -177,6 +187,14 @@ public static class Scene
             Extra("DressClose", null, typeof(DressBtnClose)), Extra("Sell", "UIDropItemSlot.bSellItem true", typeof(UIDropItemSlot)), Extra("Throw", null, typeof(UIDropItemSlot)) }).ToArray() },
         { "GameUIWarehouse.m_root", Cells("tab", "nIndex", 2, typeof(UICheckbox), typeof(UIWarehouseTab)).Concat(new[] { Extra("ItemWarehouse", null, typeof(UIItemWarehouse)) }).ToArray() },
         { "GameUIExchange.m_root", Cells("sort", "m_nIndex", 2, typeof(ExchangeSortSlot)).Concat(Tabs(typeof(ExchangeItemButton), "mType", "SHOWDUMMY", "SHOWATTRIBUTES", "BUYITEM", "CLOSEEXCHANGE", "NEXTPAGE", "PREVPAGE")).ToArray() },
+        { "UIActivityPanel.m_root", Tabs(typeof(UIActivityButton), "buttonType", "EveryDayReward", "FirstConsumption", "CloseRewardDialog", "OpenRewardDialog",
+            "GetReward", "Pay", "Exchage", "ExchagePanelOpen", "WarmPrompt", "CumulativeRecharge", "OfflineBtn", "DayActiveness", "closeDayActiveness",
+            "closeRewardDetailPanel", "Actions", "TimingGift", "LotteryScore").Concat(new[] { Extra("GetDayActivenessItem", "UIActivityButton.buttonType GetDayActivenessItem", typeof(GetReward_Button), typeof(UIActivityButton)),
+            Extra("EveryDayRewardBox", null, typeof(EveryDayRewardBox)), Extra("EveryDayPanelShopBox", null, typeof(EveryDayPanelShopBox)), Extra("DayEventManager", null, typeof(DayEventManager)),
+            Extra("OffLineExp", null, typeof(OffLineExp)) }).ToArray() },
+        { "EveryDayRewardBox.EveryDayRewardPanel", new[] { Extra("Cells", null, typeof(EveryDayRewardItem)) } },
+        { "EveryDayPanelShopBox.shopPanel", new[] { Extra("buy", null, typeof(EveryDayPanelShopButton)) } },
+        { "GameGetRewardPanel.m_rootUI", Tabs(typeof(Btn_GetRewards), "CurStatus", "Quit", "GetReward") },
         { "UICamSoulLearn.m_effectListRoot", new[] { Extra("soul0", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul1", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul2", "UISprite.spriteName soul", typeof(UISprite)) } },
     };
 
@@ -197,7 +215,7 @@ public static class Scene
     }
 
     /// <summary>Fields that hold a prefab, which the code copies, rather than an object of the scene.</summary>
-    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template", "UIFixGrid.m_template", "UIDispartGrid.m_template", "UICombineGrid.m_template", "UIChipGrid.m_template", "UIItemWarehouse.template", "UIItemWarehouse.templateLine", "ExchangeGrid.m_template" };
+    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template", "UIFixGrid.m_template", "UIDispartGrid.m_template", "UICombineGrid.m_template", "UIChipGrid.m_template", "UIItemWarehouse.template", "UIItemWarehouse.templateLine", "ExchangeGrid.m_template", "EveryDayRewardItem.template", "UIDayEventGrid.m_template" };
 
     /// <summary>Fields whose object the prefab holds inside the object of another field of the same component.</summary>
     static readonly Dictionary<string, string> Under = new Dictionary<string, string>
@@ -213,6 +231,10 @@ public static class Scene
         { "UIInsetStonePanel.m_DiamondUpgradeGrid", "Panel_5" },
         { "GameUIEquipment.m_equipmentUI", "m_characterRootUI" },
         { "GameUIEquipment.m_attributePage", "m_equipmentUI" },
+        { "EveryDayRewardBox.buttonOK", "dialog" },
+        { "EveryDayRewardBox.buttonCancel", "dialog" },
+        { "EveryDayRewardBox.buttonReturn", "dialog" },
+        { "EveryDayRewardBox.label", "dialog" },
         { "GameUIEquipment.m_goodsItemPage", "m_equipmentUI" },
         { "UIFixPanel.ItemList_fix", "Fix_panel" },
         { "UIFixPanel.ItemList_dispart", "Dispart_panel" },
@@ -277,7 +299,7 @@ public static class Scene
             typeof(GameUIPVPInRoom), typeof(GameUIGetFuli), typeof(GameUISurvival), typeof(GameUISurvivalGetReward), typeof(GameUIMelee), typeof(GameUIRoleSoul),
             typeof(GameUIKite), typeof(GameUIKakao), typeof(GameUIZone), typeof(GameUITaskTrack), typeof(UIVIPPanel), typeof(GameUIAward), typeof(GuildMain),
             typeof(UIRewardBox), typeof(UIActivityPanel), typeof(SettingChat), typeof(UIMailPanelControl), typeof(UIHelpControl), typeof(GameGetRewardPanel),
-            typeof(NPCTRACK), typeof(GameUIChooseIcon), typeof(GameUIHUDChatBox), typeof(GameUITeamMembers) })
+            typeof(NPCTRACK), typeof(GameUIChooseIcon), typeof(GameUIHUDChatBox), typeof(GameUITeamMembers), typeof(UIFlashFlag) })
             Root(screen.Name, screen);
         Child(Root("EquipProperty", typeof(GameUIEquipProperty)).GetComponent<GameUIEquipProperty>().m_root, "Return", typeof(UIEquipPropertyReturn));
         GameObject fonts = Root("Fonts");
@@ -385,7 +407,7 @@ public static class Scene
             root.SetValue(c, parent);
             fields.Remove(root);
         }
-        foreach (FieldInfo f in fields)
+        foreach (FieldInfo f in fields.OrderBy(f => Under.ContainsKey(Key(c, f)) ? 1 : 0).ToList())
         {
             string key = Key(c, f);
             string under;

@@ -102,6 +102,11 @@ public class Backpack
         mItems[System.Array.IndexOf(mItems, old)] = item;
     }
 
+    public bool IsFull()
+    {
+        return GridEmptyNum() == 0;
+    }
+
     public int GetCountOfEmptyPosition()
     {
         return GridEmptyNum();

@@ -385,11 +385,11 @@ public class EveryDayRewardData
     }
 
     /// <summary>
-    /// The check is against the UI slot, but the list is read through ItemPosID.
+    /// The list is read through ItemPosID; a slot beyond the list reads 0.
     /// </summary>
     public int GetState(int slot)
     {
-        if (slot < EveryDayRewardState.Count)
+        if (ItemPosID[slot] < EveryDayRewardState.Count)
         {
             int nState = EveryDayRewardState[ItemPosID[slot]];
             return nState;
@@ -435,7 +435,7 @@ public class EveryDayRewardData
 
     public EveryDayItem GetItem(int slot)
     {
-        if (slot < EveryDayRewardItems.Count)
+        if (ItemPosID[slot] < EveryDayRewardItems.Count)
         {
             EveryDayItem tItem = EveryDayRewardItems[ItemPosID[slot]];
 

@@ -97,10 +97,9 @@ public class EveryDayRewardSlot : MonoBehaviour
 
 
     /// <summary>
-    /// Unity does not call this method on its own, since the engine callback is OnDestroy. The
-    /// handler added in Start stays subscribed.
+    /// Removes the handler added in Start.
     /// </summary>
-    void Destroy()
+    void OnDestroy()
     {
         MultiplayManager.Instance.onMPEvent -= MPEventFunction;
     }

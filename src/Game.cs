@@ -41,6 +41,13 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     /// </summary>
     public const byte OP_EXCHANGE = 129;
     /// <summary>
+    /// The activities: the request names what it is about by its key (101 a sign-in claim, 105
+    /// the daily offer, 106 a day activeness award, 107 the first recharge gift, 108 a code, 110 a
+    /// reward); the reply carries the sign-in reward (4 to 7), the daily offer (13, 14) and the
+    /// first recharge gift (15).
+    /// </summary>
+    public const byte OP_ACTIVITY = 162;
+    /// <summary>
     /// Unlocks the next warehouse row; the reply's key 1 is an ErrorUnlockWarehousepage.
     /// </summary>
     public const byte OP_UNLOCK_WAREHOUSE = 125;
@@ -175,6 +182,13 @@ public class Game : MonoBehaviour, IPhotonPeerListener
         SendToServer(OP_EXCHANGE, parameters, true);
     }
 
+    public void RequestDayEventAward(int index)
+    {
+        Dictionary<byte, object> parameters = new Dictionary<byte, object>();
+        parameters.Add(106, index);
+        SendToServer(OP_ACTIVITY, parameters, true);
+    }
+
     public void RequestAddWarehousepage()
     {
         SendToServer(OP_UNLOCK_WAREHOUSE, new Dictionary<byte, object>(), true);
@@ -195,6 +209,12 @@ public class Game : MonoBehaviour, IPhotonPeerListener
                 break;
             case OP_EXCHANGE:
                 ExchangeManager.Instance.SetData(ExchangeGoods(operationResponse.Parameters));
+                break;
+            case OP_ACTIVITY:
+                EveryDayRewardData.instance.LoadDictionary(operationResponse.Parameters);
+                EveryDayPanelShopData.instance.LoadDictionary(operationResponse.Parameters);
+                FirstConsumptionData.instance.LoadDictionary(operationResponse.Parameters);
+                MultiplayManager.Instance.AddNewEvent(MPETypes.UPDATE_DAYREWARD_SLOT);
                 break;
             case OP_LOTTERY:
                 OnLotteryResult(operationResponse.Parameters);

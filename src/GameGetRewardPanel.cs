@@ -7,11 +7,25 @@ public class GameGetRewardPanel : MonoBehaviour
 {
     public static GameGetRewardPanel Instance;
     public GameObject m_rootUI;
+    /// <summary>
+    /// The reward the player chose to take.
+    /// </summary>
+    public int Btn_Status;
 
     void Awake()
     {
         Instance = this;
         m_rootUI.SetActive(false);
+    }
+
+    /// <summary>
+    /// Asks the server for the chosen reward (key 110 of op 162).
+    /// </summary>
+    public void GetComfirm(int nStatus)
+    {
+        System.Collections.Generic.Dictionary<byte, object> fields = new System.Collections.Generic.Dictionary<byte, object>();
+        fields.Add(110, nStatus);
+        Game.Instance.SendToServer(162, fields, true);
     }
 
     void OnDestroy()

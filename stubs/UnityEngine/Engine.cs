@@ -108,7 +108,7 @@ namespace UnityEngine
         internal static Dictionary<string, object> s_Values = new Dictionary<string, object>();
 
         public static bool HasKey(string key) { return s_Values.ContainsKey(key); }
-        public static int GetInt(string key) { object v; return s_Values.TryGetValue(key, out v) ? (int)v : 0; }
+        public static int GetInt(string key, int defaultValue = 0) { object v; return s_Values.TryGetValue(key, out v) ? (int)v : defaultValue; }
         public static void SetInt(string key, int value) { s_Values[key] = value; }
         public static void Save() { }
     }
@@ -301,6 +301,8 @@ namespace UnityEngine
     public struct Bounds
     {
         public Vector3 min, max;
+
+        public Vector3 size { get { return new Vector3(max.x - min.x, max.y - min.y, max.z - min.z); } }
 
         public void Encapsulate(Vector3 p)
         {
