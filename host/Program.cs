@@ -75,11 +75,8 @@ public static class Program
                 case "reply":
                 case "event":
                     Dictionary<byte, object> parameters = new Dictionary<byte, object>();
-                    for (int i = 2; i < words.Length; i++)
-                    {
-                        string[] kv = words[i].Split(new[] { '=' }, 2);
-                        parameters[byte.Parse(kv[0])] = Value(kv[1]);
-                    }
+                    foreach (System.Text.RegularExpressions.Match kv in System.Text.RegularExpressions.Regex.Matches(line, "(\\d+)=(\"[^\"]*\"|\\S+)"))
+                        parameters[byte.Parse(kv.Groups[1].Value)] = Value(kv.Groups[2].Value);
                     if (words[0] == "reply") Game.Instance.Peer.QueueIncoming(new OperationResponse { OperationCode = byte.Parse(words[1]), Parameters = parameters });
                     else Game.Instance.Peer.QueueIncoming(new EventData { Code = byte.Parse(words[1]), Parameters = parameters });
                     EngineLoop.Step();
@@ -125,8 +122,9 @@ public static class Program
         return go;
     }
 
-    /// <summary>A whole number, a true/false, whole numbers split by commas (an int array), else the text
-    /// itself, where \b stands for a backspace; text in double quotes is taken as it is.</summary>
+    /// <summary>A whole number, a byte (a number ending in b), a true/false, whole numbers split by commas
+    /// (an int array), else the text itself, where \b stands for a backspace; text in double quotes is
+    /// taken as it is.</summary>
     static object Value(string text)
     {
         text = text.Replace("\\b", "\b");
@@ -136,6 +134,8 @@ public static class Program
         string[] parts = text.Split(',');
         if (parts.Length > 1 && Array.TrueForAll(parts, p => int.TryParse(p, out n))) return Array.ConvertAll(parts, int.Parse);
         if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out n)) return n;
+        byte bt;
+        if (text.EndsWith("b") && byte.TryParse(text.Substring(0, text.Length - 1), out bt)) return bt;
         if (bool.TryParse(text, out b)) return b;
         return text;
     }

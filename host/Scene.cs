@@ -126,6 +126,12 @@ public static class Scene
         { "EveryDayRewardSlot.Button", new[] { typeof(EveryDayRewardButton) } },
         { "DayEventManager.m_grid", new[] { typeof(UIGrid) } },
         { "UIDayEventGrid.m_template", new[] { typeof(UIDayEventSlot) } },
+        { "GameUIFriend.m_friendGrid", new[] { typeof(UIGrid) } },
+        { "GameUIFriend.m_notifyGrid", new[] { typeof(UIGrid) } },
+        { "FriendListGrid.m_template", new[] { typeof(UIFriendItemSlot) } },
+        { "FriendNotifyGrid.m_template", new[] { typeof(UIFriendNotifItemSlot) } },
+        { "UIMailPanelControl.panel_mailitemshow", new[] { typeof(UIPanel) } },
+        { "sendmailleftshowpanel.Data_NorDetail", new[] { typeof(UIEquipProperty) } },
     };
 
     /// <summary>The inspector's values on a field's object, "Component.field value", several split by ';'.</summary>
@@ -195,6 +201,12 @@ public static class Scene
         { "EveryDayRewardBox.EveryDayRewardPanel", new[] { Extra("Cells", null, typeof(EveryDayRewardItem)) } },
         { "EveryDayPanelShopBox.shopPanel", new[] { Extra("buy", null, typeof(EveryDayPanelShopButton)) } },
         { "GameGetRewardPanel.m_rootUI", Tabs(typeof(Btn_GetRewards), "CurStatus", "Quit", "GetReward") },
+        { "GameUIHUDChatBox.m_maxRoot", Tabs(typeof(HUDTextButton), "m_type", "SENDTEXT", "CHOOSECHANNEL").Concat(new[] { Extra("ChatUp", null, typeof(Chat_up_scripts)), Extra("Oneself", null, typeof(OneselfButton)) }).ToArray() },
+        { "GameUIHUDChatBox.chooseChannel", Tabs(typeof(HUDTextButton), "m_type", "CHANNEL_1", "CHANNEL_2", "CHANNEL_3", "CHANNEL_4", "CHANNEL_5", "CHANNEL_6", "CHANNEL_7") },
+        { "UIMailPanelControl.UIRootMailpanel", Cells("mail", "slot", 4, typeof(UIsendmailSlot)).Concat(new[] { Extra("LeftShow", null, typeof(sendmailleftshowpanel)) }).ToArray() },
+        { "GameUIDialog.m_root", Cells("line", "nIndex", 3, typeof(UIDialogLine)) },
+        { "GameUILevelSelector.m_root", Cells("level", "nIndex", 3, typeof(UILevelItemSlot)) },
+        { "GameUIAuction.m_root", new[] { Extra("AuctionSlot", null, typeof(UIAuctionSlot)) } },
         { "UICamSoulLearn.m_effectListRoot", new[] { Extra("soul0", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul1", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul2", "UISprite.spriteName soul", typeof(UISprite)) } },
     };
 
@@ -215,7 +227,7 @@ public static class Scene
     }
 
     /// <summary>Fields that hold a prefab, which the code copies, rather than an object of the scene.</summary>
-    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template", "UIFixGrid.m_template", "UIDispartGrid.m_template", "UICombineGrid.m_template", "UIChipGrid.m_template", "UIItemWarehouse.template", "UIItemWarehouse.templateLine", "ExchangeGrid.m_template", "EveryDayRewardItem.template", "UIDayEventGrid.m_template" };
+    static readonly string[] Prefabs = { "UIequipSquareGrid.square", "UIEquipPropertySoulGrid.m_SoulStar", "UIInsetStoneGrids.template", "UIEnhanceGrid.m_template", "UIIdentifyGrid.m_template", "UIWashGrid.m_template", "InsetStoneGrid.m_template", "HitHoleGrid.m_template", "InsetStoneListGrid.m_template", "DiamondUpgradeGrid.m_template", "KiteskillGrid_list.m_template", "Enchanting_equipGrids.m_template", "Upgrade_equipGrids.m_template", "UIFixGrid.m_template", "UIDispartGrid.m_template", "UICombineGrid.m_template", "UIChipGrid.m_template", "UIItemWarehouse.template", "UIItemWarehouse.templateLine", "ExchangeGrid.m_template", "EveryDayRewardItem.template", "UIDayEventGrid.m_template", "FriendListGrid.m_template", "FriendNotifyGrid.m_template" };
 
     /// <summary>Fields whose object the prefab holds inside the object of another field of the same component.</summary>
     static readonly Dictionary<string, string> Under = new Dictionary<string, string>
@@ -231,6 +243,12 @@ public static class Scene
         { "UIInsetStonePanel.m_DiamondUpgradeGrid", "Panel_5" },
         { "GameUIEquipment.m_equipmentUI", "m_characterRootUI" },
         { "GameUIEquipment.m_attributePage", "m_equipmentUI" },
+        { "GameUIHUDChatBox.m_lblChat", "m_maxRoot" },
+        { "GameUIHUDChatBox.m_lblChannel", "m_maxRoot" },
+        { "GameUIHUDChatBox.m_input", "m_maxRoot" },
+        { "GameUIHUDChatBox.chooseChannel", "m_maxRoot" },
+        { "UIMailPanelControl.panel_mailitemshow", "UIRootMailpanel" },
+        { "UIMailPanelControl.m_sendIcon", "UIRootMailpanel" },
         { "EveryDayRewardBox.buttonOK", "dialog" },
         { "EveryDayRewardBox.buttonCancel", "dialog" },
         { "EveryDayRewardBox.buttonReturn", "dialog" },
@@ -256,7 +274,7 @@ public static class Scene
     };
 
     /// <summary>Fields a prefab leaves empty, since a prefab can't point into the scene.</summary>
-    static readonly string[] Unset = { "UIEnhanceSlot.enhance" };
+    static readonly string[] Unset = { "UIEnhanceSlot.enhance", "UIsendmailSlot.fix" };
 
     /// <summary>Fields named like a root that hold only their own objects.</summary>
     static readonly string[] NotRoot = { "UICamSoulLearn.m_effectListRoot" };
@@ -301,6 +319,8 @@ public static class Scene
             typeof(UIRewardBox), typeof(UIActivityPanel), typeof(SettingChat), typeof(UIMailPanelControl), typeof(UIHelpControl), typeof(GameGetRewardPanel),
             typeof(NPCTRACK), typeof(GameUIChooseIcon), typeof(GameUIHUDChatBox), typeof(GameUITeamMembers), typeof(UIFlashFlag) })
             Root(screen.Name, screen);
+        Set(Child(GameObject.Find("GameUIHUDChatBox"), "SHOWHIDE", typeof(HUDTextButton)), "HUDTextButton.m_type", "SHOWHIDE");
+        Root("ChatSystem", typeof(ChatSystemMain));
         Child(Root("EquipProperty", typeof(GameUIEquipProperty)).GetComponent<GameUIEquipProperty>().m_root, "Return", typeof(UIEquipPropertyReturn));
         GameObject fonts = Root("Fonts");
         Child(fonts, "Sys_Font", typeof(UIFont)).GetComponent<UIFont>().spriteName = "sysfont";
@@ -320,6 +340,12 @@ public static class Scene
         Hero.MyHero.myRoleData.RoleType = (int)ClientInfo.WARRIOR;
         Hero.MyHero.SceneMapId = 101;
         Hero.MyHero.HeroName = "Arthur";
+        Hero.MyHero.Friends.AddRange(new[] { "Merlin", "Gawain" });
+        Hero.MyHero.FriendNotifications.Add("Lancelot asks to be your friend.");
+        Hero.MyHero.TaskStates[1] = TASK_STATUS.UNFINISHED;
+        Hero.MyHero.TaskStates[2] = TASK_STATUS.UNACCEPTED;
+        Hero.MyHero.TaskStates[3] = TASK_STATUS.FINISHED;
+        Hero.MyHero.StoryProgress = 2;
         Hero.MyHero.GuildSkillLevels[12] = 1;
         Hero.MyHero.SearchingTroughCopper = 40;
         Hero.MyHero.SearchingTroughGold = 100;

@@ -5,4 +5,5 @@ public enum EItemActionType
 {
     EIO_BACKPACK = 1,
     EIO_WAREHOUSE = 2,
+    EIO_MAILSEND_BACKPACK = 3,
 }

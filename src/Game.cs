@@ -35,6 +35,15 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     public const byte OP_THROW = 127;
     public const byte OP_SORT = 128;
     /// <summary>
+    /// A task line chosen in the NPC dialog: 1 the task, 2 where the hero stands with it.
+    /// </summary>
+    public const byte OP_TASK = 130;
+    /// <summary>
+    /// Chat: the request sends a line, the reply brings one (0 the channel, 1 the sender, 2 the
+    /// text).
+    /// </summary>
+    public const byte OP_CHAT = 171;
+    /// <summary>
     /// The exchange shop: key 0 is 1 for the list, 2 to buy (1 the good, 2 the count). The list's
     /// reply holds, one entry per good, 1 its id, 2 its sort, 3 its item, 4 the count, 5 the level
     /// and 6 the price in tickets.
@@ -216,6 +225,9 @@ public class Game : MonoBehaviour, IPhotonPeerListener
                 FirstConsumptionData.instance.LoadDictionary(operationResponse.Parameters);
                 MultiplayManager.Instance.AddNewEvent(MPETypes.UPDATE_DAYREWARD_SLOT);
                 break;
+            case OP_CHAT:
+                ChatSystemMain.Instance.CommandCenter(operationResponse.Parameters);
+                break;
             case OP_LOTTERY:
                 OnLotteryResult(operationResponse.Parameters);
                 break;
@@ -241,6 +253,9 @@ public class Game : MonoBehaviour, IPhotonPeerListener
                     item.IsIdentify = (int)eventData.Parameters[3];
                     MultiplayManager.Instance.AddNewEvent(MPETypes.ITEM_DETAIL);
                 }
+                break;
+            case common.PktTypeDefine.PKT_SWorldMessage:
+                FormatChat.Instance.ProcessEventData(eventData);
                 break;
             case EV_AWARD_ITEM:
                 InvGameItem award = InvGameItem.createNewItem((int)eventData.Parameters[1], 0, false);

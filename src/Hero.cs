@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// The local player: role data, bag, money and talent points.
 /// </summary>
@@ -25,6 +27,18 @@ public class Hero
     /// </summary>
     public int[] TalentValue = new int[32];
     private int mCurIndexOfBagForWarehouse;
+    public List<string> Friends = new List<string>();
+    public List<string> FriendNotifications = new List<string>();
+    /// <summary>
+    /// The tasks the hero knows, by id, in the order the server gave them.
+    /// </summary>
+    public Dictionary<int, TASK_STATUS> TaskStates = new Dictionary<int, TASK_STATUS>();
+    /// <summary>
+    /// The stories unlocked: those of uid up to this.
+    /// </summary>
+    public int StoryProgress;
+    public int m_tryAuctionItemAmont;
+    private InvGameItem mTryAuctionItem;
     public int RemainTalentPoint;
     public int VipLevel;
     public string HeroName;
@@ -114,6 +128,38 @@ public class Hero
         Game.Instance.RequestBagOp(Game.OP_SORT, 1, 0);
         mHeroWarehouse.Sort();
         BoardCastWarehouseChanged();
+    }
+
+    public int GetFriendNtfCount()
+    {
+        return FriendNotifications.Count;
+    }
+
+    public bool GetStoryAvailable(int storyID)
+    {
+        return storyID <= StoryProgress;
+    }
+
+    /// <summary>
+    /// The item the hero is putting up for auction; null when none.
+    /// </summary>
+    public InvGameItem GetTryAuctionItem()
+    {
+        return mTryAuctionItem;
+    }
+
+    /// <summary>
+    /// Puts the bag's item (or nothing) up for auction and gives back the one that was there.
+    /// </summary>
+    public InvGameItem ReplaceAuctionItem(InvGameItem item)
+    {
+        if (item != null)
+        {
+            HeroBackpack.RemoveItem(item.ItemUID);
+        }
+        InvGameItem old = mTryAuctionItem;
+        mTryAuctionItem = item;
+        return old;
     }
 
     public int RoleType

@@ -103,10 +103,22 @@ public abstract class UIItemSlot : MonoBehaviour
 
     void OnDrag(Vector2 delta)
     {
-        if (!s_cursorItem.IsExist && mItem != null && DoPickup())
+        InvGameItem item = observedItem;
+        if (!s_cursorItem.IsExist && item != null && DoPickup())
         {
-            s_cursorItem.draggedItem = mItem;
+            s_cursorItem.draggedItem = item;
             s_cursorItem.source = this;
+        }
+    }
+
+    /// <summary>
+    /// A cell that can take the dragged item takes it.
+    /// </summary>
+    void OnDrop(GameObject go)
+    {
+        if (s_cursorItem.IsExist && IsCanDrop())
+        {
+            DoDropdown();
         }
     }
 

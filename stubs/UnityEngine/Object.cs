@@ -186,6 +186,8 @@ namespace UnityEngine
             return go;
         }
 
+        public T[] GetComponentsInChildren<T>() where T : class { return m_Transform.GetComponentsInChildren<T>(); }
+
         internal void DestroyNow()
         {
             foreach (Transform child in m_Transform.m_Children.ToArray()) child.gameObject.DestroyNow();

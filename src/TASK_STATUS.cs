@@ -1,0 +1,9 @@
+/// <summary>
+/// Where the hero stands with a task.
+/// </summary>
+public enum TASK_STATUS
+{
+    UNACCEPTED,
+    UNFINISHED,
+    FINISHED,
+}
