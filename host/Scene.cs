@@ -132,6 +132,8 @@ public static class Scene
         { "FriendNotifyGrid.m_template", new[] { typeof(UIFriendNotifItemSlot) } },
         { "UIMailPanelControl.panel_mailitemshow", new[] { typeof(UIPanel) } },
         { "sendmailleftshowpanel.Data_NorDetail", new[] { typeof(UIEquipProperty) } },
+        { "ShowTipsXX.m_TipShowPanel", new[] { typeof(SpringPosition) } },
+        { "GameUICharacter.Btn_role1", new[] { typeof(LockerRoomButtonRoleType) } },
     };
 
     /// <summary>The inspector's values on a field's object, "Component.field value", several split by ';'.</summary>
@@ -207,6 +209,8 @@ public static class Scene
         { "GameUIDialog.m_root", Cells("line", "nIndex", 3, typeof(UIDialogLine)) },
         { "GameUILevelSelector.m_root", Cells("level", "nIndex", 3, typeof(UILevelItemSlot)) },
         { "GameUIAuction.m_root", new[] { Extra("AuctionSlot", null, typeof(UIAuctionSlot)) } },
+        { "GameUICharacter.ob_character", new[] { Extra("role0", null, typeof(LockerRoleDummy)), Extra("role1", null, typeof(LockerRoleDummy)), Extra("role2", null, typeof(LockerRoleDummy)) } },
+        { "GameUICharacter.m_createPage", Cells("face", "m_face_num", 3, typeof(chooseFaceBtn)) },
         { "UICamSoulLearn.m_effectListRoot", new[] { Extra("soul0", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul1", "UISprite.spriteName soul", typeof(UISprite)), Extra("soul2", "UISprite.spriteName soul", typeof(UISprite)) } },
     };
 
@@ -249,6 +253,7 @@ public static class Scene
         { "GameUIHUDChatBox.chooseChannel", "m_maxRoot" },
         { "UIMailPanelControl.panel_mailitemshow", "UIRootMailpanel" },
         { "UIMailPanelControl.m_sendIcon", "UIRootMailpanel" },
+        { "GameUICharacter.Btn_role1", "m_createPage" },
         { "EveryDayRewardBox.buttonOK", "dialog" },
         { "EveryDayRewardBox.buttonCancel", "dialog" },
         { "EveryDayRewardBox.buttonReturn", "dialog" },
@@ -274,7 +279,7 @@ public static class Scene
     };
 
     /// <summary>Fields a prefab leaves empty, since a prefab can't point into the scene.</summary>
-    static readonly string[] Unset = { "UIEnhanceSlot.enhance", "UIsendmailSlot.fix" };
+    static readonly string[] Unset = { "UIEnhanceSlot.enhance", "UIsendmailSlot.fix", "GameUICharacter.face_check" };
 
     /// <summary>Fields named like a root that hold only their own objects.</summary>
     static readonly string[] NotRoot = { "UICamSoulLearn.m_effectListRoot" };
@@ -321,6 +326,21 @@ public static class Scene
             Root(screen.Name, screen);
         Set(Child(GameObject.Find("GameUIHUDChatBox"), "SHOWHIDE", typeof(HUDTextButton)), "HUDTextButton.m_type", "SHOWHIDE");
         Root("ChatSystem", typeof(ChatSystemMain));
+        Root("ShowTips", typeof(ShowTipsXX));
+        FirstBloodQueue.Instance.ClearAll();
+        Root("FirstBlood", typeof(UIFirstBlood));
+        Root("PushText", typeof(UIPushTextShow));
+        Root("TextLog", typeof(GameUITextLog));
+        Root("HUD", typeof(GameUIHUD));
+        Root("GameEnd", typeof(GameEnd));
+        Hero.MyHero.heroObj = Root("Hero", typeof(PlayerController));
+        Root("WayButton", typeof(WayButton));
+        GameObject character = Root("Character", typeof(GameUICharacter));
+        GameUICharacter select = character.GetComponent<GameUICharacter>();
+        foreach (Transform role in select.ob_character.transform) select.characters.Add(role.gameObject);
+        select.face_check = select.m_createPage.transform.Cast<Transform>().Select(t => t.GetComponent<chooseFaceBtn>()).Where(b => b != null).Select(b => b.face_check).ToArray();
+        GameObject slots = Child(character, "Facegrids", typeof(CharacterFacegrids));
+        for (int i = 0; i < 3; i++) Child(slots, "slot" + i, typeof(temp_face_btn)).GetComponent<temp_face_btn>().faceNum = i;
         Child(Root("EquipProperty", typeof(GameUIEquipProperty)).GetComponent<GameUIEquipProperty>().m_root, "Return", typeof(UIEquipPropertyReturn));
         GameObject fonts = Root("Fonts");
         Child(fonts, "Sys_Font", typeof(UIFont)).GetComponent<UIFont>().spriteName = "sysfont";
@@ -346,6 +366,9 @@ public static class Scene
         Hero.MyHero.TaskStates[2] = TASK_STATUS.UNACCEPTED;
         Hero.MyHero.TaskStates[3] = TASK_STATUS.FINISHED;
         Hero.MyHero.StoryProgress = 2;
+        Hero.MyHero.m_CompleteTask.AddRange(new[] { 1, 2 });
+        Hero.MyHero.myRoleData.Level = 12;
+        Hero.MyHero.MaxCountOfAvailableSlot = 2;
         Hero.MyHero.GuildSkillLevels[12] = 1;
         Hero.MyHero.SearchingTroughCopper = 40;
         Hero.MyHero.SearchingTroughGold = 100;
@@ -393,6 +416,7 @@ public static class Scene
         Hero.MyHero.mHeroWarehouse.SetItem(0, 0, potions);
         Hero.MyHero.mHeroWarehouse.SetItem(0, 5, InvGameItem.createNewItem(4001, 0, false));
         Hero.MyHero.AddGold(5000);
+        RoleLoginDataHandle.Instance.m_roles = new List<RoleLoginData> { new RoleLoginData { RoleType = (int)ClientInfo.WARRIOR, Level = 12, Name = "Arthur", ModelIDs = Hero.MyHero.DressingModels } };
     }
 
     static GameObject Root(string name, params Type[] components)

@@ -39,6 +39,10 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     /// </summary>
     public const byte OP_TASK = 130;
     /// <summary>
+    /// Unlocks the account's next role slot.
+    /// </summary>
+    public const byte OP_UNLOCK_SLOT = 131;
+    /// <summary>
     /// Chat: the request sends a line, the reply brings one (0 the channel, 1 the sender, 2 the
     /// text).
     /// </summary>
@@ -81,6 +85,11 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     public const byte EV_AWARD_ITEM = 4;
     public const byte EV_REMOVE_ITEM = 5;
     public const byte EV_UPDATE_AMOUNT = 6;
+    /// <summary>
+    /// The hero is on a new map (1 its id), loaded; and the level's end.
+    /// </summary>
+    public const byte EV_ENTER_SCENE = 7;
+    public const byte EV_GAME_END = 8;
 
     private static Game mInstance;
     public static Game Instance
@@ -89,6 +98,10 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     }
 
     public bool useTcp = false;
+    /// <summary>
+    /// In a room with other players.
+    /// </summary>
+    public bool IsMultiPlayer;
     public string GameServerIP;
     public PhotonPeer Peer;
 
@@ -198,6 +211,11 @@ public class Game : MonoBehaviour, IPhotonPeerListener
         SendToServer(OP_ACTIVITY, parameters, true);
     }
 
+    public void RequestUnlockSlot()
+    {
+        SendToServer(OP_UNLOCK_SLOT, new Dictionary<byte, object>(), true);
+    }
+
     public void RequestAddWarehousepage()
     {
         SendToServer(OP_UNLOCK_WAREHOUSE, new Dictionary<byte, object>(), true);
@@ -256,6 +274,17 @@ public class Game : MonoBehaviour, IPhotonPeerListener
                 break;
             case common.PktTypeDefine.PKT_SWorldMessage:
                 FormatChat.Instance.ProcessEventData(eventData);
+                break;
+            case EV_ENTER_SCENE:
+                Hero.MyHero.SceneMapId = (int)eventData.Parameters[1];
+                MultiplayManager.Instance.AddNewEvent(MPETypes.SCENE_PRE_LOAD_FINISH);
+                break;
+            case EV_GAME_END:
+                GameEnd end = (GameEnd)Object.FindObjectOfType(typeof(GameEnd));
+                if (end != null)
+                {
+                    end.OnMsgGameEnd();
+                }
                 break;
             case EV_AWARD_ITEM:
                 InvGameItem award = InvGameItem.createNewItem((int)eventData.Parameters[1], 0, false);

@@ -29,6 +29,7 @@ public class GameConfig
     public GaqiaDB<GaqiaBigManagerBase> GaqiabigDB;
     public GaqiaDB<GaqiaSmallManagerBase> GaqiasmallDB;
     public UnlockwarehouseDB m_UnlockwarehouseDB;
+    public UnlockroleDB m_UnlockroleDB;
 
     private GameConfig()
     {
@@ -38,6 +39,7 @@ public class GameConfig
         GaqiabigDB = new GaqiaDB<GaqiaBigManagerBase>(LoadTable("Config/GaqiaBig"));
         GaqiasmallDB = new GaqiaDB<GaqiaSmallManagerBase>(LoadTable("Config/GaqiaSmall"));
         m_UnlockwarehouseDB = new UnlockwarehouseDB(LoadTable("Config/UnlockWarehouse"));
+        m_UnlockroleDB = new UnlockroleDB(LoadTable("Config/UnlockRole"));
     }
 
     /// <summary>

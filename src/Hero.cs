@@ -37,6 +37,19 @@ public class Hero
     /// The stories unlocked: those of uid up to this.
     /// </summary>
     public int StoryProgress;
+    /// <summary>
+    /// The ids of the tasks the hero has completed.
+    /// </summary>
+    public List<int> m_CompleteTask = new List<int>();
+    /// <summary>
+    /// The role slots of the account the hero may fill.
+    /// </summary>
+    public int MaxCountOfAvailableSlot;
+    /// <summary>
+    /// The hero's object in the level.
+    /// </summary>
+    public UnityEngine.GameObject heroObj;
+    public bool m_bLevelFinish;
     public int m_tryAuctionItemAmont;
     private InvGameItem mTryAuctionItem;
     public int RemainTalentPoint;
@@ -128,6 +141,32 @@ public class Hero
         Game.Instance.RequestBagOp(Game.OP_SORT, 1, 0);
         mHeroWarehouse.Sort();
         BoardCastWarehouseChanged();
+    }
+
+    /// <summary>
+    /// The map the hero is on, from the Scene table; null off the table.
+    /// </summary>
+    public SceneInfo CurrentScene
+    {
+        get { return GameConfig.Instance.SceneInfoConfigs.FindSceneInfo(SceneMapId); }
+    }
+
+    /// <summary>
+    /// The type of the map the hero is on; 0 off the table.
+    /// </summary>
+    public int GetGameMapType()
+    {
+        return CurrentScene != null ? CurrentScene.m_MapType : 0;
+    }
+
+    public void SetLevelFinish()
+    {
+        m_bLevelFinish = true;
+    }
+
+    public PlayerController heroController
+    {
+        get { return heroObj.GetComponent<PlayerController>(); }
     }
 
     public int GetFriendNtfCount()

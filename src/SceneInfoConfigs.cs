@@ -14,6 +14,7 @@ public class SceneInfoConfigs
             SceneInfo info = new SceneInfo();
             info.m_ID = int.Parse(row["id"]);
             info.m_DescName = row["DescName"];
+            info.m_MapType = int.Parse(row["type"]);
             mScenes[info.m_ID] = info;
         }
     }

@@ -26,6 +26,14 @@ public class UITeachingMain : MonoBehaviour
         m_lblHint.text = string.Empty;
     }
 
+    /// <summary>
+    /// The guide a new map starts with.
+    /// </summary>
+    public void StartFlowID4()
+    {
+        m_lblHint.text = GameConfig.GetString("TEACH_FLOW4");
+    }
+
     public void StopHelp()
     {
         m_lblHint.text = string.Empty;

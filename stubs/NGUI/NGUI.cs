@@ -111,7 +111,62 @@ public class UICheckbox : MonoBehaviour
 }
 
 /// <summary>The base of the tweens; switched off, a tween stays where it is.</summary>
-public class UITweener : MonoBehaviour { }
+public class UITweener : MonoBehaviour
+{
+    public enum Method { Linear, EaseOut }
+
+    public Method method;
+}
+
+/// <summary>Tweens the colour of the widget on its object to another over a duration, then switches itself off.</summary>
+public class TweenColor : UITweener
+{
+    public Color from;
+    public Color to;
+    public float duration = 1f;
+    private float mFactor;
+
+    public static TweenColor Begin(GameObject go, float duration, Color color)
+    {
+        TweenColor tween = go.GetComponent<TweenColor>() ?? (TweenColor)go.AddComponent(typeof(TweenColor));
+        UIWidget widget = go.GetComponent<UIWidget>();
+        tween.from = widget != null ? widget.color : color;
+        tween.to = color;
+        tween.duration = duration;
+        tween.mFactor = 0f;
+        tween.enabled = true;
+        return tween;
+    }
+
+    void Update()
+    {
+        mFactor = duration > 0f ? System.Math.Min(1f, mFactor + Time.deltaTime / duration) : 1f;
+        float f = method == Method.EaseOut ? (float)System.Math.Sin(mFactor * System.Math.PI / 2) : mFactor;
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget != null) widget.color = Color.Lerp(from, to, f);
+        if (mFactor >= 1f) enabled = false;
+    }
+}
+
+/// <summary>Springs its object's local position to the target, then switches itself off.</summary>
+public class SpringPosition : MonoBehaviour
+{
+    public Vector3 target;
+    public float strength = 10f;
+
+    void Update()
+    {
+        float f = 1f - (float)System.Math.Exp(-strength * Time.deltaTime);
+        Vector3 p = transform.localPosition;
+        p = new Vector3(p.x + (target.x - p.x) * f, p.y + (target.y - p.y) * f, p.z + (target.z - p.z) * f);
+        if (System.Math.Abs(target.x - p.x) + System.Math.Abs(target.y - p.y) + System.Math.Abs(target.z - p.z) < 0.01f)
+        {
+            p = target;
+            enabled = false;
+        }
+        transform.localPosition = p;
+    }
+}
 
 public static class NGUITools
 {

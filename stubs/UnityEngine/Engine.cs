@@ -161,6 +161,7 @@ namespace UnityEngine
     {
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/'); } }
+        public static int targetFrameRate { get; set; } = -1;
 
         public static event Action quitting;
 
@@ -198,6 +199,8 @@ namespace UnityEngine
         public int width { get; set; }
         public int height { get; set; }
     }
+
+    public class Texture2D : Texture { }
 
     public struct Rect
     {
@@ -276,6 +279,13 @@ namespace UnityEngine
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
         public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
         public static Color yellow { get { return new Color(1f, 0.92f, 0.016f, 1f); } }
+
+        /// <summary>The colour t of the way from a to b, t held between 0 and 1.</summary>
+        public static Color Lerp(Color a, Color b, float t)
+        {
+            t = Math.Max(0f, Math.Min(1f, t));
+            return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
+        }
 
         public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
     }

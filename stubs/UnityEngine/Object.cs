@@ -71,6 +71,14 @@ namespace UnityEngine
                     if (type.IsInstanceOfType(c)) found.Add(c);
             return found.ToArray();
         }
+
+        /// <summary>The first shown object of the type; null when there is none.</summary>
+        public static Object FindObjectOfType(Type type)
+        {
+            foreach (Component c in FindObjectsOfTypeIncludingAssets(type))
+                if (c.gameObject.activeInHierarchy) return c;
+            return null;
+        }
     }
 
     public sealed class GameObject : Object
@@ -294,7 +302,8 @@ namespace UnityEngine
             if (enabled && !m_Destroyed) Call("OnEnable");
         }
 
-        /// <summary>Runs a message by name, as the engine does, with its one argument if it takes one.</summary>
+        /// <summary>Runs a message by name, as the engine does, with its one argument if it takes one (further
+        /// parameters with defaults get those).</summary>
         internal void Call(string methodName, object value = null)
         {
             for (Type t = GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
@@ -305,7 +314,8 @@ namespace UnityEngine
                     ParameterInfo[] ps = m.GetParameters();
                     object result;
                     if (ps.Length == 0) result = m.Invoke(this, null);
-                    else if (ps.Length == 1) result = m.Invoke(this, new object[] { Arg(value, ps[0].ParameterType) });
+                    else if (Array.TrueForAll(ps, p => p.Position == 0 || p.IsOptional))
+                        result = m.Invoke(this, Array.ConvertAll(ps, p => p.Position == 0 ? Arg(value, p.ParameterType) : p.DefaultValue));
                     else continue;
                     if (result is IEnumerator) StartCoroutine((IEnumerator)result);
                     return;

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A player's health.
+/// </summary>
+public class Health : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A player's animations.
+/// </summary>
+public class PlayerAnimation : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A row of the UnlockRole table: what unlocking a role slot costs.
+/// </summary>
+public class UnlockroleBase
+{
+    public int nVipGold;
+}
