@@ -155,7 +155,7 @@ public static class Program
         return sb.ToString();
     }
 
-    /// <summary>The shown objects under the path (all roots when none), with their labels' text, sprites' names and a player's place.</summary>
+    /// <summary>The shown objects under the path (all roots when none), with their labels' text, sprites' names, a player's place and meshes.</summary>
     static void Show(GameObject go)
     {
         if (go != null) { Show(go.transform, 0); return; }
@@ -174,6 +174,8 @@ public static class Program
             if (w != null && !w.enabled) sb.Append(" hidden");
             if (w != null && w.alpha < 1f) sb.Append(" alpha=" + w.alpha.ToString("0.00", CultureInfo.InvariantCulture));
             if (c is PlayerController) sb.Append(string.Format(CultureInfo.InvariantCulture, " at {0:0.#},{1:0.#},{2:0.#}", t.localPosition.x, t.localPosition.y, t.localPosition.z) + (((PlayerController)c).m_bVictory ? " victory" : ""));
+            if (c is MeshFilter) sb.Append(" mesh=" + ((MeshFilter)c).sharedMesh.vertices.Length + " points " + ((MeshFilter)c).sharedMesh.triangles.Length / 3 + " triangles");
+            if (c is Renderer) sb.Append(" material=" + string.Join(",", Array.ConvertAll(((Renderer)c).sharedMaterials, m => m.name)) + (((Renderer)c).enabled ? "" : " hidden"));
             if (c is UIFont) sb.Append(" atlas=" + ((UIFont)c).atlas + " replacement=" + ((UIFont)c).replacement);
         }
         s_Out.AppendLine(sb.ToString());

@@ -341,6 +341,28 @@ public static class Scene
         select.face_check = select.m_createPage.transform.Cast<Transform>().Select(t => t.GetComponent<chooseFaceBtn>()).Where(b => b != null).Select(b => b.face_check).ToArray();
         GameObject slots = Child(character, "Facegrids", typeof(CharacterFacegrids));
         for (int i = 0; i < 3; i++) Child(slots, "slot" + i, typeof(temp_face_btn)).GetComponent<temp_face_btn>().faceNum = i;
+        foreach (string name in new[] { "Pose", "PoseCopy" })
+        {
+            GameObject pose = Root(name, typeof(RunTimeSaveLoad));
+            Transform arm = Child(pose, "arm").transform;
+            Child(arm.gameObject, "hand");
+            Child(pose, "leg");
+            Child(pose, "spark(Clone)");
+            if (name != "Pose") continue;
+            arm.localPosition = new Vector3(1f, 2f, 0f);
+            arm.localRotation = Quaternion.Euler(0f, 0f, 90f);
+            arm.localScale = new Vector3(2f, 2f, 2f);
+            arm.Find("hand").localPosition = new Vector3(0f, 1f, 0f);
+            pose.transform.Find("leg").localPosition = new Vector3(0f, -1f, 0f);
+            pose.transform.Find("spark(Clone)").localPosition = new Vector3(5f, 5f, 5f);
+        }
+        Material stone = new Material { name = "stone" }, wall = new Material { name = "wall" }, roof = new Material { name = "roof" };
+        GameObject rock = Root("Rock", typeof(CombineChildren));
+        Model(rock, "stone0", Vector3.zero, stone);
+        Model(rock, "stone1", new Vector3(2f, 0f, 0f), stone);
+        GameObject house = Root("House", typeof(CombineChildren));
+        Model(house, "walls", Vector3.zero, wall, roof);
+        Model(house, "shed", new Vector3(0f, 0f, 3f), wall);
         Child(Root("EquipProperty", typeof(GameUIEquipProperty)).GetComponent<GameUIEquipProperty>().m_root, "Return", typeof(UIEquipPropertyReturn));
         GameObject fonts = Root("Fonts");
         Child(fonts, "Sys_Font", typeof(UIFont)).GetComponent<UIFont>().spriteName = "sysfont";
@@ -427,6 +449,26 @@ public static class Scene
         go.SetActive(true);
         Roots.Add(go);
         return go;
+    }
+
+    /// <summary>A model of one quad per material, each a submesh of the mesh.</summary>
+    static void Model(GameObject parent, string name, Vector3 at, params Material[] materials)
+    {
+        GameObject go = Child(parent, name, typeof(MeshFilter), typeof(MeshRenderer));
+        go.transform.localPosition = at;
+        Mesh mesh = new Mesh();
+        List<Vector3> points = new List<Vector3>();
+        mesh.subMeshCount = materials.Length;
+        for (int i = 0; i < materials.Length; i++)
+        {
+            points.AddRange(new[] { new Vector3(0f, i, 0f), new Vector3(1f, i, 0f), new Vector3(1f, i + 1, 0f), new Vector3(0f, i + 1, 0f) });
+            mesh.SetTriangles(new[] { 4 * i, 4 * i + 1, 4 * i + 2, 4 * i, 4 * i + 2, 4 * i + 3 }, i);
+        }
+        mesh.vertices = points.ToArray();
+        mesh.normals = points.Select(p => new Vector3(0f, 0f, -1f)).ToArray();
+        mesh.uv = points.Select(p => new Vector2(p.x, p.y - (int)p.y)).ToArray();
+        go.GetComponent<MeshFilter>().sharedMesh = mesh;
+        go.GetComponent<MeshRenderer>().sharedMaterials = materials;
     }
 
     static GameObject Child(GameObject parent, string name, params Type[] components)

@@ -174,6 +174,13 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ExecuteInEditMode : Attribute { }
 
+    /// <summary>Where the editor's component menu lists the script.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class AddComponentMenu : Attribute
+    {
+        public AddComponentMenu(string menuName) { }
+    }
+
     /// <summary>A public field the inspector does not show.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class HideInInspector : Attribute { }
@@ -260,7 +267,110 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public Material material { get; set; }
+        public bool enabled { get; set; } = true;
+        public Material[] sharedMaterials { get; set; } = new Material[0];
+
+        /// <summary>The first material; setting it makes it the only one.</summary>
+        public Material material
+        {
+            get { return sharedMaterials.Length > 0 ? sharedMaterials[0] : null; }
+            set { sharedMaterials = new[] { value }; }
+        }
+    }
+
+    /// <summary>A mesh: its points, their normals and uvs, and one list of triangles per submesh.</summary>
+    public class Mesh : Object
+    {
+        private List<int[]> m_SubMeshes = new List<int[]> { new int[0] };
+
+        public Vector3[] vertices { get; set; } = new Vector3[0];
+        public Vector3[] normals { get; set; } = new Vector3[0];
+        public Vector2[] uv { get; set; } = new Vector2[0];
+
+        public int subMeshCount
+        {
+            get { return m_SubMeshes.Count; }
+            set { while (m_SubMeshes.Count < value) m_SubMeshes.Add(new int[0]); if (value < m_SubMeshes.Count) m_SubMeshes.RemoveRange(value, m_SubMeshes.Count - value); }
+        }
+
+        /// <summary>Every submesh's triangles; setting them makes one submesh.</summary>
+        public int[] triangles
+        {
+            get { List<int> all = new List<int>(); foreach (int[] t in m_SubMeshes) all.AddRange(t); return all.ToArray(); }
+            set { m_SubMeshes = new List<int[]> { value }; }
+        }
+
+        public int[] GetTriangles(int submesh) { return m_SubMeshes[submesh]; }
+
+        public void SetTriangles(int[] triangles, int submesh) { m_SubMeshes[submesh] = triangles; }
+    }
+
+    public class MeshFilter : Component
+    {
+        public Mesh sharedMesh { get; set; }
+        public Mesh mesh { get { return sharedMesh; } set { sharedMesh = value; } }
+    }
+
+    /// <summary>A 4x4 matrix, row by row, acting on column vectors.</summary>
+    public struct Matrix4x4
+    {
+        private float[] m;
+
+        public float this[int row, int column] { get { return (m ?? identity.m)[row * 4 + column]; } }
+
+        public static Matrix4x4 identity { get { return new Matrix4x4 { m = new float[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 } }; } }
+
+        public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
+        {
+            float[] r = new float[16];
+            for (int i = 0; i < 4; i++)
+                for (int j = 0; j < 4; j++)
+                    for (int k = 0; k < 4; k++) r[i * 4 + j] += a[i, k] * b[k, j];
+            return new Matrix4x4 { m = r };
+        }
+
+        public Vector3 MultiplyPoint(Vector3 p) { return Apply(p, 1f); }
+
+        public Vector3 MultiplyVector(Vector3 v) { return Apply(v, 0f); }
+
+        Vector3 Apply(Vector3 v, float w)
+        {
+            return new Vector3(this[0, 0] * v.x + this[0, 1] * v.y + this[0, 2] * v.z + this[0, 3] * w,
+                this[1, 0] * v.x + this[1, 1] * v.y + this[1, 2] * v.z + this[1, 3] * w,
+                this[2, 0] * v.x + this[2, 1] * v.y + this[2, 2] * v.z + this[2, 3] * w);
+        }
+
+        /// <summary>Scales, then rotates, then moves.</summary>
+        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+        {
+            float[] r = Rotation(q);
+            return new Matrix4x4 { m = new float[] { r[0] * s.x, r[1] * s.y, r[2] * s.z, pos.x, r[3] * s.x, r[4] * s.y, r[5] * s.z, pos.y, r[6] * s.x, r[7] * s.y, r[8] * s.z, pos.z, 0, 0, 0, 1 } };
+        }
+
+        /// <summary>What undoes TRS: moves back, rotates back, then scales back.</summary>
+        internal static Matrix4x4 InverseTRS(Vector3 pos, Quaternion q, Vector3 s)
+        {
+            float[] r = Rotation(q);
+            float[] m = new float[16];
+            float[] inv = { 1f / s.x, 1f / s.y, 1f / s.z };
+            for (int i = 0; i < 3; i++)
+            {
+                for (int j = 0; j < 3; j++) m[i * 4 + j] = r[j * 3 + i] * inv[i];
+                m[i * 4 + 3] = -(m[i * 4] * pos.x + m[i * 4 + 1] * pos.y + m[i * 4 + 2] * pos.z);
+            }
+            m[15] = 1f;
+            return new Matrix4x4 { m = m };
+        }
+
+        /// <summary>The 3x3 rotation of the quaternion, made unit length first.</summary>
+        static float[] Rotation(Quaternion q)
+        {
+            float n = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+            float x = q.x / n, y = q.y / n, z = q.z / n, w = q.w / n;
+            return new float[] { 1 - 2 * (y * y + z * z), 2 * (x * y - w * z), 2 * (x * z + w * y),
+                2 * (x * y + w * z), 1 - 2 * (x * x + z * z), 2 * (y * z - w * x),
+                2 * (x * z - w * y), 2 * (y * z + w * x), 1 - 2 * (x * x + y * y) };
+        }
     }
 
     public class MeshRenderer : Renderer { }
@@ -297,6 +407,7 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
+        public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
     }

@@ -11,6 +11,10 @@ namespace UnityEngine
     {
         internal bool m_Destroyed;
         private string m_Name;
+        private static int s_LastID;
+        private readonly int m_InstanceID = ++s_LastID;
+
+        public int GetInstanceID() { return m_InstanceID; }
 
         public virtual string name { get { return m_Name; } set { m_Name = value; } }
 
@@ -128,6 +132,13 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
+        /// <summary>A component by its engine class's name, e.g. "MeshRenderer".</summary>
+        public Component AddComponent(string className) { return AddComponent(EngineType(className)); }
+
+        internal static Type EngineType(string className) { return typeof(Object).Assembly.GetType("UnityEngine." + className); }
+
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+
         public Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type, true);
@@ -217,6 +228,15 @@ namespace UnityEngine
         public T GetComponent<T>() where T : class { return m_GameObject.GetComponent<T>(); }
 
         public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
+
+        public Component GetComponent(string className) { return m_GameObject.GetComponent(GameObject.EngineType(className)); }
+
+        public Renderer renderer { get { return m_GameObject.renderer; } }
+
+        public Component[] GetComponentsInChildren(Type type)
+        {
+            return Array.FindAll(GetComponentsInChildren<Component>(), type.IsInstanceOfType);
+        }
 
         /// <summary>The components of the type on this object and its shown descendants.</summary>
         public T[] GetComponentsInChildren<T>() where T : class
@@ -367,6 +387,24 @@ namespace UnityEngine
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = new Vector3(1f, 1f, 1f);
         public Quaternion localRotation { get; set; } = Quaternion.identity;
+
+        public Matrix4x4 localToWorldMatrix
+        {
+            get
+            {
+                Matrix4x4 local = Matrix4x4.TRS(localPosition, localRotation, localScale);
+                return m_Parent != null ? m_Parent.localToWorldMatrix * local : local;
+            }
+        }
+
+        public Matrix4x4 worldToLocalMatrix
+        {
+            get
+            {
+                Matrix4x4 local = Matrix4x4.InverseTRS(localPosition, localRotation, localScale);
+                return m_Parent != null ? local * m_Parent.worldToLocalMatrix : local;
+            }
+        }
 
         /// <summary>The children, as they stand when the loop starts.</summary>
         public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
