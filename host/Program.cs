@@ -123,7 +123,7 @@ public static class Program
     }
 
     /// <summary>A whole number, a byte (a number ending in b), a true/false, whole numbers split by commas
-    /// (an int array), else the text itself, where \b stands for a backspace; text in double quotes is
+    /// or one ending in a comma (an int array), else the text itself, where \b stands for a backspace; text in double quotes is
     /// taken as it is.</summary>
     static object Value(string text)
     {
@@ -131,8 +131,8 @@ public static class Program
         if (text.Length > 1 && text.StartsWith("\"") && text.EndsWith("\"")) return text.Substring(1, text.Length - 2);
         int n;
         bool b;
-        string[] parts = text.Split(',');
-        if (parts.Length > 1 && Array.TrueForAll(parts, p => int.TryParse(p, out n))) return Array.ConvertAll(parts, int.Parse);
+        string[] parts = text.TrimEnd(',').Split(',');
+        if (text.Contains(",") && Array.TrueForAll(parts, p => int.TryParse(p, out n))) return Array.ConvertAll(parts, int.Parse);
         if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out n)) return n;
         byte bt;
         if (text.EndsWith("b") && byte.TryParse(text.Substring(0, text.Length - 1), out bt)) return bt;

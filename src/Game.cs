@@ -235,7 +235,10 @@ public class Game : MonoBehaviour, IPhotonPeerListener
                 MultiplayManager.Instance.AddNewEvent(MPETypes.UNLOCK_WAREHOUSEPAGE_OK, (int)operationResponse.Parameters[1]);
                 break;
             case OP_EXCHANGE:
-                ExchangeManager.Instance.SetData(ExchangeGoods(operationResponse.Parameters));
+                if ((int)operationResponse.Parameters[0] == 1)
+                {
+                    ExchangeManager.Instance.SetData(ExchangeGoods(operationResponse.Parameters));
+                }
                 break;
             case OP_ACTIVITY:
                 EveryDayRewardData.instance.LoadDictionary(operationResponse.Parameters);
@@ -263,6 +266,10 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     {
         switch (eventData.Code)
         {
+            case RoomEventCode.ENTER_ROOM:
+                ((usePhoton)Object.FindObjectOfType(typeof(usePhoton))).EnterRoom(eventData.Parameters);
+                IsMultiPlayer = true;
+                break;
             case EV_ITEM_DETAIL:
                 InvGameItem item = FindItem((int)eventData.Parameters[1]);
                 if (item != null)
@@ -341,24 +348,16 @@ public class Game : MonoBehaviour, IPhotonPeerListener
     {
         NET_EXCHANGE[] keys = { NET_EXCHANGE.GOOD_ID, NET_EXCHANGE.ITEM_SORT, NET_EXCHANGE.BASE_ITEM_ID, NET_EXCHANGE.ITEM_AMOUNT, NET_EXCHANGE.ITEM_LEVEL, NET_EXCHANGE.ITEM_TICKETCOUNT };
         System.Collections.Hashtable goods = new System.Collections.Hashtable();
-        for (int i = 0; i < Ints(parameters[1]).Length; i++)
+        for (int i = 0; i < ((int[])parameters[1]).Length; i++)
         {
             System.Collections.Hashtable good = new System.Collections.Hashtable();
             for (int k = 0; k < keys.Length; k++)
             {
-                good[(byte)keys[k]] = Ints(parameters[(byte)(k + 1)])[i];
+                good[(byte)keys[k]] = ((int[])parameters[(byte)(k + 1)])[i];
             }
             goods[i] = good;
         }
         return goods;
-    }
-
-    /// <summary>
-    /// A list of one may come as a lone number.
-    /// </summary>
-    private static int[] Ints(object value)
-    {
-        return value is int[] ? (int[])value : new int[] { (int)value };
     }
 
     /// <summary>

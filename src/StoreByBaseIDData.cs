@@ -20,9 +20,8 @@ public static class StoreByBaseIDData
     public static void LoadDictionary(Dictionary<byte, object> parameters)
     {
         errorID = (int)parameters[1];
-        object value;
-        vipGoldNum = parameters.TryGetValue(2, out value) ? (int)value : 0;
-        GoldNum = parameters.TryGetValue(3, out value) ? (int)value : 0;
+        vipGoldNum = (int)parameters[2];
+        GoldNum = (int)parameters[3];
         bool bPrice = (int)parameters[0] == (int)STOREBYBASEID_CODE.OP_PRICE_INFO;
         MultiplayManager.Instance.AddNewEvent(bPrice ? MPETypes.STOREBYBASEID_PRICEINFO : MPETypes.STOREBYBASEID_BUYRESULT);
     }

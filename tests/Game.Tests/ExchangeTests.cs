@@ -46,6 +46,8 @@ public class ExchangeTests : SceneTest
         Run("click " + Root + "m_grid/m_template1003", "click " + Root + "BUYITEM", "send MessageBox/m_root/m_input OnInput \\b3a", "click MessageBox/m_root/m_btnYes");
         Assert.Contains("\"Buy 3 Health Potion for 0 tickets?\"", Run("show MessageBox/m_root/m_lblText"));
         Assert.Contains("request 129 reliable {0=2, 1=2, 2=3}", Run("click MessageBox/m_root/m_btnYes"));
+        Assert.Equal("", Run("reply 129 0=2 1=1"));
+        Assert.Contains("m_lblPage \"1/2\"", Run("show " + Root + "m_lblPage"));
     }
 
     [Fact]

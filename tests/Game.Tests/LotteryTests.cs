@@ -60,6 +60,13 @@ public class LotteryTests : SceneTest
     }
 
     [Fact]
+    public void ADrawOfOnePrizeShowsIt()
+    {
+        Run("status E_GAQIA", "send Lottery UseMask true", "reply 148 1=1 2=60 3=0 4=0 5=3001 6=1 7=3001, 8=1,", "frames 455");
+        Assert.Contains("Icon sprite=stone_blue\n  Num \"1\"", Run("show " + Root + "result_Icons0"));
+    }
+
+    [Fact]
     public void BigPrizeIconsShowTheirItemsAndOpenTheTooltip()
     {
         Run("status E_GAQIA", "click " + Root + "BeginPanel/chooseSilver");

@@ -69,13 +69,9 @@ public class NoticesLevelEndCharacterTests : SceneTest
     [Fact]
     public void LevelEndInARoomPosesEveryPlayerAndMapTypeSevenEndsWithoutIt()
     {
-        Game.Instance.IsMultiPlayer = true;
-        PlayerController other = new GameObject("other").AddComponent<PlayerController>();
-        ShadowPlayer shadow = new ShadowPlayer();
-        shadow.m_controller = other;
-        Scene.Find("GameEnd/m_Photon").GetComponent<usePhoton>().GetShadowPlayer()[2] = shadow;
-        Run("event 8", "frames 760");
-        Assert.True(other.m_bVictory);
+        Run("event 1 2=7 4=1 11=0,0,0,1001,0,0,0,0,0,0,0", "event 8", "frames 760");
+        Assert.Contains("Player7 at 0,0,0 victory\n      Role/1021(Clone)", Run("show GameEnd"));
+        Assert.Equal(1001, Scene.Find("GameEnd/m_Photon/Player7").GetComponent<InGameDummy>().CurrentDress.m_DressingItems[3]);
         Assert.False(Hero.MyHero.heroController.m_bVictory);
         Program.Start();
         Assert.Contains("m_lblMainText \"\"", Run("event 7 1=102", "event 8", "frames 50", "show TextLog"));

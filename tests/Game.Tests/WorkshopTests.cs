@@ -59,10 +59,10 @@ public class WorkshopTests : SceneTest
     {
         string output = Run("click " + Root + "ItemList_enhance/m_template(Clone)", "click " + Root + "Btn_AddToHole_enhance", "click " + Root + "Enhance_panel/Btn_BuyMaterial");
         Assert.Contains("request 154 reliable {0=OP_PRICE_INFO, 1={2={2=3002, 3=2}}}", output);
-        Assert.Contains("\"Buy the missing materials for 500 coins?\"", Run("reply 154 0=1 1=0 3=500", "show MessageBox"));
+        Assert.Contains("\"Buy the missing materials for 500 coins?\"", Run("reply 154 0=1 1=0 2=0 3=500", "show MessageBox"));
         Assert.Contains("request 154 reliable {0=OP_BUY_RESULT, 1={2={2=3002, 3=2}}}", Run("click MessageBox/m_root/m_btnYes"));
-        Assert.Contains("\"Bought.\"", Run("reply 154 0=2 1=0", "show MessageBox"));
-        Assert.Contains("\"Not enough diamonds to buy.\"", Run("click MessageBox/m_root/m_btnYes", "reply 154 0=1 1=2", "show MessageBox"));
+        Assert.Contains("\"Bought.\"", Run("reply 154 0=2 1=0 2=0 3=0", "show MessageBox"));
+        Assert.Contains("\"Not enough diamonds to buy.\"", Run("click MessageBox/m_root/m_btnYes", "reply 154 0=1 1=2 2=0 3=0", "show MessageBox"));
     }
 
     [Fact]
