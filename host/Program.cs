@@ -55,6 +55,8 @@ public static class Program
                     EngineLoop.Step();
                     GameObject clicked = Object(words[1]);
                     if (!clicked.activeInHierarchy) throw new ArgumentException(words[1] + " is not shown");
+                    Collider collider = clicked.GetComponent<Collider>();
+                    if (collider != null && !collider.enabled) throw new ArgumentException(words[1] + " takes no clicks: its collider is off");
                     clicked.SendMessage("OnClick");
                     break;
                 case "send": EngineLoop.Step(); Object(words[1]).SendMessage(words[2], words.Length > 3 ? Value(string.Join(" ", words, 3, words.Length - 3)) : null); break;

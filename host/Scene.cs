@@ -270,6 +270,16 @@ public static class Scene
         { "UIFixPanel.Btn_Combine", "Combine_panel" },
         { "UIFixPanel.Btn_Qupdate", "Qupdate_panel" },
         { "UIFixPanel.Btn_Lupdate", "Lupdate_panel" },
+        { "UICombineShowPanel.Icon", "leftshowpanel" },
+        { "UICombineShowPanel.IconColor", "leftshowpanel" },
+        { "UICombineShowPanel.itemName", "leftshowpanel" },
+        { "UICombineShowPanel.itemNum", "leftshowpanel" },
+        { "UICombineShowPanel.Details", "leftshowpanel" },
+        { "UICombineShowPanel.dissatisfy", "leftshowpanel" },
+        { "UIChipUpdateShowPanel`1.Icon", "leftshowpanel" },
+        { "UIChipUpdateShowPanel`1.itemName", "leftshowpanel" },
+        { "UIChipUpdateShowPanel`1.itemNum", "leftshowpanel" },
+        { "UIChipUpdateShowPanel`1.Details", "leftshowpanel" },
     };
 
     /// <summary>The length of an array field, when not 2; "{0}" in an element's values stands for its place from 1.</summary>
@@ -315,7 +325,18 @@ public static class Scene
         foreach (UIENHANCEBTNTEST.type type in Enum.GetValues(typeof(UIENHANCEBTNTEST.type)))
             Child(shortcuts, type.ToString(), typeof(UIENHANCEBTNTEST)).GetComponent<UIENHANCEBTNTEST>().mytype = type;
         Root("Blacksmith", typeof(UIFixPanel), typeof(UIFixCalculate));
-        Root("Lottery", typeof(GameUIGaQia));
+        GameUIGaQia gaqia = Root("Lottery", typeof(GameUIGaQia)).GetComponent<GameUIGaQia>();
+        UILabel[] prices = { gaqia.searchingTen_price, gaqia.searchingFifty_price };
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject draw = gaqia.GaqiaPanel.transform.Find(i == 0 ? "searchingTen" : "searchingFifty").gameObject;
+            UnityEngine.Object.DestroyImmediate(gaqia.gaqiabtncolor[i].gameObject);
+            gaqia.gaqiabtncolor[i] = draw.AddComponent<GaqiaBtnColor>();
+            gaqia.gaqiabtncolor[i].box_collider = draw.AddComponent<BoxCollider>();
+            gaqia.gaqiabtncolor[i].price = prices[i];
+            prices[i].transform.parent = draw.transform;
+            Fill(gaqia.gaqiabtncolor[i]);
+        }
         foreach (Type screen in new[] { typeof(GameUIShop), typeof(GameUISkill), typeof(GameUIPause), typeof(GameUILadder), typeof(GameUIDialog),
             typeof(GameUIFriend), typeof(GameUIAuction), typeof(GameUISettings), typeof(GameUIDailyTask), typeof(GameUILevelSelector), typeof(GameUITaskList),
             typeof(GameUIWarehouse), typeof(UIGuildCopy), typeof(GameUIExchange), typeof(GameUICSP), typeof(GameUITeamSystem), typeof(GameUIPVPMain),
@@ -325,6 +346,7 @@ public static class Scene
             typeof(NPCTRACK), typeof(GameUIChooseIcon), typeof(GameUIHUDChatBox), typeof(GameUITeamMembers), typeof(UIFlashFlag) })
             Root(screen.Name, screen);
         Set(Child(GameObject.Find("GameUIHUDChatBox"), "SHOWHIDE", typeof(HUDTextButton)), "HUDTextButton.m_type", "SHOWHIDE");
+        foreach (string tab in new[] { "tab0", "tab1" }) Find("GameUIWarehouse/m_root/" + tab).GetComponent<UICheckbox>().radioButtonRoot = Find("GameUIWarehouse/m_root").transform;
         Root("ChatSystem", typeof(ChatSystemMain));
         Root("ShowTips", typeof(ShowTipsXX));
         FirstBloodQueue.Instance.ClearAll();

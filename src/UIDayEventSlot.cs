@@ -22,6 +22,6 @@ public class UIDayEventSlot : UnityEngine.MonoBehaviour
 
     public void Refresh()
     {
-
+        m_lblTitle.text = DayEventManager_date.m_Events[nIndex]["name"];
     }
 }

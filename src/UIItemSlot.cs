@@ -52,6 +52,7 @@ public abstract class UIItemSlot : MonoBehaviour
     public UILabel label;
 
     protected InvGameItem mItem;
+    private int mCount;
 
     protected abstract InvGameItem observedItem { get; }
 
@@ -81,6 +82,7 @@ public abstract class UIItemSlot : MonoBehaviour
     public void UpdateItem()
     {
         mItem = observedItem;
+        mCount = mItem != null ? mItem.CountOfStack : 0;
         icon.enabled = mItem != null;
         background.enabled = mItem != null;
         label.text = mItem != null && mItem.CountOfStack > 1 ? mItem.CountOfStack.ToString() : string.Empty;
@@ -91,11 +93,11 @@ public abstract class UIItemSlot : MonoBehaviour
     }
 
     /// <summary>
-    /// Redraws when the observed item changes.
+    /// Redraws when the observed item or its stack count changes.
     /// </summary>
     void Update()
     {
-        if (observedItem != mItem)
+        if (observedItem != mItem || (mItem != null && mItem.CountOfStack != mCount))
         {
             UpdateItem();
         }

@@ -1,7 +1,7 @@
 // MeshCombineUtility replacement: the mesh combiner of the engine's standard assets, written from
 // CombineChildren's calls. It joins the meshes' points, normals, uvs and one submesh's triangles
-// each, moved by their matrices, into one mesh; strips are not made, so generateStrips changes
-// nothing.
+// each, moved by their matrices (normals by the inverse transpose), into one mesh; strips are not
+// made, so generateStrips changes nothing.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -26,7 +26,7 @@ public class MeshCombineUtility
             if (combine.mesh == null) continue;
             int offset = vertices.Count;
             foreach (Vector3 v in combine.mesh.vertices) vertices.Add(combine.transform.MultiplyPoint(v));
-            foreach (Vector3 n in combine.mesh.normals) normals.Add(Normalized(combine.transform.MultiplyVector(n)));
+            foreach (Vector3 n in combine.mesh.normals) normals.Add(MoveNormal(combine.transform, n));
             uv.AddRange(combine.mesh.uv);
             foreach (int index in combine.mesh.GetTriangles(combine.subMeshIndex)) triangles.Add(index + offset);
         }
@@ -37,6 +37,20 @@ public class MeshCombineUtility
         mesh.uv = uv.ToArray();
         mesh.triangles = triangles.ToArray();
         return mesh;
+    }
+
+    /// <summary>
+    /// A normal moved by the inverse transpose of the matrix's 3x3 part, which keeps it upright on
+    /// its surface under a non-uniform scale: the cofactors over the determinant, then unit length.
+    /// </summary>
+    static Vector3 MoveNormal(Matrix4x4 m, Vector3 n)
+    {
+        float[] c = new float[9];
+        for (int i = 0; i < 3; i++)
+            for (int j = 0; j < 3; j++)
+                c[i * 3 + j] = m[(i + 1) % 3, (j + 1) % 3] * m[(i + 2) % 3, (j + 2) % 3] - m[(i + 1) % 3, (j + 2) % 3] * m[(i + 2) % 3, (j + 1) % 3];
+        float det = m[0, 0] * c[0] + m[0, 1] * c[1] + m[0, 2] * c[2];
+        return Normalized(new Vector3(c[0] * n.x + c[1] * n.y + c[2] * n.z, c[3] * n.x + c[4] * n.y + c[5] * n.z, c[6] * n.x + c[7] * n.y + c[8] * n.z) / det);
     }
 
     static Vector3 Normalized(Vector3 v)

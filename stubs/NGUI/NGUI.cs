@@ -94,17 +94,24 @@ public class UICheckbox : MonoBehaviour
 {
     public GameObject eventReceiver;
     public string functionName = "OnActivate";
+    /// <summary>The radio group: checking a box unchecks the others under this root, and a checked one stays checked.</summary>
+    public Transform radioButtonRoot;
     private bool mChecked;
 
     public bool isChecked
     {
         get { return mChecked; }
-        set
-        {
-            if (mChecked == value) return;
-            mChecked = value;
-            if (eventReceiver != null && !string.IsNullOrEmpty(functionName)) eventReceiver.SendMessage(functionName, value);
-        }
+        set { if (radioButtonRoot == null || value) Set(value); }
+    }
+
+    void Set(bool state)
+    {
+        if (mChecked == state) return;
+        if (radioButtonRoot != null && state)
+            foreach (UICheckbox other in radioButtonRoot.GetComponentsInChildren<UICheckbox>())
+                if (other != this && other.radioButtonRoot == radioButtonRoot) other.Set(false);
+        mChecked = state;
+        if (eventReceiver != null && !string.IsNullOrEmpty(functionName)) eventReceiver.SendMessage(functionName, state);
     }
 
     void OnClick() { isChecked = !isChecked; }

@@ -95,8 +95,9 @@ public class ActivityTests : SceneTest
     [Fact]
     public void DayActivenessListsTheDayEventsAndAsksForItsAward()
     {
-        string shown = Run("click " + Panel + "DayActiveness", "show " + Panel + "DayEventManager/m_grid");
+        string shown = Run("click " + Panel + "DayActiveness", "frames 1", "show " + Panel + "DayEventManager/m_grid");
         Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(shown, "m_template10").Count);
+        Assert.Contains("m_template1001\n    m_lblTitle \"Enhance an item\"", shown);
         Assert.Contains("request 162 reliable {106=0}", Run("click " + Panel + "GetDayActivenessItem"));
     }
 

@@ -52,6 +52,7 @@ public class BlacksmithTests : SceneTest
         Run("click " + Root + "combine", "click " + Root + "Combine_panel/ItemList_combine/m_template(Clone)", "click " + Root + "Combine_panel/Btn_Combine");
         Assert.Contains("equipment for\n4000 coins\"", Run("show MessageBox/m_root/m_lblText"));
         Assert.Contains("request 120 reliable {0=20, 1=" + Bag(9).ItemUID + ", 2=0, 3=0, 4=0}", Run("click MessageBox/m_root/m_btnYes"));
+        Assert.DoesNotContain("itemNum", Run("click " + Root + "combine", "show " + Root + "Combine_panel"));
 
         Hero.MyHero.VipGold = 500;
         Run("click " + Root + "Combine_panel/ItemList_combine/m_template(Clone)[1]", "click " + Root + "Combine_panel/Btn_Combine");
@@ -69,6 +70,7 @@ public class BlacksmithTests : SceneTest
         string shown = Run("click " + Root + "Qupdate", "click " + Root + "Qupdate_panel/ItemList_Qupdate/m_template(Clone)", "show " + Root + "Qupdate_panel");
         Assert.Contains("Details \"400 coins\nResult: Fine Iron Shard\"", shown);
         Assert.Contains("request 120 reliable {0=23, 1=5001, 2=0, 3=0, 4=0}", Run("click " + Root + "Qupdate_panel/Btn_Qupdate", "click MessageBox/m_root/m_btnYes"));
+        Assert.DoesNotContain("Details", Run("click " + Root + "Qupdate", "show " + Root + "Qupdate_panel"));
         Run("click " + Root + "Lupdate", "click " + Root + "Lupdate_panel/ItemList_Lupdate/m_template(Clone)", "click " + Root + "Lupdate_panel/Btn_Lupdate");
         Assert.Contains("level costs\n400 coins\"", Run("show MessageBox/m_root/m_lblText"));
         Assert.Contains("request 120 reliable {0=24, 1=5001, 2=0, 3=0, 4=0}", Run("click MessageBox/m_root/m_btnYes"));

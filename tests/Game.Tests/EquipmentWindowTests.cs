@@ -50,6 +50,7 @@ public class EquipmentWindowTests : SceneTest
         Assert.Contains("\"Sell 4 Iron Shard for 20 coins?\"", Run("show MessageBox/m_root/m_lblText"));
         Assert.Contains("request 126 reliable {1=" + shards.ItemUID + ", 2=4}", Run("click MessageBox/m_root/m_btnYes"));
         Assert.Equal(2, shards.CountOfStack);
+        Assert.Contains("label \"2\"", Run("event 6 1=" + shards.ItemUID + " 2=2", "show " + Bag + "slot9"));
 
         InvGameItem sword = BagItem(0);
         string output = Run("drag " + Bag + "slot0 " + Window + "Throw");
@@ -64,10 +65,13 @@ public class EquipmentWindowTests : SceneTest
         Run("status E_WAREHOUSE", "frames 1");
         Assert.Contains("icon sprite=potion_red\n  background\n  label \"5\"", Run("show " + Store + "template(Clone)"));
         Assert.Contains("BaseTitleName \"[0ac80a]Health Potion\"", Run("send " + Store + "template(Clone) OnTooltip true", "show EquipProperty"));
-        Run("click GameUIWarehouse/m_root/tab1");
+        Run("click GameUIWarehouse/m_root/tab0", "click GameUIWarehouse/m_root/tab1");
         Assert.Equal(1, Hero.MyHero.CurIndexOfBagForWarehouse);
         Assert.Contains("label \"\"", Run("show " + Store + "template(Clone)"));
         Assert.DoesNotContain("m_button", Run("click GameUIWarehouse/m_root/tab0", "show " + Store + "templateLine(Clone)[2]"));
+        Assert.Equal(0, Hero.MyHero.CurIndexOfBagForWarehouse);
+        Run("click GameUIWarehouse/m_root/tab0");
+        Assert.True(Scene.Find("GameUIWarehouse/m_root/tab0").GetComponent<UICheckbox>().isChecked);
     }
 
     [Fact]

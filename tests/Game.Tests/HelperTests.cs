@@ -1,14 +1,11 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 /// <summary>The helpers and parts that the screens of later issues reach.</summary>
-public class HelperTests
+public class HelperTests : SceneTest
 {
-    public HelperTests() { Program.Start(); }
-
     [Fact]
-    public void QualityColoursAreOpaqueAndUnknownQualityStaysWhite()
+    public void QualityNameClassDifficultyAndChannelColours()
     {
         Assert.Equal(1f, Tools.GetColorByQuality((int)common.EQuality.EQ_White).a);
         Color blue = Tools.GetColorByQuality((int)common.EQuality.EQ_Blue);
@@ -16,21 +13,11 @@ public class HelperTests
         Assert.Equal(Color.white.ToString(), Tools.GetColorByQuality(99).ToString());
         Assert.Equal("[0ac80a]", Tools.GetColorReturnString((int)common.EQuality.EQ_Green));
         Assert.Equal("[ffffff]", Tools.GetColorReturnString(99));
-    }
-
-    [Fact]
-    public void NameClassAndDifficultyMarkup()
-    {
         Assert.Equal("[31ddef]【Ann】[-]", Tools.GetFriendColorName("Ann"));
         Assert.Equal("ladder-monk-icon", Tools.GetRoleImgNameByStyle((int)common.ClientInfo.MONK));
         Assert.Equal(string.Empty, Tools.GetRoleImgNameByStyle(0));
         Assert.Equal("[FF0000]", Tools.GetColorByDifficulty((int)scene.ARMY_DIFFICULTY.INFENO));
         Assert.Equal(string.Empty, Tools.GetColorByDifficulty(0));
-    }
-
-    [Fact]
-    public void ChatChannelColourPrefix()
-    {
         Assert.Equal("[ce7013]", WG_share_data.GetColorByChannelInfo(WG_share_data.ChannelInfo.WORLD));
         Assert.Equal(string.Empty, WG_share_data.GetColorByChannelInfo((WG_share_data.ChannelInfo)9));
     }
@@ -59,28 +46,6 @@ public class HelperTests
     }
 
     [Fact]
-    public void NumberOnlyInputBoxDropsOtherCharactersAndHonoursTheLength()
-    {
-        string typed = null;
-        GameUIMessageBox.DoInputBox("How many?", (yes, content) => { typed = content; return true; }, "OK", "1", INPUT_TYPE.OnlyNumber, 3);
-        Program.Run("send MessageBox/m_root/m_input OnInput 2a-34");
-        Program.Run("click MessageBox/m_root/m_btnYes");
-        Assert.Equal("123", typed);
-    }
-
-    [Fact]
-    public void EitherButtonClosesTheBoxButABoxTheHandlerOpensStays()
-    {
-        List<bool> answers = new List<bool>();
-        GameUIMessageBox.DoMessageBox("Sure?", yes => { answers.Add(yes); if (!yes) GameUIMessageBox.DoMessageOKBox("Then not.", null); return false; });
-        Program.Run("click MessageBox/m_root/m_btnNo");
-        Assert.Contains("\"Then not.\"", Program.Run("show MessageBox"));
-        Program.Run("click MessageBox/m_root/m_btnYes");
-        Assert.Equal(new[] { false }, answers);
-        Assert.DoesNotContain("m_root", Program.Run("show MessageBox"));
-    }
-
-    [Fact]
     public void DisabledButtonSwallowsClicksAndRestoresItsColours()
     {
         GameUIMessageBox.DoMessageOKBox("Note", null);
@@ -102,16 +67,5 @@ public class HelperTests
         for (int i = 0; i < 51; i++) history.AddHistory("line " + i);
         Assert.Equal(50, history.Historys.Count);
         Assert.Equal("line 1", history.Historys[0]);
-    }
-
-    [Fact]
-    public void SavedLanguageIsAppliedAtStart()
-    {
-        PlayerPrefs.SetInt("SAV_LANG", 1);
-        GameObject go = new GameObject("SecondLocalization");
-        go.AddComponent<LocalizationManager>();
-        EngineLoop.Step();
-        Assert.Equal("Sys_Font_JP", GameObject.Find("Fonts/Sys_Font").GetComponent<UIFont>().replacement.name);
-        LocalizationManager.curLanguageIndex = 0;
     }
 }

@@ -28,6 +28,7 @@ public class LotteryTests : SceneTest
         GaqiaBtnColor button = GameUIGaQia.Instance.gaqiabtncolor[0];
         Assert.Equal(Color.grey, button.background.color);
         Assert.False(button.box_collider.enabled);
+        Assert.Contains("searchingFifty takes no clicks", Run("click " + Root + "GaqiaPanel/searchingFifty"));
     }
 
     [Fact]

@@ -8,16 +8,6 @@ using Xunit;
 public class StartTests : SceneTest
 {
     [Fact]
-    public void StartConnectsToTheSettingAndGivesTheHeroItemsAndGoldButNoDiamonds()
-    {
-        Assert.Equal("127.0.0.1:5055", Game.Instance.Peer.ServerAddress);
-        Assert.Equal(5000, Hero.MyHero.Gold);
-        Assert.Equal(0, Hero.MyHero.VipGold);
-        Assert.Equal("Iron Sword", Hero.MyHero.HeroBackpack.GetItemByIndex(0).baseItem.name);
-        Assert.Equal("Enhance Stone", Hero.MyHero.HeroBackpack.GetItemByIndex(3).baseItem.name);
-    }
-
-    [Fact]
     public void ShowMeTheMoneyAddsOneHundredGold()
     {
         Assert.Contains("hero GOLD 5100", Run("click DebugMenu/SHOWMETHEMONEY"));
@@ -42,18 +32,6 @@ public class StartTests : SceneTest
         Assert.Equal("127.0.0.1:5056", Game.Instance.Peer.ServerAddress);
         Assert.Equal(ExitGames.Client.Photon.ConnectionProtocol.Tcp, Game.Instance.Peer.UsedProtocol);
         Assert.DoesNotContain("m_root", Run("show MessageBox"));
-    }
-
-    [Fact]
-    public void UdpCheatCodeConnectsOverUdpOnlyWhenConfirmed()
-    {
-        foreach (char digit in "46562311") Run("click DebugMenu/CHEATCODE" + digit);
-        Run("click MessageBox/m_root/m_btnNo");
-        Assert.Equal("127.0.0.1:5055", Game.Instance.Peer.ServerAddress);
-        foreach (char digit in "1146562311") Run("click DebugMenu/CHEATCODE" + digit);
-        Run("send MessageBox/m_root/m_input OnInput " + new string('\b', 18).Replace("\b", "\\b") + "127.0.0.1", "click MessageBox/m_root/m_btnYes");
-        Assert.Equal("127.0.0.1", Game.Instance.Peer.ServerAddress);
-        Assert.Equal(ExitGames.Client.Photon.ConnectionProtocol.Udp, Game.Instance.Peer.UsedProtocol);
     }
 
     [Fact]

@@ -3,10 +3,8 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>The item detail popup, filled with the items the login gave the hero.</summary>
-public class TooltipTests
+public class TooltipTests : SceneTest
 {
-    public TooltipTests() { Program.Start(); }
-
     static InvGameItem WornHelm { get { return Hero.MyHero.myRoleData.Equipments[2]; } }
 
     static string Show(InvGameItem item, bool isbaseitem = false)

@@ -28,7 +28,6 @@ public class TransformCopyAndMeshCombineTests : SceneTest
     [Fact]
     public void OneMaterialCombinesOnTheObjectInItsOwnSpaceAndHidesTheParts()
     {
-        Program.Start();
         Scene.Find("Rock").transform.localPosition = new Vector3(5f, 0f, 0f);
         Run("frames 1");
         Mesh mesh = MeshOf("Rock");
@@ -55,5 +54,26 @@ public class TransformCopyAndMeshCombineTests : SceneTest
         Assert.Equal(new[] { 0, 1, 2, 0, 2, 3, 8, 9, 10, 8, 10, 11 }, wall.triangles);
         Assert.Equal(3f, wall.vertices[8].z);
         Assert.False(Scene.Find("House/walls").renderer.enabled);
+    }
+
+    [Fact]
+    public void NormalsStayUprightUnderANonUniformScale()
+    {
+        GameObject pebble = new GameObject("Pebble");
+        pebble.AddComponent<CombineChildren>();
+        GameObject part = new GameObject("part");
+        part.transform.parent = pebble.transform;
+        part.transform.localScale = new Vector3(2f, 1f, 1f);
+        part.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
+        Mesh mesh = new Mesh();
+        mesh.vertices = new[] { new Vector3(1f, 0f, 0f), new Vector3(0f, 1f, 0f), new Vector3(1f, 0f, 1f) };
+        mesh.normals = new[] { new Vector3(1f, 1f, 0f), new Vector3(1f, 1f, 0f), new Vector3(1f, 1f, 0f) };
+        mesh.triangles = new[] { 0, 1, 2 };
+        part.AddComponent<MeshFilter>().sharedMesh = mesh;
+        part.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material { name = "pebble" } };
+        Run("frames 1");
+        Vector3 normal = pebble.GetComponent<MeshFilter>().sharedMesh.normals[0];
+        Assert.Equal(-2f / (float)System.Math.Sqrt(5), normal.x, 4);
+        Assert.Equal(1f / (float)System.Math.Sqrt(5), normal.y, 4);
     }
 }

@@ -35,7 +35,7 @@ public class WorkshopTests : SceneTest
         Assert.Contains("\"Blessing Dust\n[ff0000]0/2\"", shown);
         Assert.Contains("Not enough materials", shown);
 
-        Run("click " + Root + "ItemList_enhance/m_template(Clone)[3]", "click " + Root + "Btn_AddToHole_enhance", "click " + Root + "Enhance_panel/addpercent");
+        Run("event 4 1=3001 2=2", "event 4 1=3002 2=4", "click " + Root + "ItemList_enhance/m_template(Clone)[3]", "click " + Root + "Btn_AddToHole_enhance", "click " + Root + "Enhance_panel/addpercent");
         shown = Run("show " + Root + "PercentTip");
         Assert.Contains("lbl_BaseSuccess \"Success 60%\"", shown);
         Assert.Contains("lbl_DownSuccess \"Success 20%\"", shown);
@@ -47,7 +47,7 @@ public class WorkshopTests : SceneTest
     [Fact]
     public void EnhanceTheHeroCanNoLongerPayShowsTheNotEnoughBoxAndSendsNothing()
     {
-        Run("click " + Root + "ItemList_enhance/m_template(Clone)[3]", "click " + Root + "Btn_AddToHole_enhance", "click " + Root + "Enhance_panel/Btn_Enhance");
+        Run("event 4 1=3001 2=2", "event 4 1=3002 2=4", "click " + Root + "ItemList_enhance/m_template(Clone)[3]", "click " + Root + "Btn_AddToHole_enhance", "click " + Root + "Enhance_panel/Btn_Enhance");
         Hero.MyHero.Gold = 100;
         string output = Run("click MessageBox/m_root/m_btnYes");
         Assert.DoesNotContain("request 120", output);
@@ -102,6 +102,9 @@ public class WorkshopTests : SceneTest
         Run("click " + Root + "ItemList_enhance/m_template(Clone)[3]");
         string shown = Run("event 3 1=" + WornHelm.ItemUID + " 2=3 3=1", "show " + Root + "Enhance_panel/Data_Normal");
         Assert.Contains("BaseAttack \"[ffff00]40+[00ff00]6\"", shown);
+        shown = Run("click " + Root + "Btn_AddToHole_enhance", "show " + Root + "Enhance_panel/Data_Enhance");
+        Assert.Contains("Atk_Def \"[00ff00]Defence: 46 --> 48[-]\"", shown);
+        Assert.Contains("lbl_icon1 \"Enhance Stone\n[ff0000]1/4\"", shown);
     }
 
     [Fact]
