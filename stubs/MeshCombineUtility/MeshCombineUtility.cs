@@ -26,7 +26,8 @@ public class MeshCombineUtility
             if (combine.mesh == null) continue;
             int offset = vertices.Count;
             foreach (Vector3 v in combine.mesh.vertices) vertices.Add(combine.transform.MultiplyPoint(v));
-            foreach (Vector3 n in combine.mesh.normals) normals.Add(MoveNormal(combine.transform, n));
+            float[] c = InverseTranspose(combine.transform);
+            foreach (Vector3 n in combine.mesh.normals) normals.Add(Normalized(new Vector3(c[0] * n.x + c[1] * n.y + c[2] * n.z, c[3] * n.x + c[4] * n.y + c[5] * n.z, c[6] * n.x + c[7] * n.y + c[8] * n.z)));
             uv.AddRange(combine.mesh.uv);
             foreach (int index in combine.mesh.GetTriangles(combine.subMeshIndex)) triangles.Add(index + offset);
         }
@@ -40,17 +41,18 @@ public class MeshCombineUtility
     }
 
     /// <summary>
-    /// A normal moved by the inverse transpose of the matrix's 3x3 part, which keeps it upright on
-    /// its surface under a non-uniform scale: the cofactors over the determinant, then unit length.
+    /// The inverse transpose of the matrix's 3x3 part, row by row, which keeps normals upright on
+    /// their surface under a non-uniform scale: the cofactors over the determinant.
     /// </summary>
-    static Vector3 MoveNormal(Matrix4x4 m, Vector3 n)
+    static float[] InverseTranspose(Matrix4x4 m)
     {
         float[] c = new float[9];
         for (int i = 0; i < 3; i++)
             for (int j = 0; j < 3; j++)
                 c[i * 3 + j] = m[(i + 1) % 3, (j + 1) % 3] * m[(i + 2) % 3, (j + 2) % 3] - m[(i + 1) % 3, (j + 2) % 3] * m[(i + 2) % 3, (j + 1) % 3];
         float det = m[0, 0] * c[0] + m[0, 1] * c[1] + m[0, 2] * c[2];
-        return Normalized(new Vector3(c[0] * n.x + c[1] * n.y + c[2] * n.z, c[3] * n.x + c[4] * n.y + c[5] * n.z, c[6] * n.x + c[7] * n.y + c[8] * n.z) / det);
+        for (int k = 0; k < 9; k++) c[k] /= det;
+        return c;
     }
 
     static Vector3 Normalized(Vector3 v)
