@@ -63,6 +63,10 @@ public class DiamondUpgradeGrid : MonoBehaviour
                 {
                     UIInsetStonePanel.Instance.UIinsetstoneSlotcheck.Add(uiinsetstoneslot.UIcheck);
                 }
+                else
+                {
+                    continue;
+                }
                 uiinsetstoneslot.slot = item.ItemUID;
                 uiinsetstoneslot.icon.atlas = item.baseItem.iconAtlas;
                 uiinsetstoneslot.icon.spriteName = item.baseItem.iconName;

@@ -835,11 +835,11 @@ public class EnhanceCalculate : MonoBehaviour
         }
 
         //adding the vip rate
-        if (Hero.MyHero.VipLevel == 7)
+        if (Hero.MyHero.VipLevel >= 7 && Hero.MyHero.VipLevel < 10)
         {
             f += 0.1f;
         }
-        else if (Hero.MyHero.VipLevel == 10)
+        else if (Hero.MyHero.VipLevel >= 10)
         {
             f += 0.2f;
         }

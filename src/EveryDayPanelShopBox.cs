@@ -23,8 +23,6 @@ public class EveryDayPanelShopBox : MonoBehaviour {
     void Start()
     {
         instance = this;
-        // Also subscribes OffLineExp's handler, but OnDestroy removes only this class's handler,
-        // so every Start adds one more OffLineExp subscription.
         Hero.MyHero.onAttrDataChanged += new Hero.OnAttrDataChanged(HandleHeroMyHeroonAttrDataChanged);
         Hero.MyHero.onAttrDataChanged += new Hero.OnAttrDataChanged(OffLineExp.HandleHeroMyHeroonAttrDataChanged);
     }
@@ -42,6 +40,7 @@ public class EveryDayPanelShopBox : MonoBehaviour {
         // Delegate removal matches on target and method, so a new delegate instance still
         // unsubscribes the one added in Start.
         Hero.MyHero.onAttrDataChanged -= new Hero.OnAttrDataChanged(HandleHeroMyHeroonAttrDataChanged);
+        Hero.MyHero.onAttrDataChanged -= new Hero.OnAttrDataChanged(OffLineExp.HandleHeroMyHeroonAttrDataChanged);
     }
 
     void OnEnable()

@@ -42,9 +42,7 @@ public class EveryDayPanelShopData{
                 case 14:
                     int iResult = 0;
                     int.TryParse(KV.Value.ToString(), out iResult);
-                    // Success also needs the shop box to exist; otherwise even a positive result
-                    // shows the failure message.
-                    if (EveryDayPanelShopBox.instance && iResult > 0)
+                    if (iResult > 0)
                     {
                         GameUIMessageBox.DoMessageOKBox(GameConfig.GetString("MSGSHOPBUYOK"), null);
                         // Marks the offer as bought, which disables the buy button.

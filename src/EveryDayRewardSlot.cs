@@ -140,7 +140,11 @@ public class EveryDayRewardSlot : MonoBehaviour
             if (label != null)
             {
                 // Item 777777 shows its amount in the name label instead of the count label.
-                if (data.uid != 777777)
+                if (data == null)
+                {
+                    label.text = string.Empty;
+                }
+                else if (data.uid != 777777)
                 {
                     label.text = data.name;
                 }
@@ -152,7 +156,7 @@ public class EveryDayRewardSlot : MonoBehaviour
             }
             if (CountLabel != null)
             {
-                if (mItem.num > 1 && data.uid != 777777)
+                if (data != null && mItem.num > 1 && data.uid != 777777)
                 {
                     CountLabel.text = mItem.num.ToString();
                     CountLabel.enabled = true;

@@ -120,11 +120,10 @@ public class ExchangeManager
                 }
 
 
-                // This only grows by one per item. A sort that jumps several places past the limit
-                // stays unreachable through the getters.
+                // The limit grows to take in the sort, so the getters reach it.
                 if (nItemSort >= MAX_SHOPITEM_SORT)
                 {
-                    MAX_SHOPITEM_SORT++;
+                    MAX_SHOPITEM_SORT = nItemSort + 1;
                 }
             }
         }

@@ -388,6 +388,11 @@ public class ShowTipsXX : MonoBehaviour
                 Instance.AddQueue(data.m_unlockIconName);
             }
         }
+        // An index outside the rebuilt list starts it again from the first tip.
+        if (m_Index < 0 || m_Index >= TipsTips.m_TipShowList.Count)
+        {
+            m_Index = 0;
+        }
 
         return GetStr();
     }
@@ -398,8 +403,6 @@ public class ShowTipsXX : MonoBehaviour
 
         if (TipsTips.m_TipShowList.Count > 0)
         {
-            // m_Index is not reset when the list is rebuilt, so it must already be below the new
-            // Count; a shorter rebuilt list than before would make this index out of range.
             str = TipsTips.m_TipShowList[m_Index];
         }
         else
@@ -768,6 +771,10 @@ public class UIPushTextShow : MonoBehaviour
 
         public void showDetail(string showtext,Color color,float showtime)
         {
+            // A notice still pending or fading from an earlier call would hide this one early.
+            CancelInvoke("FadeOut");
+            CancelInvoke("dismiss");
+            TweenColor.Begin(lbl_pushtextshow.gameObject, 0f, color);
             lbl_pushtextshow.text = showtext;
             UIroot.SetActive(true);
             lbl_pushtextshow.enabled = true;

@@ -60,6 +60,10 @@ public class HitHoleGrid : MonoBehaviour
                 {
                     UIInsetStonePanel.Instance.UIinsetstoneSlotcheck.Add(currentSlot.UIcheck);
                 }
+                else
+                {
+                    continue;
+                }
                     currentSlot.slot = item.ItemUID;
                     currentSlot.icon.enabled = true;
                     currentSlot.icon.atlas = item.baseItem.iconAtlas;

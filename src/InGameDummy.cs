@@ -65,6 +65,8 @@ public class InGameDummy : MonoBehaviour
         }
         m_RoleType = nRoleType;
         m_RoleSex = nSex;
+        // A load still waiting is stopped, so only the newest role and dress are made.
+        StopAllCoroutines();
         StartCoroutine(LoadRoleBundles(GetAssetIndex(), ModelIDs));
     }
     void OnDestroy()
@@ -103,8 +105,7 @@ public class InGameDummy : MonoBehaviour
             yield return new WaitForFixedUpdate();
         }
         GameObject role = AssetHolder.Instance.GetRolePre(nAssetId);
-        // mChild is checked again because another load may have made the model while this one
-        // waited.
+        // mChild is checked again before the model is made.
         if (mChild == null && role != null) 
         {
             mChild = Instantiate(role) as GameObject;

@@ -64,8 +64,11 @@ public class InsetStoneGrid : MonoBehaviour
                 {
                     UIInsetStonePanel.Instance.UIinsetstoneSlotcheck.Add(slot.UIcheck);
                 }
-                // slot is the ItemUID, which OnClick uses to look the item up again. A child
-                // without InsetStoneSlot would fail from here on.
+                else
+                {
+                    continue;
+                }
+                // slot is the ItemUID, which OnClick uses to look the item up again.
                 slot.slot = item.ItemUID;
                 slot.icon.atlas = item.baseItem.iconAtlas;
                 slot.icon.spriteName = item.baseItem.iconName;

@@ -783,9 +783,9 @@ public class UICamSoulLearn : MonoBehaviour
         // passes through all three points. For example, with points (0,0), (1,1) and (2,0) and x =
         // 0.5, the terms are 0, 1*0.5*1.5/1 = 0.75 and 0, which gives y = 0.75. The x values must
         // all differ, or a denominator becomes zero.
-        return y1 * (x - x2) * (x - x3) / ((x2 - x1) * (x2 - x3))
-            + y2 * (x - x1) * (x - x3) / ((x3 - x1) * (x3 - x2))
-            + y3 * (x - x1) * (x - x2) / ((x1 - x2) * (x1 - x3));
+        return y1 * (x - x2) * (x - x3) / ((x1 - x2) * (x1 - x3))
+            + y2 * (x - x1) * (x - x3) / ((x2 - x1) * (x2 - x3))
+            + y3 * (x - x1) * (x - x2) / ((x3 - x1) * (x3 - x2));
     }
 
 	// Use this for initialization

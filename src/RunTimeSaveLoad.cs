@@ -45,7 +45,10 @@ public class RunTimeSaveLoad : MonoBehaviour {
 
             // Shares the clipboard dictionary instead of copying it, so a later Save clears what
             // was loaded here.
-            m_loadData = s_clipboarddata;
+            if (s_clipboarddata != null)
+            {
+                m_loadData = s_clipboarddata;
+            }
             num = 0;
             Debug.Log("Start load : " + s_curclipboardName);
             int mCount = StartLoad(this.gameObject.transform, true);

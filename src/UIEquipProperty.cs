@@ -148,7 +148,7 @@ public class UIEquipProperty : MonoBehaviour
 
                     // The bonus is appended as "+N" in green after the base value, for example
                     // "[ffff00]120+[00ff00]15".
-                    if (GameUIEquipment.Instance.GetAtkDefValue_B(item) > 0)
+                    if (GameUIEquipment.Instance != null && GameUIEquipment.Instance.GetAtkDefValue_B(item) > 0)
                     {
                         BaseAttack.text += "+[00ff00]" + GameUIEquipment.Instance.GetAtkDefValue_B(item);
                     }
@@ -163,7 +163,7 @@ public class UIEquipProperty : MonoBehaviour
                         BaseAttack.text = "[ffff00]" + item.DefValue.ToString();
                     }
 
-                    if (GameUIEquipment.Instance.GetAtkDefValue_B(item) > 0)
+                    if (GameUIEquipment.Instance != null && GameUIEquipment.Instance.GetAtkDefValue_B(item) > 0)
                     {
                         BaseAttack.text += "+[00ff00]" + GameUIEquipment.Instance.GetAtkDefValue_B(item);
                     }

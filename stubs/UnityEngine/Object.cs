@@ -362,6 +362,8 @@ namespace UnityEngine
             EngineLoop.Advance(c);
             return c;
         }
+
+        public void StopAllCoroutines() { EngineLoop.s_Coroutines.RemoveAll(c => c.Owner == this); }
     }
 
     public class Coroutine

@@ -30,6 +30,9 @@ public class ActivityTests : SceneTest
         Assert.Contains("request 162 reliable {101=" + (int)DateTime.Now.DayOfWeek + "}", Run("click " + TodayCell + "/Button"));
         Assert.Contains("\"All week claimed: the seven-day reward waits.\"", Run("reply 162 6=\"" + (int)DateTime.Now.DayOfWeek + ",1\"", "show " + Box + "dialog"));
         Assert.Contains("\"The claim failed.\"", Run("click " + Box + "dialog/buttonCancel", "reply 162 6=\"0,0\"", "show " + Box + "dialog"));
+        string cell = Box + "EveryDayRewardPanel/Cells/template(Clone)";
+        Assert.Contains("background hidden\n  label \"\"\n  CountLabel \"\" hidden", Run("reply 162 5=\"2001,2;999999,1\"", "show " + cell));
+        Assert.Contains("label \"\"\n  CountLabel \"\" hidden", Run("show " + cell + "[1]"));
     }
 
     [Fact]

@@ -45,6 +45,7 @@ public class BombSoulTests : SceneTest
         Assert.True(particle.gameObject.activeSelf);
         Vector3 p = particle.localPosition;
         Assert.Equal(UICamSoulLearn.GetCalculateY(p.x, -100f, 0f, 0f, -80f, 100f, 0f), p.y, 3);
+        Assert.Equal(-80f * (1f - p.x * p.x / 10000f), p.y, 3);
         Assert.DoesNotContain("m_learnEffect", Run("send " + Root + "m_RoleSkillPanel/m_root/learn OnPress false", "show " + Root + "m_RoleSkillPanel"));
     }
 

@@ -22,6 +22,7 @@ public class ExchangeTests : SceneTest
         shown = Run("click " + Root + "sort1", "show " + Root + "m_grid");
         Assert.Contains("m_lblPrice \"15\"", shown);
         Assert.Contains("sort1\n    m_imgSelect sprite=\n", Run("show " + Root.TrimEnd('/')));
+        Assert.Contains("icon sprite=potion_red", Run("reply 129 0=1 1=7, 2=7, 3=2001, 4=1, 5=0, 6=0,", "send GameUIExchange SelectSort 7", "show " + Root + "m_grid"));
     }
 
     [Fact]

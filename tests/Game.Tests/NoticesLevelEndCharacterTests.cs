@@ -26,6 +26,12 @@ public class NoticesLevelEndCharacterTests : SceneTest
         Assert.Equal(0f, panel.localPosition.x);
         Hero.MyHero.m_CompleteTask.Clear();
         Assert.Contains(Tip + "Talk to the people of the map.\"", Run("send ShowTips showDetail", "show ShowTips/m_TipShowText"));
+        Hero.MyHero.m_CompleteTask.Add(1);
+        Assert.Contains(Tip + Workshop, Run("send ShowTips showDetail", "show ShowTips/m_TipShowText"));
+        Hero.MyHero.m_CompleteTask.Clear();
+        Run("send ShowTips showDetail", "send ShowTips TipTextLeft");
+        Hero.MyHero.m_CompleteTask.Add(1);
+        Assert.Contains(Tip + Workshop, Run("send ShowTips showDetail", "show ShowTips/m_TipShowText"));
     }
 
     [Fact]
