@@ -243,7 +243,7 @@ public class Btn_EnhanceTip : MonoBehaviour
                     data.Add((byte)1, StoreByBaseIDData.buyGoods);
                     // Requests price info for the listed goods; BuyGoodsSuccess then refreshes the
                     // buttons.
-                    Game.Instance.SendToServer(154, data, true);
+                    Game.Instance.SendToServer(Game.OP_STOREBYBASEID, data, true);
                 }
                 break;
             #endregion 

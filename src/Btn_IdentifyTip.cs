@@ -31,7 +31,7 @@ public class Btn_IdentifyTip : MonoBehaviour
                 // A free identify sends the chosen stone's uid and skips the price check.
                 if (IdentifyStoneTip.Instace.isfree)
                 {
-                    Game.Instance.RequestForge(14,
+                    Game.Instance.RequestForge((byte)ITEM_OP_CODE.ITEM_OP_IDENTIFY,
                         UIEnhancePanel.Instance.kItem.ItemUID,
                         IdentifyStoneTip.Instace.identifyItem.ItemUID,
                         0, 0);
@@ -44,7 +44,7 @@ public class Btn_IdentifyTip : MonoBehaviour
                 {
                     if (Hero.MyHero.Gold >= price)
                     {
-                        Game.Instance.RequestForge(14,
+                        Game.Instance.RequestForge((byte)ITEM_OP_CODE.ITEM_OP_IDENTIFY,
                         UIEnhancePanel.Instance.kItem.ItemUID,
                         0,
                         0, 0);
@@ -58,7 +58,7 @@ public class Btn_IdentifyTip : MonoBehaviour
                 {
                     if (Hero.MyHero.VipGold >= price)
                     {
-                        Game.Instance.RequestForge(14,
+                        Game.Instance.RequestForge((byte)ITEM_OP_CODE.ITEM_OP_IDENTIFY,
                         UIEnhancePanel.Instance.kItem.ItemUID, 0, 0, 0);
                     }
                     else

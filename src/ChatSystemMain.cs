@@ -57,6 +57,6 @@ public class ChatSystemMain : MonoBehaviour
 
     public void SendCmd(Dictionary<byte, object> dict)
     {
-        Game.Instance.SendToServer(171, dict, false);
+        Game.Instance.SendToServer(Game.OP_CHAT, dict, false);
     }
 }

@@ -64,7 +64,7 @@ public class EveryDayPanelShopData{
         Dictionary<byte, object> fields = new Dictionary<byte, object>();
         // The server identifies the offer by the index it sent in key 13.
         fields.Add(105, index.ToString());
-        Game.Instance.SendToServer(162, fields, true);
+        Game.Instance.SendToServer(Game.OP_ACTIVITY, fields, true);
     }
 
     public bool IsEmpty()

@@ -146,7 +146,7 @@ public class EveryDayRewardData
         Dictionary<byte, object> dict = new Dictionary<byte, object>();
         // The server receives the data index, not the UI slot.
         dict.Add(101, ItemPosID[slot].ToString());
-        Game.Instance.SendToServer(162, dict, true);
+        Game.Instance.SendToServer(Game.OP_ACTIVITY, dict, true);
         lockSend = true;
     }
 

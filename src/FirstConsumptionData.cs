@@ -41,6 +41,6 @@ public class FirstConsumptionData
     {
         Dictionary<byte, object> fields = new Dictionary<byte, object>();
         fields.Add(107, (byte)op);
-        Game.Instance.SendToServer(162, fields, true);
+        Game.Instance.SendToServer(Game.OP_ACTIVITY, fields, true);
     }
 }

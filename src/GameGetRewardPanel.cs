@@ -25,7 +25,7 @@ public class GameGetRewardPanel : MonoBehaviour
     {
         System.Collections.Generic.Dictionary<byte, object> fields = new System.Collections.Generic.Dictionary<byte, object>();
         fields.Add(110, nStatus);
-        Game.Instance.SendToServer(162, fields, true);
+        Game.Instance.SendToServer(Game.OP_ACTIVITY, fields, true);
     }
 
     void OnDestroy()

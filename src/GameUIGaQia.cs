@@ -682,14 +682,14 @@ public class GameUIGaQia : MonoBehaviour
 
                 Dictionary<byte, object> data = new Dictionary<byte, object>();
                 data.Add((byte)1, CODE_LOTTERY_PARAM.UI_OPEN);
-                Game.Instance.SendToServer(148, data, true);
+                Game.Instance.SendToServer(Game.OP_LOTTERY, data, true);
                 
             }
             else if (sendfirsttime)
             {      
                 Dictionary<byte, object> data = new Dictionary<byte, object>();
                 data.Add((byte)1, CODE_LOTTERY_PARAM.UI_CLOSE);
-                Game.Instance.SendToServer(148, data, true);
+                Game.Instance.SendToServer(Game.OP_LOTTERY, data, true);
             }
         }
     }
@@ -830,7 +830,7 @@ public class GameUIGaQia : MonoBehaviour
             data.Add((byte)1, CODE_LOTTERY_PARAM.LOTTERY);
         }
 
-        Game.Instance.SendToServer(148, data, true);
+        Game.Instance.SendToServer(Game.OP_LOTTERY, data, true);
     }
 
     public void ShowEffectAnimation(float switchtime)

@@ -195,6 +195,6 @@ public class UIActivityButton : MonoBehaviour
         // Parameter key 108 and operation 162 must match what the server expects for code
         // redemption.
         data.Add((byte)108, num);
-        Game.Instance.SendToServer(162, data, true);
+        Game.Instance.SendToServer(Game.OP_ACTIVITY, data, true);
     }
 }

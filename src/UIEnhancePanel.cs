@@ -115,7 +115,7 @@ public class UIEnhancePanel : MonoBehaviour
             sendData.Add((byte)0, STOREBYBASEID_CODE.OP_BUY_RESULT);  //code种类
             sendData.Add((byte)1, StoreByBaseIDData.buyGoods);        //GoodsID
 
-            Game.Instance.SendToServer(154, sendData, true);
+            Game.Instance.SendToServer(Game.OP_STOREBYBASEID, sendData, true);
         }
         return false;
     }
