@@ -577,7 +577,7 @@ public static class Scene
             if (types.Count > 0 && go.GetComponent(types[0]) == null)
                 foreach (Type t in types) Fill(go.AddComponent(t));
         }
-        return type == typeof(GameObject) ? go : (object)go.GetComponent(type);
+        return type == typeof(GameObject) ? go : go.GetComponent(type);
     }
 
     /// <summary>

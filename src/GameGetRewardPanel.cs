@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -23,7 +24,7 @@ public class GameGetRewardPanel : MonoBehaviour
     /// </summary>
     public void GetComfirm(int nStatus)
     {
-        System.Collections.Generic.Dictionary<byte, object> fields = new System.Collections.Generic.Dictionary<byte, object>();
+        Dictionary<byte, object> fields = new Dictionary<byte, object>();
         fields.Add(110, nStatus);
         Game.Instance.SendToServer(Game.OP_ACTIVITY, fields, true);
     }

@@ -64,7 +64,7 @@ public class Hero
     /// <summary>
     /// The guild skills the hero has, by id, at their levels.
     /// </summary>
-    public System.Collections.Generic.Dictionary<int, int> GuildSkillLevels = new System.Collections.Generic.Dictionary<int, int>();
+    public Dictionary<int, int> GuildSkillLevels = new Dictionary<int, int>();
     /// <summary>
     /// The map the hero is on.
     /// </summary>
@@ -279,7 +279,7 @@ public class Hero
         {
             return 0;
         }
-        foreach (System.Collections.Generic.Dictionary<string, string> row in GameConfig.LoadTable("Config/GuildSkill"))
+        foreach (Dictionary<string, string> row in GameConfig.LoadTable("Config/GuildSkill"))
         {
             if (int.Parse(row["id"]) == skillID && int.Parse(row["level"]) == level)
             {
