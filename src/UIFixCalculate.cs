@@ -359,8 +359,7 @@ public class UIFixCalculate : MonoBehaviour {
 	
 	public int GetEquippart_CurNum(InvGameItem item)
 	{
-		int num = 0;
-		return num;
+		return 0;
 	}
 	
 	//获取合成所需道具的数量

@@ -56,27 +56,27 @@ public class UILoadingRoot : MonoBehaviour
     /// </summary>
     private void UpdateEffect()
     {
-        bool flag = false;
+        bool bReached = false;
         this.m_curAlpha += this.m_curOffset;
         if (this.m_curOffset > 0f)
         {
             if (this.m_curAlpha >= this.m_targetAlpha)
             {
                 this.m_curAlpha = this.m_targetAlpha;
-                flag = true;
+                bReached = true;
             }
         }
         else if (this.m_curAlpha <= this.m_targetAlpha)
         {
             this.m_curAlpha = this.m_targetAlpha;
-            flag = true;
+            bReached = true;
         }
         this.FlushEffect(false);
-        if (this.m_curAlpha == 0f && flag)
+        if (this.m_curAlpha == 0f && bReached)
         {
             this.SetShow(false);
         }
-        if (flag)
+        if (bReached)
         {
             base.CancelInvoke("UpdateEffect");
             if (this.onEffectFinish != null)
