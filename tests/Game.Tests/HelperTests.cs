@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The helpers and parts that the screens of later issues reach.</summary>
+/// <summary>The helpers and parts that many screens reach.</summary>
 public class HelperTests : SceneTest
 {
     [Fact]
