@@ -331,8 +331,6 @@ namespace UnityEngine
 
         public Vector3 MultiplyPoint(Vector3 p) { return Apply(p, 1f); }
 
-        public Vector3 MultiplyVector(Vector3 v) { return Apply(v, 0f); }
-
         Vector3 Apply(Vector3 v, float w)
         {
             return new Vector3(this[0, 0] * v.x + this[0, 1] * v.y + this[0, 2] * v.z + this[0, 3] * w,
